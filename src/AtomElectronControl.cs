@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class AtomElectronControl : MonoBehaviour 
+{
+	void Start () 
+	{
+	
+	}
+
+	void Update () 
+	{
+	
+	}
+}

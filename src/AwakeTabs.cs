@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour; both Unity callbacks are empty.
+/// </summary>
+public class AwakeTabs : MonoBehaviour {
+
+	void Start () {
+	}
+	
+	void Update () {
+	}
+}

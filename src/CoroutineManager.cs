@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CoroutineManager : Singleton<CoroutineManager>
+{
+	protected CoroutineManager(){}
+}

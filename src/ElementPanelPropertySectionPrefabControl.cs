@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ElementPanelPropertySectionPrefabControl : MonoBehaviour {
+
+	public UILabel sectionName;
+
+	public void SetSectionName(string name)
+	{
+		sectionName.text = name;
+	}
+}

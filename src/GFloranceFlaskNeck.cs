@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Neck for that flask; it uses only the inherited behaviour.
+/// </summary>
+public class GFloranceFlaskNeck : GlasswareComponent {
+	
+}

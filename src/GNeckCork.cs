@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Neck cork piece; it uses only the inherited behaviour.
+/// </summary>
+public class GNeckCork : GlasswareComponent {
+
+}

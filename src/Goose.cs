@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Goose
+{	
+	public void Honk() {
+		Debug.Log("Honk");
+	}
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Clamp that attaches to its host at the height where the pointer hit.
+/// </summary>
+public class HClamp : HardwareComponent
+{
+    // Use this for initialization
+    public override void Start ()
+    {
+        base.Start ();
+
+	}
+
+    #region INTERFACE: Attachment
+
+    /// <summary>
+    /// Takes position from the attachment point but height from hitPoint, then parents the clamp
+    /// and marks the connection occupied so later guides draw it as not allowed.
+    /// </summary>
+    public override void Attach (EquipmentComponent parent, ComponentConnection cc, Transform AttachmentPoint, Transform attachment, Transform attachmentPosition, Vector3 hitPoint)
+    {
+        ParentEquipmentComponent = parent;
+
+        attachment.GetComponent<Rigidbody>().isKinematic = true;
+        attachment.transform.position = AttachmentPoint.transform.position;
+        attachment.SetY(hitPoint.y);
+        
+
+        // set attachment to AttachmentPoint!
+        attachment.rotation = AttachmentPoint.rotation;
+
+        // attach attachment to parent attachment point
+        attachment.parent = AttachmentPoint;
+        
+        // Update parent clamp component connection component
+        cc.IsOccupied = true;
+        IsAttached = true;
+    }
+
+    #endregion
+
+
+} // end class

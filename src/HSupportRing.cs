@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Support ring piece; it uses only the inherited hardware behaviour.
+/// </summary>
+public class HSupportRing : HardwareComponent {
+}// end class

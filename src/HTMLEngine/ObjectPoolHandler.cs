@@ -1,0 +1,7 @@
+namespace HTMLEngine
+{
+	/// <summary>
+	/// Internal, so only code in this assembly can declare handlers of this type.
+	/// </summary>
+	internal delegate void ObjectPoolHandler(PoolableObject obj);
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are empty, so this component has no behaviour.
+/// </summary>
+public class HoverGUIDialog : MonoBehaviour
+{
+	private void Start()
+	{
+		
+	}
+	
+	private void Update()
+	{
+		
+	}
+}

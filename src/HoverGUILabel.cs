@@ -1,0 +1,58 @@
+using UnityEngine;
+
+public class HoverGUILabel : HoverGUI
+{
+	private UIPanel panel;
+	private UILabel label;
+	private UISprite sprite;
+	
+	private Rigidbody rb;
+	
+	public override void Start()
+	{
+		// base.Start runs first so uiCamera is set before SetWidgetPosition uses it.
+		base.Start();
+		
+		panel = GetComponentInChildren<UIPanel>() as UIPanel;
+		label = GetComponentInChildren<UILabel>() as UILabel;
+		sprite = GetComponentInChildren<UISprite>() as UISprite;
+		
+		widgets.Add(label);
+		widgets.Add(sprite);
+	}
+	
+	public override void Set(Collider col, Vector3 pos)
+	{
+		if (!Active)
+		{
+			panel.alpha = 1.0f; 
+		}
+
+		Active = true;
+		
+		SetWidgetPosition(pos);
+		
+		// rb is set only once. The text is still read from the current collider on each call.
+		if (!rb)
+		{
+			rb = col.attachedRigidbody;
+		}
+		
+		if (label && rb)
+		{
+			label.text = col.attachedRigidbody.gameObject.name;
+		}
+	}
+	
+	public override void Clear()
+	{
+		Active = false;
+		
+		if (label)
+		{
+			label.text = string.Empty;	
+		}
+		
+		panel.alpha = 0.0f;
+	}
+}

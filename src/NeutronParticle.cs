@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class NeutronParticle : AtomCoreParticle
+{
+	public NeutronParticle(string name)
+	{
+		this.name = name;
+	}
+
+	public override void Start()
+	{
+		base.Start();
+
+	}
+
+}

@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// Toggles the menu panel by moving it up or down 10 units and springing it to the new spot.
+/// </summary>
+public class OptionsMenuControl : MonoBehaviour
+{
+	public GameObject ToggleMenuButton;
+	
+	public GameObject MenuPanel;
+	
+	bool mVisible = false;
+	
+	void OnEnable ()
+	{
+		if (ToggleMenuButton) {
+			UIEventListener.Get (ToggleMenuButton).onClick += OnToggle;	
+		}		
+	}
+	
+	void OnDisable ()
+	{
+		if (ToggleMenuButton) {
+			UIEventListener.Get (ToggleMenuButton).onClick -= OnToggle;	
+		}
+	}
+
+	// Use this for initialization
+	void Start ()
+	{
+	
+	}
+	
+	void OnToggle (GameObject go)
+	{
+		// The flip happens before the move, so the first click (true) moves the panel up.
+		mVisible = !mVisible;
+        
+        Debug.Log("Pos:" + MenuPanel.transform.localPosition.ToString());
+        
+        var position = MenuPanel.transform.localPosition;
+        if (mVisible) {
+            // Each toggle moves the panel relative to where it is now, so up then down returns it
+            // to its start.
+            MenuPanel.transform.SetY(position.y + 10f);
+        } else {
+            MenuPanel.transform.SetY(position.y - 10f);
+        }
+        
+        Debug.Log("Pos:" + MenuPanel.transform.localPosition.ToString());
+
+		// The spring target is the position just set, with strength 5.
+		SpringPanel.Begin (MenuPanel, MenuPanel.transform.localPosition, 5f);
+	}
+}

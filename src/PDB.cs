@@ -1,0 +1,255 @@
+using System;
+using UnityEngine;
+using System.IO;
+using System.Collections.Generic;
+
+/// <summary>
+/// Loads one molecule file from the inspector-assigned asset and builds a sphere model from it at
+/// start.
+/// </summary>
+public class PDB : MonoBehaviour
+{
+	
+	public TextAsset file;
+	public List<string> subline = new List<string> ();
+	
+	public PDB ()
+	{
+		
+	}
+	
+	private static PDB _i;
+
+	/// <summary>
+	/// Creates the instance with new rather than through a GameObject, so this instance is not
+	/// attached to any scene object.
+	/// </summary>
+	public static PDB I {
+		get {
+			if (_i == null) {
+				_i = new PDB ();
+			}
+			return _i;
+		}
+	}
+	
+	
+	// Use this for initialization
+	void Start ()
+	{
+		
+		Debug.Log ("Width: " + Screen.width + " Height: " + Screen.height);
+		
+		// Keeps mobile screens awake while the model is shown.
+		if (UnityEngine.Application.platform == RuntimePlatform.Android || UnityEngine.Application.platform == RuntimePlatform.IPhonePlayer) {
+			Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		}
+		
+		CreateMoleculeFromFile (file);
+		
+	}
+	
+	
+	/// <summary>
+	/// Parses fixed-column ATOM records and logs their fields; nothing is returned or stored.
+	/// </summary>
+	private void ReadPDB (System.IO.TextReader sr)
+	{
+		string line; 
+		int count = 0;
+		while ((line = sr.ReadLine ()) != null) {
+			// Only the first model of a multi-model file is read.
+			if (line.StartsWith ("ENDMDL"))
+				break;
+			
+			if (line.Length > 4) {
+				if (line.StartsWith ("ATOM")) {
+					Debug.Log (line);
+					float[] position = new float[3];
+
+					// Columns 31-54 hold x, y and z, 8 characters each. Substring throws if an
+					// ATOM line is shorter than 54.
+					string xc = line.Substring (30, 8);
+					string yc = line.Substring (38, 8);
+					string zc = line.Substring (46, 8);
+					
+					string _atomType = line.Substring (12, 4).Trim ();
+					string tempFC = null;
+
+					// The temperature factor is optional; it is read only when the line reaches
+					// column 66.
+					if (line.Length >= 66) {
+						tempFC = line.Substring (60, 6);
+					}
+					  
+					int _atomType_number;
+					// Atom names such as "1HB" begin with a digit, so the element letter is then
+					// the second character.
+					bool success = int.TryParse (_atomType [0].ToString (), out _atomType_number);					
+
+					string atomType_endres;
+
+					if (success) {
+						atomType_endres = _atomType [1].ToString ();
+					} else {
+						atomType_endres = _atomType [0].ToString ();
+					}
+					string resName = line.Substring (17, 3);
+					// x is negated, which mirrors the model along x.
+					float _xc = -(float.Parse (xc));
+					float _yc = float.Parse (yc);
+					float _zc = float.Parse (zc);
+					float tempFactor = 0.0f;
+				
+					if (tempFC != null) {
+						tempFactor = float.Parse (tempFC);
+					}
+					position [0] = _xc;
+					position [1] = _yc;
+					position [2] = _zc;
+					Debug.Log ("Type: " + atomType_endres + " x: " + _xc + " y: " + _yc + " z: " + _zc + " resname: " + resName);
+				}
+				count++;
+			}
+		}
+		
+	} //ReadPDB
+	
+	/// <summary>
+	/// Reads a MOL V2000 block. After the counts line, the next numOfAtoms lines are atoms and the
+	/// numOfBonds lines after that are bonds; count is 1-based, so atom IDs match MOL numbering.
+	/// </summary>
+	private List<Atom> ReadMOL (System.IO.TextReader sr)
+	{
+		
+		Debug.Log ("In read mol");
+		string line;
+		bool v2000 = false;
+		int numOfAtoms = 0;
+		int numOfBonds = 0; 
+		float xc, yc, zc;
+		string atomType;
+		int count = 1;
+		List<Atom> atomList = new List<Atom> ();
+		List<Vector3> atoms = new List<Vector3> ();
+		List<string> atomTypeList = new List<string> ();
+	
+		while ((line = sr.ReadLine ()) != null) {
+			Debug.Log ("line: "+line);
+			
+			// This runs before the counts-line check, so the counts line itself is never parsed as
+			// an atom.
+			if (v2000) {
+				if(count<=numOfAtoms){
+					// The coordinate fields are read as 7 characters starting at offsets 3, 13 and
+					// 23.
+					string xcS = line.Substring (3, 7);
+					string ycS = line.Substring (13, 7);
+					string zcS = line.Substring (23, 7);
+					
+					xc = float.Parse (xcS);
+					yc = float.Parse (ycS);
+					zc = float.Parse (zcS);
+					Debug.Log ("x: "+xc + " y: "+yc + " z: "+zc);
+					atomType = line.Substring (31, 2).Trim ();
+					
+					atomTypeList.Add (atomType);
+					Atom tempAtom = new Atom (atomType, count, new Vector3 (xc, yc, zc));
+					
+					atomList.Add (tempAtom);
+					count++;					
+				}else if(count <= (numOfBonds + numOfAtoms)){
+					// Each bond is stored only on its first atom, pointing to the second, with the
+					// bond order.
+					int firstID = int.Parse (line.Substring (0, 3));
+					int secondID = int.Parse (line.Substring(3, 3));
+					int bondID = int.Parse(line.Substring(6, 3));
+					for(int i=0;i<atomList.Count;i++){
+						if(atomList[i].ID == firstID){
+							atomList[i].ConnectToID(secondID, bondID);
+						}
+					}
+					count++;
+				}
+				
+			} 
+			
+			// V3000 files also match this check, but they are parsed with the V2000 column layout.
+			if (line.Contains ("V2000") || line.Contains ("V3000")) {
+				
+				Debug.Log ("Contains V2000 or V3000");
+				// read the number of atoms and bonds
+				string _numOfAtoms = line.Substring (0, 3);
+				numOfAtoms = int.Parse (_numOfAtoms);
+				string _numOfBonds = line.Substring (3, 3);
+				numOfBonds = int.Parse (_numOfBonds);
+				v2000 = true;				
+			}
+			
+		}
+		return atomList;
+	}
+	
+	/// <summary>
+	/// Builds one parent object holding a sphere per atom, then makes the whole group draggable as
+	/// one body.
+	/// </summary>
+	public void CreateMoleculeFromFile (TextAsset pdbFile)
+	{
+		List<Atom> _atomList = new List<Atom> ();
+		// The Molecule class is not used here; the GameObject is the container.
+		GameObject molecule = new GameObject ("Molecule");
+		_atomList = ReadMOL (new System.IO.StringReader (pdbFile.text));
+		foreach (Atom atom in _atomList) {
+			Debug.Log (atom.ToString ());
+			GameObject ball = GameObject.CreatePrimitive (PrimitiveType.Sphere);
+			ball.transform.position = atom.Position;
+			ball.transform.parent = molecule.transform;
+			float scale = 0;
+			// Only C, H, Br, N and O get a size, colour and name. Other elements keep the default
+			// unit sphere.
+			if (atom.AtomSymbol == "C") {
+				// The scale always stays at or above 1. Example: a covalent radius of 76 gives 76
+				// × 0.015 + 1 = 2.14.
+				scale = (float)ChemDB.GetElementPropertyValue ("C", ElementProperty.COVALENT_RADIUS) * .015f + 1;
+				
+				ball.transform.localScale = new Vector3 (scale, scale, scale);
+				ball.renderer.material.color = Color.gray;
+				ball.name = "C";
+			}else if (atom.AtomSymbol == "H") {
+				scale = (float)ChemDB.GetElementPropertyValue ("H", ElementProperty.COVALENT_RADIUS) * .015f + 1;
+				
+				ball.transform.localScale = new Vector3 (scale, scale, scale);
+				ball.renderer.material.color = Color.white;
+				ball.name = "H";
+			} else if (atom.AtomSymbol == "Br") {
+				scale = (float)ChemDB.GetElementPropertyValue ("Br", ElementProperty.COVALENT_RADIUS) * .015f + 1;
+				
+				ball.transform.localScale = new Vector3 (scale, scale, scale);
+				ball.renderer.material.color = Color.yellow;
+				ball.name = "Br";
+			} else if (atom.AtomSymbol == "N") {
+				scale = (float)ChemDB.GetElementPropertyValue ("N", ElementProperty.COVALENT_RADIUS) * .015f + 1;
+				
+				ball.transform.localScale = new Vector3 (scale, scale, scale);
+				ball.renderer.material.color = Color.blue;
+				ball.name = "N";
+			} else if (atom.AtomSymbol == "O") {
+				scale = (float)ChemDB.GetElementPropertyValue ("O", ElementProperty.COVALENT_RADIUS) * .015f + 1;
+				
+				ball.transform.localScale = new Vector3 (scale, scale, scale);
+				ball.renderer.material.color = Color.red;
+				ball.name = "O";
+			}
+		}
+		
+		// The collider is added after the children are parented, so that it can enclose the
+		// spheres.
+		molecule.AddComponent<BoxCollider> ();
+		molecule.AddComponent<Rigidbody> ();
+		molecule.AddComponent<UIDragObject> ();
+		molecule.GetComponent<UIDragObject> ().target = molecule.transform;
+		
+		
+	}
+}

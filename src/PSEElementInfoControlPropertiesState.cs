@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Info-card state that shows only the properties panel while it is active.
+/// </summary>
+public class PSEElementInfoControlPropertiesState : SKState<PSEElementInfoControl>
+{
+    public override void begin()
+    {
+        NGUITools.SetActive(_machine.context.PropertiesDisplay, true);
+    }
+
+    public override void update(float deltaTime)
+    {
+
+    }
+
+    public override void end()
+    {
+        // Hides the panel on exit so the next state's panel appears alone.
+        NGUITools.SetActive(_machine.context.PropertiesDisplay, false);
+    }
+}

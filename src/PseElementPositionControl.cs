@@ -1,0 +1,95 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Moves a marker sprite over a small table diagram to the cell of the selected element.
+/// </summary>
+public class PseElementPositionControl : MonoBehaviour
+{
+    public UISprite marker;
+
+    private string group;
+    private string period;
+    private Vector3 markerResetPos = Vector3.zero;
+
+    private void Awake()
+    {
+        Debug.Log(markerResetPos.ToString());
+    }
+
+    private void OnEnable()
+    {
+        PSEControl.onElementSelectionChange += UpdatePosition;
+    }
+
+    private void OnDisable()
+    {
+        PSEControl.onElementSelectionChange -= UpdatePosition;
+    }
+
+    /// <summary>
+    /// Waits one frame so the table has chosen its current element before the first update.
+    /// </summary>
+    IEnumerator Start()
+    {
+        yield return new WaitForEndOfFrame();
+        UpdatePosition(PSEControl.CurrentElement);
+    }
+
+    void UpdatePosition(string element)
+    {
+        Debug.Log("We are in the update position!");
+
+        // Starts from the fixed origin cell each time so offsets do not build up.
+        marker.transform.localPosition = new Vector3(-68.8f, 16.6f, 0f);
+        group = ChemDB.GetElementPropertyRaw(element, ElementProperty.GROUP);
+        period = ChemDB.GetElementPropertyRaw(element, ElementProperty.PERIOD);
+        int inum = 0;
+        // A group that does not parse becomes 0, which the branch for period 5 and later treats as
+        // an f-block element.
+        int.TryParse(group, out inum);
+
+        int pnum = 0;
+        int.TryParse(period, out pnum);
+
+        Debug.Log("group: " + inum.ToString() + " period: " + pnum.ToString());
+
+        Vector3 pos = marker.transform.localPosition;
+        if (pnum < 5)
+        {
+            if (inum > 2)
+            {
+                // Periods 1 to 4 jump past 14 columns for groups above 2; group 13 gives (13 + 14)
+                // * 4.306 = 116.3.
+                pos.x += (inum + 14) * 4.306f;
+            }
+            else
+            {
+                pos.x += (inum - 1) * 4.306f;
+            }
+        }
+        else
+        {
+            if (inum == 0)
+            {
+                    string an = ChemDB.GetElementPropertyRaw(element, ElementProperty.ATOMIC_NUMBER);
+                    Debug.Log("an: " + an.ToString());
+                    float ian = 0;
+                    float.TryParse(an, out ian);
+                    // Column comes from atomic number minus 55; atomic number 57 gives 2 * 4.306 =
+                    // 8.6.
+                    pos.x += (ian-55) * 4.306f;
+            }
+            else
+            {
+                pos.x += (inum - 1) * 4.306f;
+            }
+        }
+        // One row is 5.5 units, and period 1 has no offset.
+        pos.y -= (pnum * 5.5f) - 5.5f;
+        pos.z = 0;
+
+        marker.transform.localPosition = pos;
+    }
+}

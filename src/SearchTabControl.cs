@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the search field text; setting SearchField updates the label only when the value differs.
+/// </summary>
+public class SearchTabControl : MonoBehaviour {
+	
+	public UILabel input;
+	private string searchField;
+
+	public string SearchField {
+		get { return searchField; }
+		set { 
+			// The setter never stores value in searchField, so the comparison always uses the
+			// value set in Start.
+			if(searchField != value) {								
+				input.text = value;				
+				
+				OnSearchFieldChange();
+			}
+		}
+	}
+
+
+	void Start () {
+
+		searchField = "Search";
+		input.text = searchField;
+	}
+
+	void OnSubmit() {
+		Debug.Log("Search Field: " + SearchField);
+	}
+
+	void OnSearchFieldChange() {
+		Debug.Log("Search Field: " + SearchField);
+	}
+
+
+}

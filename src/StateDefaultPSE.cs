@@ -1,0 +1,27 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Default state for the Periodic Table of The Elements.
+/// </summary>
+public class StateDefaultPSE : SKState<PSEControl>
+{
+    public override void begin()
+    {
+        _machine.context.ElementInfoCardControl.ChangeState(PSEState.DEFAULT);
+        List<Card> ecc = new List<Card>();
+        ecc = _machine.context.GetElementCards();
+        foreach(Card card in ecc)
+        {
+            card.ChangeState(PSEState.DEFAULT);
+        }
+    }
+
+    public override void update(float deltaTime)
+    {
+    }
+
+    public override void end()
+    {
+    }
+}

@@ -1,0 +1,83 @@
+using UnityEngine;
+using System.Linq;
+using System.Collections.Generic;
+
+public class UnitConversionFamilyCurrent : UnitConversionFamily
+{
+
+	/// <summary>
+	/// Each line of the table must hold at least three fields separated by '|': symbol, name,
+	/// factor.
+	/// </summary>
+	public UnitConversionFamilyCurrent (TextAsset ta)
+	{
+		units = new Dictionary<string, UnitData> ();
+		FamilyName = ta.name;
+
+		string[] lines = ta.text.Split (new char[]{ '\n' });
+
+		foreach (string line in lines) {
+			var values = line.Split (new char[]{ '|' });
+
+			double val;
+
+			// A factor that does not parse is stored as 0, and dividing by it in Convert gives
+			// infinity or NaN.
+			if (!double.TryParse(values[2], out val))
+				val = 0;
+
+			// If several rows have factor 1, the last one read becomes DefaultUnit.
+			if (val == 1)
+				DefaultUnit = values [0];
+
+
+			// A repeated symbol makes Dictionary.Add throw, so every symbol must be unique.
+			units.Add (values [0], new UnitData () {
+				UnitSymbol = values [0],
+				UnitName = values [1],
+				UnitConversion = val
+			});
+		}
+	}
+
+	public override string DefaultUnit { get; set; }
+
+	public override string FamilyName { get; set; }
+
+	public override Dictionary<string, UnitData> units { get; set; }
+
+	public override string[] UnitSymbols {
+		get {
+			return units.Select (unit => unit.Value.UnitSymbol).ToArray ();
+		}
+	}
+
+	public override string[] UnitNames {
+		get {
+			return units.Select (unit => unit.Value.UnitName).ToArray ();
+		}
+	}
+
+	public override double[] UnitConversions {
+		get {
+			return units.Select (unit => unit.Value.UnitConversion).ToArray ();
+		}
+	}
+
+	public override double Convert( double fromValue, string fromUnit, string toUnit ) {
+		double result;
+
+		// The fromUnit is not checked here, so an unknown symbol throws KeyNotFoundException from
+		// the dictionary.
+		if (fromUnit.Equals (DefaultUnit))
+			result = fromValue;
+		else
+			result = fromValue / units [fromUnit].UnitConversion;
+
+		// An unknown toUnit leaves the value in the base unit.
+		if (!toUnit.Equals (DefaultUnit) && units.ContainsKey (toUnit))
+			result *= units[toUnit].UnitConversion;
+
+		return result;
+	}
+}

@@ -1,0 +1,112 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System.Linq;
+
+/// <summary>
+/// Unit table for volumes, read from symbol|name|factor lines, where factor is how many of this
+/// unit make one default unit.
+/// </summary>
+public class UnitConversionFamilyVolume : UnitConversionFamily
+{
+    public UnitConversionFamilyVolume(TextAsset ta)
+    {
+        //initialize
+        units = new Dictionary<string, UnitData>();
+        FamilyName = ta.name;
+
+        var tmp = ta.text.Split('\n');
+        foreach (var item in tmp)
+        {
+            var tmp2 = item.Split('|');
+            // Blank or short lines, such as a trailing newline, are skipped.
+            if (tmp2.Length < 3)
+            {
+                continue;
+            }
+
+            var unitConversion = 0.0;
+            // An unparseable factor becomes 0, so converting from that unit divides by zero.
+            if (!double.TryParse(tmp2[2], out unitConversion))
+            {
+                unitConversion = 0.0;
+            }
+
+            // The unit with factor exactly 1 is the default; with several, the last read wins.
+            if (unitConversion == 1.0)
+            {
+                DefaultUnit = tmp2[0];
+            }
+
+            // A duplicate symbol throws and stops the load.
+            units.Add(tmp2[0], new UnitData() { UnitSymbol = tmp2[0], UnitName = tmp2[1], UnitConversion = unitConversion });
+            Debug.Log(tmp2[0] + " " + tmp2[1] + " " + tmp2[2]);
+        }
+
+    }
+
+    public override string DefaultUnit { get; set; }
+    public override string FamilyName { get; set; }
+    public override Dictionary<string, UnitData> units { get; set; }
+    public override string[] UnitSymbols
+    {
+        get
+        {
+            return units.Select(unit => unit.Value.UnitSymbol).ToArray();
+        }
+    }
+
+    public override string[] UnitNames
+    {
+        get
+        {
+            return units.Select(unit => unit.Value.UnitName).ToArray();
+        }
+    }
+
+    public override double[] UnitConversions
+    {
+        get
+        {
+            return units.Select(unit => unit.Value.UnitConversion).ToArray();
+        }
+    }
+
+    /// <summary>
+    /// Divides by the source factor into default units, then multiplies by the target factor, e.g.
+    /// 2000 with factor 1000 gives 2, times 1 gives 2.
+    /// </summary>
+    public override double Convert(double fromValue, string fromUnit, string toUnit)
+    {
+        double returnValue;
+
+        if (units.ContainsKey(fromUnit))
+        {
+            // set to default value
+            if (fromUnit.Equals(DefaultUnit))
+            {
+                returnValue = fromValue;
+            }
+            else
+            {
+                returnValue = fromValue / units[fromUnit].UnitConversion;
+            }
+
+            // An unknown target unit leaves the result in default units.
+            if (toUnit.Equals(DefaultUnit) == false && units.ContainsKey(toUnit))
+            {
+                returnValue *= units[toUnit].UnitConversion;
+            }
+
+        }
+
+        else
+        {
+            // An unknown source unit returns 1 regardless of fromValue.
+            returnValue = 1.0;
+        }
+
+        return returnValue;
+    }
+
+
+}

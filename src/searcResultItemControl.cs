@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour; the click handler is empty.
+/// </summary>
+public class searcResultItemControl : MonoBehaviour {
+
+	void OnClick() {
+	}
+}

@@ -70,10 +70,12 @@ namespace UnityEngine
 		/// <summary>Clears everything: a fresh player (tests start each scene with it).</summary>
 		public static void Reset ()
 		{
+			foreach (GameObject r in roots.ToList ()) r.DestroyNow ();
 			roots.Clear (); behaviours.Clear (); pendingDestroy.Clear (); coroutines.Clear ();
 			invokes.Clear (); timers.Clear (); Log.Clear ();
 			QuitRequested = false; levelToLoad = null;
 			Time.Reset ();
+			Input.Clear ();
 			Application.loadedLevelName = "";
 		}
 

@@ -63,7 +63,38 @@ namespace UnityEngine
 		public bool useGravity { get; set; } = true;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+		public float angularDrag { get; set; } = 0.05f;
+		public Vector3 centerOfMass { get; set; }
+		public bool IsSleeping () { return sleeping; }
+		public void WakeUp () { sleeping = false; }
+		public void Sleep () { sleeping = true; velocity = angularVelocity = Vector3.zero; }
+		bool sleeping;
+
+		/// <summary>The change of velocity one physics step of this force makes (no simulation moves the body).</summary>
+		Vector3 Change (Vector3 force, ForceMode mode)
+		{
+			switch (mode) {
+			case ForceMode.Acceleration: return force * Time.fixedDeltaTime;
+			case ForceMode.Impulse: return force / mass;
+			case ForceMode.VelocityChange: return force;
+			default: return force / mass * Time.fixedDeltaTime;
+			}
+		}
+		public void AddForce (Vector3 force, ForceMode mode = ForceMode.Force)
+		{
+			if (isKinematic) return;
+			velocity += Change (force, mode);
+			sleeping = false;
+		}
+		public void AddTorque (Vector3 torque, ForceMode mode = ForceMode.Force)
+		{
+			if (isKinematic) return;
+			angularVelocity += Change (torque, mode);
+			sleeping = false;
+		}
 	}
+
+	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
 
 	public struct RaycastHit
 	{

@@ -122,6 +122,10 @@ namespace UnityEngine
 			position = point + q * (position - point);
 			rotation = q * rotation;
 		}
+		/// <summary>The old Unity call: turns about an axis through the position, world axis, angle in radians.</summary>
+		public void RotateAround (Vector3 axis, float angle) { rotation = Quaternion.AngleAxis (angle * Mathf.Rad2Deg, axis) * rotation; }
+		/// <summary>The old Unity call: turns about an axis of the transform's own space, angle in radians.</summary>
+		public void RotateAroundLocal (Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis (angle * Mathf.Rad2Deg, axis); }
 		public void LookAt (Transform target) { LookAt (target.position, Vector3.up); }
 		public void LookAt (Vector3 worldPosition) { LookAt (worldPosition, Vector3.up); }
 		public void LookAt (Vector3 worldPosition, Vector3 worldUp)

@@ -183,6 +183,8 @@ namespace UnityEngine
 			return a == 0f ? to : Slerp (from, to, MathF.Min (1f, maxDegrees / a));
 		}
 		public static Quaternion LookRotation (Vector3 forward) { return LookRotation (forward, Vector3.up); }
+		public void SetLookRotation (Vector3 view) { this = LookRotation (view, Vector3.up); }
+		public void SetLookRotation (Vector3 view, Vector3 up) { this = LookRotation (view, up); }
 		public static Quaternion LookRotation (Vector3 forward, Vector3 up)
 		{
 			Vector3 f = forward.normalized;

@@ -35,8 +35,11 @@ public static class Player
 		Frames (1);
 	}
 
+	static int loads;
+
 	static void Build (string scene)
 	{
+		loads++;
 		Type demo = typeof (GAME).Assembly.GetType (scene);
 		if (!Scenes.TryGetValue (scene, out Action build) && demo != null && typeof (MonoBehaviour).IsAssignableFrom (demo)) {
 			new GameObject (scene).AddComponent (demo);
@@ -56,7 +59,8 @@ public static class Player
 
 	public static void Wait (float seconds) { Frames (Mathf.CeilToInt (seconds / FrameTime)); }
 
-	/// <summary>Runs one action and a frame after it; returns what it has to say (for show, the labels).</summary>
+	/// <summary>Runs one action and a frame after it (two where it loaded a scene, so that Start has run);
+	/// returns what it has to say (for show, the labels).</summary>
 	public static string Do (string line)
 	{
 		string[] words = line.Trim ().Split (new [] { ' ' }, 2);
@@ -76,7 +80,9 @@ public static class Player
 		default:
 			return "Unknown action '" + verb + "' (click <object>, wait <seconds>, show, quit)";
 		}
+		int before = loads;
 		Frames (1);
+		if (loads != before) Frames (1);
 		return "";
 	}
 
@@ -91,14 +97,14 @@ public static class Player
 		go.SendMessage ("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
 
-	/// <summary>The text of every visible label, one "object: text" line each, in scene order.</summary>
+	/// <summary>The text of every visible label, one "parent/object: text" line each, in scene order.</summary>
 	public static string Show ()
 	{
 		var text = new StringBuilder ();
 		foreach (GameObject go in Engine.AllObjects ().Where (g => g.activeInHierarchy))
 			foreach (UILabel label in go.GetComponents<UILabel> ())
 				if (label.enabled && !string.IsNullOrEmpty (label.text))
-					text.AppendLine (go.name + ": " + label.text.Replace ("\n", "\\n"));
+					text.AppendLine ((go.transform.parent == null ? "" : go.transform.parent.name + "/") + go.name + ": " + label.text.Replace ("\n", "\\n"));
 		return text.ToString ().TrimEnd ();
 	}
 }

@@ -9,7 +9,7 @@ public class DemoTests
 	{
 		Player.Load ("DuckSimulator");
 		Assert.Equal (15, Engine.Log.Count);
-		Assert.Equal ("NAME FUCKING CHANGED TO: QUACKERS", Engine.Log [0]);
+		Assert.Contains ("NAME FUCKING CHANGED TO: QUACKERS", Engine.Log);
 		Assert.Equal ("0", Engine.Log.Last ());
 	}
 

@@ -8,13 +8,13 @@ public class StartMenuTests
 	public void StartUpCarriesTheBuildIntoTheMenuScene ()
 	{
 		Player.Load ("start");
-		Assert.Contains ("Menu: Menu", Player.Show ().Split ('\n'));
+		Assert.Contains ("Menu/Label: Menu", Player.Show ().Split ('\n'));
 		Player.Do ("click Menu");
 		Assert.Equal ("menu", Application.loadedLevelName);
 		Assert.True (GameObject.Find ("(singleton) MasterGameInit"));
 		string[] labels = Player.Show ().Split ('\n');
-		Assert.Contains ("BuildInfo: [WEB/1.0]", labels);
-		Assert.Contains (labels, l => l.StartsWith ("Version: Chemistry 1.0---") && l.EndsWith (" Build [Web /1.0] "));
+		Assert.Contains ("Anchor/BuildInfo: [WEB/1.0]", labels);
+		Assert.Contains (labels, l => l.StartsWith ("Anchor/Version: Chemistry 1.0---") && l.EndsWith (" Build [Web /1.0] "));
 		Assert.Equal (850, GameObject.Find ("UI Root (2D)").GetComponent<UIRoot> ().manualHeight);
 	}
 
@@ -46,10 +46,10 @@ public class StartMenuTests
 		Player.Load ("menu");
 		Player.Do ("click Exit");
 		Player.Wait (1);
-		Assert.Contains ("Question: Exit the application?", Player.Show ().Split ('\n'));
+		Assert.Contains ("ExitDialogUI/Question: Exit the application?", Player.Show ().Split ('\n'));
 		Player.Do ("click CANCEL");
 		Player.Wait (1);
-		Assert.DoesNotContain ("Question: Exit the application?", Player.Show ().Split ('\n'));
+		Assert.DoesNotContain ("ExitDialogUI/Question: Exit the application?", Player.Show ().Split ('\n'));
 		Player.Do ("click Exit");
 		Player.Do ("click Exit");
 		Player.Wait (1);

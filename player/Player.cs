@@ -17,11 +17,11 @@ public static class Player
 	public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action> {
 		{ "start", StartScene.Build },
 		{ "menu", MenuScene.Build },
-		{ "pse", () => SceneKit.Game (null) },
-		{ "flash cards", () => SceneKit.Game (null) },
-		{ "quiz", () => SceneKit.Game (null) },
-		{ "convertor", () => SceneKit.Game (null) },
-		{ "lessons", () => SceneKit.Game (null) },
+		{ "pse", SceneKit.AppScene },
+		{ "flash cards", SceneKit.AppScene },
+		{ "quiz", SceneKit.AppScene },
+		{ "convertor", SceneKit.AppScene },
+		{ "lessons", SceneKit.AppScene },
 	};
 
 	public static bool Quit { get { return Engine.QuitRequested; } }

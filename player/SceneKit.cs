@@ -86,6 +86,14 @@ public static class SceneKit
 		return game;
 	}
 
+	/// <summary>An app scene that holds only what every app scene has: GAME and the two UI roots.</summary>
+	public static void AppScene ()
+	{
+		Game (null);
+		UIRoot ("UI Root (3D)");
+		UIRoot ("UI Root (2D)");
+	}
+
 	/// <summary>Sets an inspector field that the class keeps private.</summary>
 	public static void Set (object target, string field, object value)
 	{

@@ -16,6 +16,23 @@ public class StartMenuTests
 		Assert.Contains ("Anchor/BuildInfo: [WEB/1.0]", labels);
 		Assert.Contains (labels, l => l.StartsWith ("Anchor/Version: Chemistry 1.0---") && l.EndsWith (" Build [Web /1.0] "));
 		Assert.Equal (850, GameObject.Find ("UI Root (2D)").GetComponent<UIRoot> ().manualHeight);
+		Assert.True (GAME.IsSuiteApp);
+		Assert.NotNull (Player.Object ("SceneController"));
+	}
+
+	[Fact]
+	public void MobileSuiteBuildsHideExitAndDeleteWhatTheyName ()
+	{
+		Player.Load ("menu");
+		Assert.False (GAME.IsSuiteApp);
+		new BuildAndroid ("Android", true, false, "2", "Quiz");
+		Player.Frames (1);
+		Assert.Null (Player.Object ("Exit"));
+		Assert.NotNull (GameObject.Find ("UI Root (2D)").transform.Find ("Anchor/Exit"));
+		Assert.Null (GameObject.Find ("UI Root (2D)").transform.Find ("Anchor/Quiz"));
+		new BuildAndroid ("Android", true, false, "2");
+		Player.Frames (1);
+		Assert.NotNull (GameObject.Find ("UI Root (2D)").transform.Find ("Anchor/Exit"));
 	}
 
 	[Fact]

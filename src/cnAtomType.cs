@@ -7,4 +7,8 @@ public class cnAtomType : cnIsotope, cnIAtomType {
     public cnAtomType() {
 
     }
+
+    public void Test() {
+
+    }
 }

@@ -29,6 +29,7 @@ public static class Player
 	/// <summary>A fresh player with the named scene loaded and its first frame run.</summary>
 	public static void Load (string scene)
 	{
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.Reset ();
 		Engine.SceneBuilder = Build;
 		Engine.LoadScene (scene);

@@ -86,12 +86,26 @@ public static class SceneKit
 		return game;
 	}
 
-	/// <summary>An app scene that holds only what every app scene has: GAME and the two UI roots.</summary>
+	/// <summary>An app scene that holds only what every app scene has: GAME, the two UI roots and
+	/// the databases.</summary>
 	public static void AppScene ()
 	{
 		Game (null);
+		Databases ();
 		UIRoot ("UI Root (3D)");
 		UIRoot ("UI Root (2D)");
+	}
+
+	/// <summary>The element database and the language service, their tables from src/Resources (for
+	/// each inspector TextAsset the file of the same name).</summary>
+	public static void Databases ()
+	{
+		ChemDB db = Go ("ChemDB").AddComponent<ChemDB> ();
+		foreach (FieldInfo f in typeof (ChemDB).GetFields ())
+			if (f.FieldType == typeof (TextAsset)) f.SetValue (db, Resources.Load (f.Name));
+		LANGUAGE language = Go ("LANGUAGE").AddComponent<LANGUAGE> ();
+		language.EnglishUI = Resources.Load<TextAsset> ("EnglishUI");
+		language.SerbianUI = Resources.Load<TextAsset> ("SerbianUI");
 	}
 
 	/// <summary>Sets an inspector field that the class keeps private.</summary>

@@ -41,6 +41,7 @@ public static class Player
 	static void Build (string scene)
 	{
 		loads++;
+		Console.WriteLine ("[scene " + scene + "]");
 		Type demo = typeof (GAME).Assembly.GetType (scene);
 		if (!Scenes.TryGetValue (scene, out Action build) && demo != null && typeof (MonoBehaviour).IsAssignableFrom (demo)) {
 			new GameObject (scene).AddComponent (demo);

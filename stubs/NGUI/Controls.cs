@@ -36,7 +36,6 @@ public class UIEventListener : MonoBehaviour
 		return listener;
 	}
 
-	internal override Component CloneForInstantiate () { return NGUITools.ClearDelegates (base.CloneForInstantiate ()); }
 }
 
 /// <summary>Tints the target widget: hover color while the pointer is over, pressed color while pressed.</summary>
@@ -211,7 +210,6 @@ public class UICheckbox : MonoBehaviour
 		current = null;
 	}
 
-	internal override Component CloneForInstantiate () { return NGUITools.ClearDelegates (base.CloneForInstantiate ()); }
 }
 
 public class UIInput : MonoBehaviour
@@ -306,7 +304,6 @@ public class UIInput : MonoBehaviour
 		OnSelect (false);
 	}
 
-	internal override Component CloneForInstantiate () { return NGUITools.ClearDelegates (base.CloneForInstantiate ()); }
 }
 
 public class UIPopupList : MonoBehaviour
@@ -351,7 +348,6 @@ public class UIPopupList : MonoBehaviour
 		}
 	}
 
-	internal override Component CloneForInstantiate () { return NGUITools.ClearDelegates (base.CloneForInstantiate ()); }
 }
 
 public class UISlider : MonoBehaviour
@@ -396,7 +392,6 @@ public class UISlider : MonoBehaviour
 		current = null;
 	}
 
-	internal override Component CloneForInstantiate () { return NGUITools.ClearDelegates (base.CloneForInstantiate ()); }
 }
 
 /// <summary>Dragging the object moves the target by the drag, converted from screen pixels to the target's

@@ -170,15 +170,6 @@ public static class NGUITools
 		foreach (char c in s) if (!Uri.IsHexDigit (c)) return false;
 		return true;
 	}
-
-	/// <summary>A clone made by Instantiate keeps no delegates: Unity does not serialize them.</summary>
-	internal static Component ClearDelegates (Component c)
-	{
-		for (Type t = c.GetType (); t != null && t != typeof (MonoBehaviour); t = t.BaseType)
-			foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (typeof (Delegate).IsAssignableFrom (f.FieldType)) f.SetValue (c, null);
-		return c;
-	}
 }
 
 public static class NGUIMath

@@ -173,7 +173,6 @@ public abstract class UITweener : IgnoreTimeScale
 		return comp;
 	}
 
-	internal override Component CloneForInstantiate () { return NGUITools.ClearDelegates (base.CloneForInstantiate ()); }
 }
 
 public class TweenPosition : UITweener

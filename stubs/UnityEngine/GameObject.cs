@@ -143,15 +143,21 @@ namespace UnityEngine
 		public void SetActive (bool value)
 		{
 			if (activeSelfValue == value) return;
-			bool was = activeInHierarchy;
+			ChangeActivation (() => activeSelfValue = value);
+		}
+
+		/// <summary>Makes a change that may switch this hierarchy on or off (SetActive, a new parent) and
+		/// runs Awake/OnEnable or OnDisable on the objects whose state it changed.</summary>
+		internal void ChangeActivation (Action change)
+		{
 			var affected = Hierarchy (true).ToList ();
 			var before = affected.ToDictionary (g => g, g => g.activeInHierarchy);
-			activeSelfValue = value;
-			if (was == activeInHierarchy || Engine.building) return;
+			change ();
+			if (Engine.building) return;
 			foreach (GameObject g in affected) {
 				if (before [g] == g.activeInHierarchy) continue;
 				foreach (Behaviour b in g.components.OfType<Behaviour> ().ToList ()) {
-					if (value) b.Wake ();
+					if (g.activeInHierarchy) b.Wake ();
 					else b.Sleep ();
 				}
 			}

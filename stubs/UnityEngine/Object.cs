@@ -77,6 +77,8 @@ namespace UnityEngine
 			return original is Component ? map [original] : clone;
 		}
 
+		/// <summary>Points the clone's references into the cloned hierarchy; delegates are not copied (the
+		/// engine does not serialize them).</summary>
 		static void RemapFields (object target, Dictionary<Object, Object> map)
 		{
 			for (Type t = target.GetType (); t != null && t != typeof (Component); t = t.BaseType) {
@@ -84,7 +86,7 @@ namespace UnityEngine
 					if (f.IsDefined (typeof (NonClonedAttribute))) continue;
 					object v = f.GetValue (target);
 					if (v == null) continue;
-					f.SetValue (target, Remap (v, map));
+					f.SetValue (target, v is Delegate ? null : Remap (v, map));
 				}
 			}
 		}

@@ -27,6 +27,11 @@ namespace UnityEngine
 		public void SetParent (Transform p) { SetParent (p, true); }
 		public void SetParent (Transform p, bool worldPositionStays)
 		{
+			gameObject.ChangeActivation (() => Reparent (p, worldPositionStays));
+		}
+
+		void Reparent (Transform p, bool worldPositionStays)
+		{
 			Vector3 pos = position; Quaternion rot = rotation; Vector3 scale = lossyScale;
 			if (parentValue != null) parentValue.children.Remove (this);
 			else Engine.roots.Remove (gameObject);

@@ -9,7 +9,7 @@ public class ChemDBTests
 	public void SodiumComesFromTheRightColumnsOfTheShippedTables ()
 	{
 		Player.Load ("pse");
-		Assert.DoesNotContain (Engine.Log, l => l.StartsWith ("Error"));
+		Assert.DoesNotContain (Engine.Log, l => l.StartsWith ("Error") || l.Contains ("Exception"));
 		Assert.Equal (118, ChemDB.GetListOfElements ().Count);
 		Assert.Equal ("Sodium", ChemDB.GetElementName ("Na"));
 		Assert.Equal ("Sodium", ChemDB.GetElementPropertyRaw ("Na", ElementProperty.ENGLISH_NAME));

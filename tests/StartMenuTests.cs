@@ -17,6 +17,7 @@ public class StartMenuTests
 		Assert.Contains (labels, l => l.StartsWith ("Anchor/Version: Chemistry 1.0---") && l.EndsWith (" Build [Web /1.0] "));
 		Assert.Equal (850, GameObject.Find ("UI Root (2D)").GetComponent<UIRoot> ().manualHeight);
 		Assert.True (GAME.IsSuiteApp);
+		Assert.DoesNotContain (Engine.Log, l => l.Contains ("Exception"));
 		Assert.NotNull (Player.Object ("SceneController"));
 	}
 

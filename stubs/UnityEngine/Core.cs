@@ -154,7 +154,12 @@ namespace UnityEngine
 		public static void LogWarning (object message, Object context) { Write ("Warning: ", message); }
 		public static void LogError (object message) { Write ("Error: ", message); }
 		public static void LogError (object message, Object context) { Write ("Error: ", message); }
-		public static void LogException (Exception e) { Write ("Exception: ", e); }
+		/// <summary>The exception's type, message and the frame that threw it, as the player's log shows it.</summary>
+		public static void LogException (Exception e)
+		{
+			string at = (e.StackTrace ?? "").Split ('\n') [0].Trim ();
+			Write ("", e.GetType ().Name + ": " + e.Message + (at.Length > 0 ? "\n  " + at : ""));
+		}
 		public static void Break () { }
 		public static void DrawLine (Vector3 start, Vector3 end, Color color = default (Color), float duration = 0f, bool depthTest = true) { }
 		public static void DrawRay (Vector3 start, Vector3 dir, Color color = default (Color), float duration = 0f, bool depthTest = true) { }

@@ -150,7 +150,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a message method by name on the most derived class, private ones too; with an argument
-		/// it also reaches a method with no parameters. A returned IEnumerator runs as a coroutine.</summary>
+		/// it also reaches a method with no parameters. A returned IEnumerator runs as a coroutine. What the
+		/// script throws is logged and the frame goes on, as in the Unity player.</summary>
 		internal static object Call (Component target, string name, object arg, bool withArg)
 		{
 			MethodInfo m = Find (target.GetType (), name);
@@ -162,8 +163,8 @@ namespace UnityEngine
 			try {
 				result = m.Invoke (target, args);
 			} catch (TargetInvocationException e) {
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
-				throw;
+				Debug.LogException (e.InnerException);
+				return null;
 			}
 			if (result is IEnumerator routine && target is MonoBehaviour mb) {
 				Coroutine c = StartCoroutine (mb, routine);
@@ -220,7 +221,7 @@ namespace UnityEngine
 			if (c.owner.destroyed || c.owner.gameObject == null || !c.owner.gameObject.activeInHierarchy) { Finish (c); return; }
 			bool more;
 			try { more = c.routine.MoveNext (); }
-			catch { Finish (c); throw; }
+			catch (Exception e) { Finish (c); Debug.LogException (e); return; }
 			if (!more) { Finish (c); return; }
 			object y = c.routine.Current;
 			c.waitingFor = null;

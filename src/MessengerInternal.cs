@@ -2,48 +2,40 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// The table and checks shared by Messenger, Messenger&lt;T&gt;, Messenger&lt;T, U&gt; and
-/// Messenger&lt;T, U, V&gt;. A key keeps the signature of its first listener.
+/// The listener table shared by Messenger, Messenger&lt;T&gt;, Messenger&lt;T, U&gt; and
+/// Messenger&lt;T, U, V&gt;, and the checks they run around it: a message keeps the delegate type
+/// of its first listener, and only REQUIRE_LISTENER makes a message without listeners an error.
 /// </summary>
 static internal class MessengerInternal {
 
 	static public readonly Dictionary<string, Delegate> eventTable = new Dictionary<string, Delegate>();
 
-	// No caller passes a mode, and some messages are sent while nothing listens.
+	// No caller passes a mode, and several messages are sent while nothing listens to them.
 	static public readonly MessengerMode DEFAULT_MODE = MessengerMode.DONT_REQUIRE_LISTENER;
 
 	static public void OnListenerAdding(string eventType, Delegate listenerBeingAdded)
 	{
-		if (!eventTable.ContainsKey(eventType))
+		Delegate current;
+		if (!eventTable.TryGetValue(eventType, out current))
 		{
 			eventTable.Add(eventType, null);
 		}
-
-		Delegate d = eventTable[eventType];
-		if (d != null && d.GetType() != listenerBeingAdded.GetType())
+		else if (current != null && current.GetType() != listenerBeingAdded.GetType())
 		{
-			throw new ListenerException(string.Format("Attempting to add listener with inconsistent signature for event type {0}. Current listeners have type {1} and listener being added has type {2}", eventType, d.GetType().Name, listenerBeingAdded.GetType().Name));
+			throw new ListenerException("Listener for \"" + eventType + "\" is a " + listenerBeingAdded.GetType().Name + ", the message carries " + current.GetType().Name);
 		}
 	}
 
 	static public void OnListenerRemoving(string eventType, Delegate listenerBeingRemoved)
 	{
-		if (eventTable.ContainsKey(eventType))
+		Delegate current;
+		if (!eventTable.TryGetValue(eventType, out current) || current == null)
 		{
-			Delegate d = eventTable[eventType];
-
-			if (d == null)
-			{
-				throw new ListenerException(string.Format("Attempting to remove listener for event type {0} but current listener is null.", eventType));
-			}
-			else if (d.GetType() != listenerBeingRemoved.GetType())
-			{
-				throw new ListenerException(string.Format("Attempting to remove listener with inconsistent signature for event type {0}. Current listeners have type {1} and listener being removed has type {2}", eventType, d.GetType().Name, listenerBeingRemoved.GetType().Name));
-			}
+			throw new ListenerException("No listener for \"" + eventType + "\" to remove");
 		}
-		else
+		if (current.GetType() != listenerBeingRemoved.GetType())
 		{
-			throw new ListenerException(string.Format("Attempting to remove listener for type {0} but Messenger doesn't know about this event type.", eventType));
+			throw new ListenerException("Listener for \"" + eventType + "\" is a " + listenerBeingRemoved.GetType().Name + ", the message carries " + current.GetType().Name);
 		}
 	}
 
@@ -59,13 +51,13 @@ static internal class MessengerInternal {
 	{
 		if (mode == MessengerMode.REQUIRE_LISTENER && !eventTable.ContainsKey(eventType))
 		{
-			throw new BroadcastException(string.Format("Broadcasting message {0} but no listener found.", eventType));
+			throw new BroadcastException("Nobody listens to \"" + eventType + "\"");
 		}
 	}
 
 	static public BroadcastException CreateBroadcastSignatureException(string eventType)
 	{
-		return new BroadcastException(string.Format("Broadcasting message {0} but listeners have a different signature than the broadcaster.", eventType));
+		return new BroadcastException("\"" + eventType + "\" is sent with other arguments than its listeners take");
 	}
 
 	public class BroadcastException : Exception {

@@ -107,12 +107,4 @@ public static class SceneKit
 		language.EnglishUI = Resources.Load<TextAsset> ("EnglishUI");
 		language.SerbianUI = Resources.Load<TextAsset> ("SerbianUI");
 	}
-
-	/// <summary>Sets an inspector field that the class keeps private.</summary>
-	public static void Set (object target, string field, object value)
-	{
-		FieldInfo f = target.GetType ().GetField (field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-		if (f == null) throw new ArgumentException (target.GetType ().Name + " has no field " + field);
-		f.SetValue (target, value);
-	}
 }

@@ -9,11 +9,7 @@ namespace UnityEngine
 		public static int width { get; set; } = 1024;
 		public static int height { get; set; } = 768;
 		public static int sleepTimeout { get; set; }
-		public static float dpi { get { return 96f; } }
-		public static bool fullScreen { get; set; }
-		public static ScreenOrientation orientation { get; set; }
 	}
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
 	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
 	public class Camera : Behaviour
@@ -21,8 +17,6 @@ namespace UnityEngine
 		public float fieldOfView { get; set; } = 60f;
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
-		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
 		public int cullingMask { get; set; } = -1;
 		public float depth { get; set; }
 		public Color backgroundColor { get; set; }
@@ -37,9 +31,6 @@ namespace UnityEngine
 				return Engine.AllObjects ().Where (g => g.tag == "MainCamera" && g.activeInHierarchy)
 					.Select (g => g.GetComponent<Camera> ()).FirstOrDefault (c => c != null && c.enabled);
 			}
-		}
-		public static Camera[] allCameras {
-			get { return Engine.AllObjects ().Where (g => g.activeInHierarchy).Select (g => g.GetComponent<Camera> ()).Where (c => c != null && c.enabled).ToArray (); }
 		}
 
 		/// <summary>Screen point to the camera's view: x, y in -1..1 across its pixel rect.</summary>
@@ -85,6 +76,5 @@ namespace UnityEngine
 		public Vector3 ViewportToScreenPoint (Vector3 p) { Rect r = pixelRect; return new Vector3 (r.x + p.x * r.width, r.y + p.y * r.height, p.z); }
 		public Vector3 WorldToViewportPoint (Vector3 w) { return ScreenToViewportPoint (WorldToScreenPoint (w)); }
 		public Vector3 ViewportToWorldPoint (Vector3 p) { return ScreenToWorldPoint (ViewportToScreenPoint (p)); }
-		public Ray ViewportPointToRay (Vector3 p) { return ScreenPointToRay (ViewportToScreenPoint (p)); }
 	}
 }

@@ -77,7 +77,6 @@ namespace UnityEngine
 				else if (!value && onEnabled) { onEnabled = false; Engine.Call (this, "OnDisable", null, false); }
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabledValue && gameObject.activeInHierarchy; } }
 		internal bool Runs { get { return enabledValue && !destroyed && gameObject != null && gameObject.activeInHierarchy; } }
 
 		/// <summary>Awake (once) and OnEnable, as the engine does when the object becomes active.</summary>
@@ -111,7 +110,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout { get; set; } = true;
 
 		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine (this, routine); }
 		public Coroutine StartCoroutine (string methodName) { return StartCoroutine (methodName, null); }
@@ -119,7 +117,6 @@ namespace UnityEngine
 		{
 			return Engine.Call (this, methodName, value, false) as Coroutine;
 		}
-		public Coroutine StartCoroutine_Auto (IEnumerator routine) { return StartCoroutine (routine); }
 		public void StopCoroutine (IEnumerator routine) { Engine.StopCoroutine (this, c => c.routine == routine); }
 		public void StopCoroutine (Coroutine routine) { Engine.StopCoroutine (this, c => c == routine); }
 		public void StopCoroutine (string methodName) { Engine.StopCoroutine (this, c => c.methodName == methodName); }

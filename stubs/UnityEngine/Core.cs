@@ -32,26 +32,18 @@ namespace UnityEngine
 		public static float Log (float f) { return MathF.Log (f); }
 		public static float Log (float f, float p) { return MathF.Log (f, p); }
 		public static float Log10 (float f) { return MathF.Log10 (f); }
-		public static float Ceil (float f) { return MathF.Ceiling (f); }
 		public static float Floor (float f) { return MathF.Floor (f); }
 		public static float Round (float f) { return MathF.Round (f, MidpointRounding.ToEven); }
 		public static int CeilToInt (float f) { return (int)MathF.Ceiling (f); }
-		public static int FloorToInt (float f) { return (int)MathF.Floor (f); }
 		public static int RoundToInt (float f) { return (int)MathF.Round (f, MidpointRounding.ToEven); }
 		public static float Sign (float f) { return f >= 0f ? 1f : -1f; }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0f, 1f); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
-		public static float LerpAngle (float a, float b, float t) { return a + DeltaAngle (a, b) * Clamp01 (t); }
-		public static float InverseLerp (float a, float b, float v) { return a == b ? 0f : Clamp01 ((v - a) / (b - a)); }
 		public static float MoveTowards (float c, float target, float maxDelta) { return Abs (target - c) <= maxDelta ? target : c + Sign (target - c) * maxDelta; }
-		public static float SmoothStep (float from, float to, float t) { t = Clamp01 (t); t = t * t * (3f - 2f * t); return from + (to - from) * t; }
 		public static float Repeat (float t, float length) { return t - Floor (t / length) * length; }
-		public static float PingPong (float t, float length) { t = Repeat (t, length * 2f); return length - Abs (t - length); }
 		public static float DeltaAngle (float a, float b) { float d = Repeat (b - a, 360f); return d > 180f ? d - 360f : d; }
-		public static bool Approximately (float a, float b) { return Abs (b - a) < Max (1e-6f * Max (Abs (a), Abs (b)), Epsilon * 8f); }
-		public static bool IsPowerOfTwo (int v) { return v > 0 && (v & (v - 1)) == 0; }
 	}
 
 	public struct Color
@@ -86,31 +78,14 @@ namespace UnityEngine
 		public override string ToString () { return string.Format ("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 	}
 
-	public struct Color32
-	{
-		public byte r, g, b, a;
-		public Color32 (byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public static implicit operator Color (Color32 c) { return new Color (c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f); }
-		public static implicit operator Color32 (Color c)
-		{
-			return new Color32 ((byte)Mathf.RoundToInt (Mathf.Clamp01 (c.r) * 255f), (byte)Mathf.RoundToInt (Mathf.Clamp01 (c.g) * 255f),
-				(byte)Mathf.RoundToInt (Mathf.Clamp01 (c.b) * 255f), (byte)Mathf.RoundToInt (Mathf.Clamp01 (c.a) * 255f));
-		}
-	}
-
 	public static class Random
 	{
 		static System.Random generator = new System.Random ();
-		public static int seed { set { generator = new System.Random (value); } }
 		public static float Range (float min, float max) { return min + (float)generator.NextDouble () * (max - min); }
 		public static int Range (int min, int max) { return max <= min ? min : generator.Next (min, max); }
 		public static float value { get { return (float)generator.NextDouble (); } }
 		public static Vector3 insideUnitSphere {
 			get { Vector3 v; do v = new Vector3 (Range (-1f, 1f), Range (-1f, 1f), Range (-1f, 1f)); while (v.sqrMagnitude > 1f); return v; }
-		}
-		public static Vector3 onUnitSphere { get { Vector3 v; do v = insideUnitSphere; while (v.sqrMagnitude < 1e-4f); return v.normalized; } }
-		public static Vector2 insideUnitCircle {
-			get { Vector2 v; do v = new Vector2 (Range (-1f, 1f), Range (-1f, 1f)); while (v.sqrMagnitude > 1f); return v; }
 		}
 		public static Quaternion rotation { get { return Quaternion.Euler (Range (0f, 360f), Range (0f, 360f), Range (0f, 360f)); } }
 	}
@@ -123,9 +98,6 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get; private set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float timeScale { get; set; } = 1f;
-		public static float realtimeSinceStartup { get { return realTime; } }
-		public static float timeSinceLevelLoad { get { return scaledTime - levelLoadTime; } }
-		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static int frameCount { get; private set; }
 		internal static float levelLoadTime;
 		internal static void Advance (float dt)
@@ -141,7 +113,6 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool isDebugBuild { get { return true; } }
 		static void Write (string prefix, object message)
 		{
 			string line = prefix + (message == null ? "Null" : message.ToString ());
@@ -170,22 +141,11 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string loadedLevelName { get; internal set; } = "";
-		public static int loadedLevel { get { return 0; } }
-		public static bool isPlaying { get { return true; } }
-		public static bool isEditor { get { return false; } }
-		public static bool isWebPlayer { get { return false; } }
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static string dataPath { get { return AppContext.BaseDirectory; } }
-		public static string persistentDataPath { get { return Path.Combine (Path.GetTempPath (), "chemistry-game"); } }
-		public static string streamingAssetsPath { get { return Path.Combine (AppContext.BaseDirectory, "StreamingAssets"); } }
-		public static int targetFrameRate { get; set; } = 60;
-		public static bool runInBackground { get; set; }
 		/// <summary>Loads the named scene at the end of this frame, through the host's scene builder.</summary>
 		public static void LoadLevel (string name) { Engine.RequestLoad (name); }
 		public static void Quit () { Engine.QuitRequested = true; }
-		public static void OpenURL (string url) { Debug.Log ("Open URL: " + url); }
-		public static void ExternalCall (string functionName, params object[] args) { }
-		public static void ExternalEval (string script) { }
 	}
 
 	/// <summary>Loads what lies under src/Resources (copied beside the program): text files as TextAssets;
@@ -206,7 +166,6 @@ namespace UnityEngine
 		}
 		public static Object Load (string path, Type type) { Object o = Load (path); return type.IsInstanceOfType (o) ? o : null; }
 		public static T Load<T> (string path) where T : Object { return Load (path) as T; }
-		public static void UnloadUnusedAssets () { }
 	}
 
 	public class TextAsset : Object
@@ -225,10 +184,6 @@ namespace UnityEngine
 
 	[AttributeUsage (AttributeTargets.All)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage (AttributeTargets.All)] public sealed class HideInInspector : Attribute { }
-	[AttributeUsage (AttributeTargets.All)] public sealed class ExecuteInEditMode : Attribute { }
-	[AttributeUsage (AttributeTargets.All)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu (string menu) { } }
-	[AttributeUsage (AttributeTargets.All)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute (string t) { } }
-	[AttributeUsage (AttributeTargets.All)] public sealed class RangeAttribute : Attribute { public RangeAttribute (float min, float max) { } }
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{

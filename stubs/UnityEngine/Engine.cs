@@ -9,20 +9,12 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public class YieldInstruction { }
-	public class CustomYieldInstruction : IEnumerator
-	{
-		public virtual bool keepWaiting { get { return false; } }
-		public object Current { get { return null; } }
-		public bool MoveNext () { return keepWaiting; }
-		public void Reset () { }
-	}
 	public sealed class WaitForSeconds : YieldInstruction
 	{
 		internal float seconds;
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
 	}
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
 	{
@@ -209,8 +201,6 @@ namespace UnityEngine
 			switch (c.waitingFor) {
 			case Coroutine inner: return inner.done;
 			case WWW www: return www.isDone;
-			case AsyncOperation op: return op.isDone;
-			case IEnumerator e: return !e.MoveNext ();
 			default: return true;
 			}
 		}
@@ -228,14 +218,8 @@ namespace UnityEngine
 			c.resumeAt = 0f;
 			if (y is WaitForSeconds w) c.resumeAt = Time.time + w.seconds;
 			else if (y is WaitForEndOfFrame) c.endOfFrame = true;
-			else if (y is IEnumerator inner && !(y is CustomYieldInstruction)) c.waitingFor = StartCoroutine (c.owner, inner);
+			else if (y is IEnumerator inner) c.waitingFor = StartCoroutine (c.owner, inner);
 			else c.waitingFor = y;
 		}
-	}
-
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
 	}
 }

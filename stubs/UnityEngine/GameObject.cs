@@ -39,7 +39,6 @@ namespace UnityEngine
 			}
 		}
 		[Obsolete] public bool active { get { return activeInHierarchy; } set { SetActive (value); } }
-		public bool isStatic { get; set; }
 
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 		public Collider collider { get { return GetComponent<Collider> (); } }
@@ -61,7 +60,6 @@ namespace UnityEngine
 			}
 			return Engine.AllObjects ().FirstOrDefault (g => g.name == name && g.activeInHierarchy);
 		}
-		public static GameObject FindWithTag (string tag) { return FindGameObjectWithTag (tag); }
 		public static GameObject FindGameObjectWithTag (string tag) { return FindGameObjectsWithTag (tag).FirstOrDefault (); }
 		public static GameObject[] FindGameObjectsWithTag (string tag)
 		{

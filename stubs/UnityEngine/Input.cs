@@ -23,14 +23,12 @@ namespace UnityEngine
 		static Input () { Engine.FrameEnd += () => { down.Clear (); up.Clear (); }; }
 
 		public static Vector3 mousePosition { get; private set; }
-		public static bool anyKey { get { return held.Count > 0; } }
 
 		public static bool GetKey (KeyCode key) { return held.Contains (key); }
 		public static bool GetKeyDown (KeyCode key) { return down.Contains (key); }
 		public static bool GetKeyUp (KeyCode key) { return up.Contains (key); }
 		public static bool GetMouseButton (int button) { return GetKey (KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonDown (int button) { return GetKeyDown (KeyCode.Mouse0 + button); }
-		public static bool GetMouseButtonUp (int button) { return GetKeyUp (KeyCode.Mouse0 + button); }
 
 		/// <summary>Host: moves the mouse to a screen point (pixels, origin bottom left).</summary>
 		public static void SetMouse (Vector2 position) { mousePosition = new Vector3 (position.x, position.y, 0f); }

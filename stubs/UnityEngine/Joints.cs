@@ -8,17 +8,13 @@ namespace UnityEngine
 	{
 		public Rigidbody connectedBody { get; set; }
 		public Vector3 anchor { get; set; }
-		public Vector3 connectedAnchor { get; set; }
 		public Vector3 axis { get; set; } = Vector3.right;
-		public float breakForce { get; set; } = Mathf.Infinity;
-		public float breakTorque { get; set; } = Mathf.Infinity;
 	}
 
 	public class SpringJoint : Joint
 	{
 		public float spring { get; set; } = 10f;
 		public float damper { get; set; } = 0.2f;
-		public float minDistance { get; set; }
 		public float maxDistance { get; set; }
 	}
 

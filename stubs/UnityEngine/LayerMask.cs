@@ -26,10 +26,5 @@ namespace UnityEngine
 			foreach (var n in names) if (n.Value == layerName) return n.Key;
 			return -1;
 		}
-		public static string LayerToName (int layer) { return names.TryGetValue (layer, out string n) ? n : ""; }
-		public static int GetMask (params string[] layerNames)
-		{
-			return layerNames.Select (NameToLayer).Where (l => l >= 0).Aggregate (0, (m, l) => m | (1 << l));
-		}
 	}
 }

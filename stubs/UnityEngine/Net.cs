@@ -16,7 +16,7 @@ namespace UnityEngine
 		public byte[] data { get { return new FormUrlEncodedContent (fields).ReadAsByteArrayAsync ().Result; } }
 	}
 
-	public class WWW : IDisposable
+	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds (10) };
 		/// <summary>Host name to address ("localhost:8080"), filled from GAME_HOSTS at start.</summary>
@@ -66,6 +66,5 @@ namespace UnityEngine
 
 		public static string EscapeURL (string s) { return Uri.EscapeDataString (s).Replace ("%20", "+"); }
 		public static string UnEscapeURL (string s) { return Uri.UnescapeDataString (s.Replace ("+", " ")); }
-		public void Dispose () { }
 	}
 }

@@ -19,7 +19,6 @@ namespace UnityEngine
 		public virtual string name { get { return _name; } set { _name = value; } }
 		public HideFlags hideFlags { get; set; }
 
-		public int GetInstanceID () { return id; }
 		public override int GetHashCode () { return id; }
 		public override bool Equals (object other) { return ReferenceEquals (this, other) || (other == null && destroyed); }
 		public override string ToString () { return name + " (" + GetType ().Name + ")"; }
@@ -41,8 +40,6 @@ namespace UnityEngine
 			obj.destroyPending = true;
 			Engine.pendingDestroy.Add (obj);
 		}
-		public static void DestroyImmediate (Object obj) { if (!IsNull (obj)) obj.DestroyNow (); }
-		public static void DestroyObject (Object obj) { Destroy (obj); }
 		internal virtual void DestroyNow () { destroyed = true; }
 
 		public static void DontDestroyOnLoad (Object target)

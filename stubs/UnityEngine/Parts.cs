@@ -11,7 +11,6 @@ namespace UnityEngine
 namespace UnityEngine
 {
 	public class Texture : Object { public int width { get; set; } public int height { get; set; } }
-	public class Texture2D : Texture { public Texture2D (int width, int height) { this.width = width; this.height = height; } }
 	public class Shader : Object { public static Shader Find (string name) { return new Shader { name = name }; } }
 	public class Material : Object
 	{

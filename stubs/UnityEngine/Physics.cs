@@ -60,12 +60,10 @@ namespace UnityEngine
 		public float mass { get; set; } = 1f;
 		public float drag { get; set; }
 		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public float angularDrag { get; set; } = 0.05f;
 		public Vector3 centerOfMass { get; set; }
-		public bool IsSleeping () { return sleeping; }
 		public void WakeUp () { sleeping = false; }
 		public void Sleep () { sleeping = true; velocity = angularVelocity = Vector3.zero; }
 		bool sleeping;
@@ -108,7 +106,6 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public const int DefaultRaycastLayers = -5;
-		public static Vector3 gravity { get; set; } = new Vector3 (0, -9.81f, 0);
 
 		public static RaycastHit[] RaycastAll (Ray ray, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
 		{

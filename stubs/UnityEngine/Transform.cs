@@ -49,10 +49,7 @@ namespace UnityEngine
 		public Transform root { get { Transform t = this; while (t.parentValue != null) t = t.parentValue; return t; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild (int index) { return children [index]; }
-		public int GetSiblingIndex () { return parentValue == null ? 0 : parentValue.children.IndexOf (this); }
 		public IEnumerator GetEnumerator () { return children.ToList ().GetEnumerator (); }
-		public bool IsChildOf (Transform p) { for (Transform t = this; t != null; t = t.parentValue) if (t == p) return true; return false; }
-		public void DetachChildren () { foreach (Transform c in children.ToList ()) c.parent = null; }
 
 		public Transform Find (string path)
 		{
@@ -63,7 +60,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild (string path) { return Find (path); }
 
 		public Matrix4x4 localToWorldMatrix {
 			get {
@@ -85,7 +81,6 @@ namespace UnityEngine
 			get { return parentValue == null ? localScale : Vector3.Scale (parentValue.lossyScale, localScale); }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler (value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler (value); } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation (value); } }
@@ -94,7 +89,6 @@ namespace UnityEngine
 		public Vector3 TransformPoint (float x, float y, float z) { return TransformPoint (new Vector3 (x, y, z)); }
 		public Vector3 InverseTransformPoint (Vector3 p) { return worldToLocalMatrix.MultiplyPoint3x4 (p); }
 		public Vector3 TransformDirection (Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection (Vector3 d) { return Quaternion.Inverse (rotation) * d; }
 
 		public void Translate (Vector3 translation) { Translate (translation, Space.Self); }
 		public void Translate (float x, float y, float z) { Translate (new Vector3 (x, y, z), Space.Self); }

@@ -56,7 +56,6 @@ namespace UnityEngine
 		public void Normalize () { this = Normalize (this); }
 		public void Set (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 Normalize (Vector3 v) { float m = v.magnitude; return m > 1e-5f ? v / m : zero; }
-		public static float Magnitude (Vector3 v) { return v.magnitude; }
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static float Dot (Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
@@ -71,13 +70,11 @@ namespace UnityEngine
 			float d = a.magnitude * b.magnitude;
 			return d < 1e-10f ? 0f : MathF.Acos (Mathf.Clamp (Dot (a, b) / d, -1f, 1f)) * Mathf.Rad2Deg;
 		}
-		public static Vector3 Project (Vector3 v, Vector3 n) { float d = Dot (n, n); return d < 1e-10f ? zero : n * (Dot (v, n) / d); }
 		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDelta)
 		{
 			Vector3 d = target - current; float m = d.magnitude;
 			return m <= maxDelta || m == 0f ? target : current + d / m * maxDelta;
 		}
-		public static Vector3 ClampMagnitude (Vector3 v, float max) { return v.sqrMagnitude > max * max ? v.normalized * max : v; }
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator - (Vector3 a) { return new Vector3 (-a.x, -a.y, -a.z); }
@@ -177,11 +174,6 @@ namespace UnityEngine
 			float m = MathF.Sqrt (Dot (q, q));
 			return new Quaternion (q.x / m, q.y / m, q.z / m, q.w / m);
 		}
-		public static Quaternion RotateTowards (Quaternion from, Quaternion to, float maxDegrees)
-		{
-			float a = Angle (from, to);
-			return a == 0f ? to : Slerp (from, to, MathF.Min (1f, maxDegrees / a));
-		}
 		public static Quaternion LookRotation (Vector3 forward) { return LookRotation (forward, Vector3.up); }
 		public void SetLookRotation (Vector3 view) { this = LookRotation (view, Vector3.up); }
 		public void SetLookRotation (Vector3 view, Vector3 up) { this = LookRotation (view, up); }
@@ -198,13 +190,6 @@ namespace UnityEngine
 			if (m11 > m22) { float s = MathF.Sqrt (1f + m11 - m00 - m22) * 2f; return new Quaternion ((m01 + m10) / s, 0.25f * s, (m12 + m21) / s, (m02 - m20) / s); }
 			float s2 = MathF.Sqrt (1f + m22 - m00 - m11) * 2f;
 			return new Quaternion ((m02 + m20) / s2, (m12 + m21) / s2, 0.25f * s2, (m10 - m01) / s2);
-		}
-		public static Quaternion FromToRotation (Vector3 from, Vector3 to)
-		{
-			Vector3 axis = Vector3.Cross (from, to);
-			float angle = Vector3.Angle (from, to);
-			if (axis.sqrMagnitude < 1e-10f) axis = Vector3.Cross (from, Mathf.Abs (from.x) < 0.9f ? Vector3.right : Vector3.up);
-			return AngleAxis (angle, axis);
 		}
 		public static Quaternion operator * (Quaternion a, Quaternion b)
 		{
@@ -255,12 +240,6 @@ namespace UnityEngine
 				this [1, 0] * p.x + this [1, 1] * p.y + this [1, 2] * p.z + this [1, 3],
 				this [2, 0] * p.x + this [2, 1] * p.y + this [2, 2] * p.z + this [2, 3]);
 		}
-		public Vector3 MultiplyPoint (Vector3 p)
-		{
-			Vector3 v = MultiplyPoint3x4 (p);
-			float w = this [3, 0] * p.x + this [3, 1] * p.y + this [3, 2] * p.z + this [3, 3];
-			return w == 0f ? v : v / w;
-		}
 		public Vector3 MultiplyVector (Vector3 v)
 		{
 			return new Vector3 (this [0, 0] * v.x + this [0, 1] * v.y + this [0, 2] * v.z,
@@ -296,8 +275,6 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public float xMin { get { return x; } set { width += x - value; x = value; } }
-		public float yMin { get { return y; } set { height += y - value; y = value; } }
 		public float xMax { get { return x + width; } set { width = value - x; } }
 		public float yMax { get { return y + height; } set { height = value - y; } }
 		public Vector2 center { get { return new Vector2 (x + width / 2, y + height / 2); } }

@@ -18,9 +18,7 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 		public Collider collider { get { return GetComponent<Collider> (); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
-		public Camera camera { get { return GetComponent<Camera> (); } }
 		public GUIText guiText { get { return GetComponent<GUIText> (); } }
-		public Light light { get { return GetComponent<Light> (); } }
 
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
 		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }

@@ -5,7 +5,6 @@ namespace UnityEngine
 	public class Renderer : Component { public bool enabled { get; set; } = true; public Material material { get; set; } public Material sharedMaterial { get { return material; } set { material = value; } } }
 	public class MeshRenderer : Renderer { }
 	public class MeshFilter : Component { }
-	public class Light : Behaviour { }
 	public class GUIText : Behaviour { public string text { get; set; } = ""; }
 }
 namespace UnityEngine

@@ -6,9 +6,6 @@ namespace UnityEngine
 	public class MeshRenderer : Renderer { }
 	public class MeshFilter : Component { }
 	public class GUIText : Behaviour { public string text { get; set; } = ""; }
-}
-namespace UnityEngine
-{
 	public class Texture : Object { public int width { get; set; } public int height { get; set; } }
 	public class Shader : Object { public static Shader Find (string name) { return new Shader { name = name }; } }
 	public class Material : Object

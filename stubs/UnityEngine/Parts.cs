@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine's component types that the engine core names (rendering, physics, text);
-// their behaviour lives in the files beside this one.
+// Stand-in for UnityEngine's rendering and text types: renderers, materials, textures, shaders and
+// GUIText hold what the scripts set on them; nothing is drawn.
 namespace UnityEngine
 {
 	public class Renderer : Component { public bool enabled { get; set; } = true; public Material material { get; set; } public Material sharedMaterial { get { return material; } set { material = value; } } }

@@ -40,11 +40,11 @@ using Vectrosity;
 		{
 			var radiusScale = new Vector3 (0f, 0f, 0f);
 			symbol.text = card.GetSymbol ();
-			// The raw string is parsed as a whole, so any unit text after the number makes
-			// TryParse fail and val stays 0.
+			// The raw string ends in the "%" that GetElementPropertyRaw appends; it is cut off
+			// before parsing.
 			var ui = ChemDB.GetElementPropertyRaw (symbol.text, ep);
 			float val = 0f;
-			float.TryParse (ui, out val);
+			float.TryParse (ui.TrimEnd ('%'), out val);
 			
 			// Zero, missing and unparsable values all land here and show the "X" sprite instead of
 			// a circle.

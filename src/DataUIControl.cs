@@ -148,8 +148,12 @@ public class DataUIControl : MonoBehaviour {
 				}
 				break;
 			case "OPTIONS":				
-				// OPTIONS only sets the tab value and never enters StateTabOptions.
-				Tab = TabState.OPTIONS;
+				if(Tab == TabState.OPTIONS) {
+					Tab = TabState.IDLE;
+				}
+				else {
+					_machine.changeState<StateTabOptions>();
+				}
 				break;
 			case "HELP":	
 				if(Tab == TabState.HELP) {

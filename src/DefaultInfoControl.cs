@@ -21,6 +21,7 @@ public class DefaultInfoControl : MonoBehaviour {
     private void OnEnable()
     {
         Messenger<string>.AddListener("UpdateInfo", OnInfoUpdate);
+        OnInfoUpdate(pseControl.GetCurrentElement());
     }
 
     private void OnDisable()

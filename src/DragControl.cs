@@ -59,7 +59,7 @@ public class DragControl : MonoBehaviour, ITouch
 	#region Init
 		private void Start()
 		{
-			TouchProcessor.iTouchObject.Add("DragControl", this);
+			TouchProcessor.iTouchObject["DragControl"] = this;
 			if (!springJoint)
 			{
 				//create a second object for physical attaching

@@ -284,7 +284,7 @@ public class EquipmentComponent : MonoBehaviour {
         // descendant.
         childAttachPoint.parent = null;
         child.parent = null;
-        child.parent = childAttachPoint;
+        if (childAttachPoint != child) child.parent = childAttachPoint;
 
         Debug.Log("childAttachPoint: " + childAttachPoint.name + " becomes child of parentAttachPoint [" + parentAttachPoint.name + "]");
         // The child follows the attach point through the hierarchy while the attach point snaps
@@ -297,7 +297,7 @@ public class EquipmentComponent : MonoBehaviour {
         childAttachPoint.parent = null;
 
         child.parent = null;
-        childAttachPoint.parent = child;
+        if (childAttachPoint != child) childAttachPoint.parent = child;
         child.parent = parentAttachPoint;
 
         // Marking the connection occupied makes ConnectIfAllowed skip it until Detach frees it.

@@ -35,6 +35,7 @@ public class HClamp : HardwareComponent
         attachment.parent = AttachmentPoint;
         
         // Update parent clamp component connection component
+        currentConnection = cc;
         cc.IsOccupied = true;
         IsAttached = true;
     }

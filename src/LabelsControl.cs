@@ -16,6 +16,14 @@ public class LabelsControl : MonoBehaviour
 		}
 	}
 
+	private void OnDisable()
+	{
+		foreach(Transform child in items)
+		{
+			UIEventListener.Get(child.gameObject).onClick -= OnClick;
+		}
+	}
+
 	private void Start()
 	{
 	}

@@ -34,9 +34,9 @@ public class MoleculeParser : Singleton<MoleculeParser>
 							atomIndex,
 							new Vector3
 							(
-							float.Parse(line.Substring(3, 7)),
-							float.Parse(line.Substring(13, 7)),
-							float.Parse(line.Substring(23, 7))
+							float.Parse(line.Substring(0, 10)),
+							float.Parse(line.Substring(10, 10)),
+							float.Parse(line.Substring(20, 10))
 							)
 						)
 					);
@@ -45,8 +45,8 @@ public class MoleculeParser : Singleton<MoleculeParser>
 				else if (atomIndex <= numberOfAtoms + numberOfBonds)
 				{
 					int id = int.Parse(line.Substring(0, 3));
-					int r1 = int.Parse(line.Substring(4, 3));
-					int r2 = int.Parse(line.Substring(7, 3));
+					int r1 = int.Parse(line.Substring(3, 3));
+					int r2 = int.Parse(line.Substring(6, 3));
 
 					for (int index = 0; index < atoms.Count; index++)
 					{

@@ -141,11 +141,10 @@ public class PDB : MonoBehaviour
 			// an atom.
 			if (v2000) {
 				if(count<=numOfAtoms){
-					// The coordinate fields are read as 7 characters starting at offsets 3, 13 and
-					// 23.
-					string xcS = line.Substring (3, 7);
-					string ycS = line.Substring (13, 7);
-					string zcS = line.Substring (23, 7);
+					// The coordinate fields are the 10 characters starting at offsets 0, 10 and 20.
+					string xcS = line.Substring (0, 10);
+					string ycS = line.Substring (10, 10);
+					string zcS = line.Substring (20, 10);
 					
 					xc = float.Parse (xcS);
 					yc = float.Parse (ycS);

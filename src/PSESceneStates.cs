@@ -28,14 +28,17 @@ public class InitPseSceneState : SKState<PSESceneControl>
 public class TablePseSceneState : SKState<PSESceneControl>
 {
 	/// <summary>
-	/// Enables the table components and turns on the label and type overlays.
+	/// Enables the table components, shows their objects again and turns on the label and type
+	/// overlays.
 	/// </summary>
 	public override void begin ()
 	{
 		Debug.Log ("Activate PSE");
 		_machine.context.dataUIControl.enabled = true;
 		_machine.context.pseElementInfoControl.enabled = true;
+		NGUITools.SetActive (_machine.context.pseElementInfoControl.gameObject, true);
 		_machine.context.pseControl.enabled = true;
+		NGUITools.SetActive (_machine.context.pseControl.gameObject, true);
 		NGUITools.SetActive (_machine.context.PSELabels, true);
 		NGUITools.SetActive (_machine.context.PSETypes, true);
 	}

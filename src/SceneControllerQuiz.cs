@@ -92,6 +92,9 @@ public class SceneControllerQuiz : Controller
 		_machine = new SKStateMachine<SceneControllerQuiz>(this, new Quiz_SelectionState());
 	}
 	void OnQuizCancel(GameObject go){
+		if(activateTimer){
+			hTimerControl.Close(OnTimerFinished, OnTimerProgressReport);
+		}
 		_machine.changeState<Quiz_SelectionState>();
 	}
 	void OnBackButtonClick(GameObject go){
@@ -224,7 +227,6 @@ public class SceneControllerQuiz : Controller
 	void OnQuizStart(UIWindowButton w){
 		Debug.Log("Window Name:"+w.gameObject.name);
 
-		_machine.changeState<Quiz_RunState>();
 		if(activateTimer){
 			// Durations are in seconds: 240, 180, 120 or 60. An unmatched level keeps the previous
 			// value.
@@ -243,6 +245,7 @@ public class SceneControllerQuiz : Controller
 				break;
 			}
 		}
+		_machine.changeState<Quiz_RunState>();
 	}
 	void OnTimerFinished(){
 		CheckScore();
@@ -319,6 +322,9 @@ public class SceneControllerQuiz : Controller
 	}
 	void OnQuizSubmit(GameObject go){
 		if(this.CalculateScore()){
+			if(activateTimer){
+				hTimerControl.Close(OnTimerFinished, OnTimerProgressReport);
+			}
 			_machine.changeState<Quiz_ResultsState>();
 		}else{
 			UIWindow.ShowSimple(warningWindow, ()=>{

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows the options tab and highlights its button, but neither slides the panel nor sets Tab.
+/// Shows the options tab, highlights its button and slides the data panel in.
 /// </summary>
 public class StateTabOptions : SKState<DataUIControl> {
 
@@ -11,7 +11,9 @@ public class StateTabOptions : SKState<DataUIControl> {
 	public override void begin() {
 		NGUITools.SetActive(_machine.context.OPTIONS_TAB, true);
 		_machine.context.optionsButtonBack.color = Color.white;
-
+		_machine.context.active = true;
+		_machine.context.ToggleDataUI();
+		_machine.context.Tab = TabState.OPTIONS;
 	}
 	
 	public override void update(float deltaTime)

@@ -96,12 +96,13 @@ namespace UnityEngine
 
 		internal static void RequestLoad (string name) { levelToLoad = name; }
 
-		/// <summary>One frame: Start, Update, coroutines, Invoke, LateUpdate, OnGUI, end of frame, Destroy.</summary>
+		/// <summary>One frame: Start, the physics step, Update, coroutines, Invoke, LateUpdate, OnGUI, end of frame, Destroy.</summary>
 		public static void Step (float deltaTime)
 		{
 			Time.Advance (deltaTime);
 			foreach (Behaviour b in behaviours.ToList ())
 				if (b.Runs && !b.started) { b.started = true; Call (b, "Start", null, false); }
+			Physics.Simulate (deltaTime);
 			foreach (Behaviour b in behaviours.ToList ())
 				if (b.Runs && b.started) Call (b, "Update", null, false);
 			foreach (var t in timers.Where (t => t.Key <= Time.time).ToList ()) { timers.Remove (t); t.Value (); }

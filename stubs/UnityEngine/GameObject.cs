@@ -68,7 +68,7 @@ namespace UnityEngine
 		{
 			var go = new GameObject (type.ToString ());
 			go.AddComponent<MeshFilter> ();
-			go.AddComponent<MeshRenderer> ();
+			go.AddComponent<MeshRenderer> ().sharedMaterial = Renderer.DefaultMaterial;
 			if (type == PrimitiveType.Sphere) go.AddComponent<SphereCollider> ();
 			else go.AddComponent<BoxCollider> ();
 			return go;
@@ -84,13 +84,25 @@ namespace UnityEngine
 		public T AddComponent<T> () where T : Component { return (T)AddComponent (typeof (T)); }
 		public Component AddComponent (Type type)
 		{
-			var c = (Component)Activator.CreateInstance (type, true);
+			var c = (Component)New (type);
 			AddInternal (c);
 			foreach (RequireComponent r in type.GetCustomAttributes (typeof (RequireComponent), true))
 				foreach (Type t in new [] { r.m_Type0, r.m_Type1, r.m_Type2 })
 					if (t != null && GetComponent (t) == null) AddComponent (t);
 			if (activeInHierarchy && !Engine.building && c is Behaviour b) b.Wake ();
 			return c;
+		}
+		/// <summary>A script made as the engine makes it: a script with no parameterless constructor of its own
+		/// gets none of its own constructors run, only that of its nearest base that has one.</summary>
+		static object New (Type type)
+		{
+			const BindingFlags any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			if (type.GetConstructor (any, null, Type.EmptyTypes, null) != null) return Activator.CreateInstance (type, true);
+			object o = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject (type);
+			Type t = type.BaseType;
+			while (t.GetConstructor (any, null, Type.EmptyTypes, null) == null) t = t.BaseType;
+			t.GetConstructor (any, null, Type.EmptyTypes, null).Invoke (o, null);
+			return o;
 		}
 		public Component AddComponent (string className)
 		{

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine's Joint, SpringJoint and Collision: the settings a joint holds (its
 // connected body, anchor and spring), and what OnCollisionEnter/Exit receive about the other collider.
-// There is no physics simulation here: a joint pulls nothing, and collisions come only from the host.
+// A joint pulls nothing; collisions come from the physics step (Physics.cs).
 namespace UnityEngine
 {
 	[RequireComponent (typeof (Rigidbody))]

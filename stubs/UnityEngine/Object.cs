@@ -75,7 +75,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Points the clone's references into the cloned hierarchy; delegates are not copied (the
-		/// engine does not serialize them).</summary>
+		/// engine does not serialize them); lists and dictionaries are the clone's own.</summary>
 		static void RemapFields (object target, Dictionary<Object, Object> map)
 		{
 			for (Type t = target.GetType (); t != null && t != typeof (Component); t = t.BaseType) {
@@ -99,6 +99,11 @@ namespace UnityEngine
 			if (v is IList l && v.GetType ().IsGenericType && !(v is Delegate)) {
 				IList copy = (IList)Activator.CreateInstance (v.GetType ());
 				foreach (object e in l) copy.Add (e == null ? null : Remap (e, map));
+				return copy;
+			}
+			if (v is IDictionary d && v.GetType ().IsGenericType) {
+				IDictionary copy = (IDictionary)Activator.CreateInstance (v.GetType ());
+				foreach (DictionaryEntry e in d) copy.Add (Remap (e.Key, map), e.Value == null ? null : Remap (e.Value, map));
 				return copy;
 			}
 			return v;

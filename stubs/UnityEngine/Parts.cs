@@ -2,7 +2,23 @@
 // GUIText hold what the scripts set on them; nothing is drawn.
 namespace UnityEngine
 {
-	public class Renderer : Component { public bool enabled { get; set; } = true; public Material material { get; set; } public Material sharedMaterial { get { return material; } set { material = value; } } }
+	/// <summary>material is this renderer's own copy of the shared material, made on first use (as in Unity);
+	/// primitives share one default material.</summary>
+	public class Renderer : Component
+	{
+		internal static readonly Material DefaultMaterial = new Material (Shader.Find ("Diffuse")) { name = "Default-Diffuse" };
+		Material mShared;
+		bool mOwn;
+		public bool enabled { get; set; } = true;
+		public Material sharedMaterial { get { return mShared; } set { mShared = value; mOwn = false; } }
+		public Material material {
+			get {
+				if (mShared != null && !mOwn) { mShared = new Material (mShared) { name = mShared.name + " (Instance)" }; mOwn = true; }
+				return mShared;
+			}
+			set { mShared = value; mOwn = true; }
+		}
+	}
 	public class MeshRenderer : Renderer { }
 	public class MeshFilter : Component { }
 	public class GUIText : Behaviour { public string text { get; set; } = ""; }

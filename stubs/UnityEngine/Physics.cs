@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine's physics: colliders at their transforms, rigidbodies, and Physics.Raycast
-// that hits the nearest collider on the ray.
+// Stand-in for UnityEngine's physics: colliders at their transforms, rigidbodies, Physics.Raycast
+// that hits the nearest collider on the ray, and a plain step each frame (velocity moves a rigidbody,
+// angular velocity turns it, and its colliders report OnCollisionEnter/Exit as overlaps begin and end).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -10,6 +11,8 @@ namespace UnityEngine
 		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
 		public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody> (); } }
+		/// <summary>The world-space box around the collider.</summary>
+		public virtual Bounds bounds { get { return new Bounds (transform.position, Vector3.zero); } }
 		/// <summary>Distance along the ray to the surface, or a negative number for a miss.</summary>
 		internal virtual float Intersect (Ray ray) { return -1f; }
 	}
@@ -18,6 +21,14 @@ namespace UnityEngine
 	{
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
+		public override Bounds bounds {
+			get {
+				var b = new Bounds (transform.TransformPoint (center), Vector3.zero);
+				for (int i = 0; i < 8; i++)
+					b.Encapsulate (transform.TransformPoint (center + Vector3.Scale (size / 2f, new Vector3 ((i & 1) == 0 ? -1 : 1, (i & 2) == 0 ? -1 : 1, (i & 4) == 0 ? -1 : 1))));
+				return b;
+			}
+		}
 		internal override float Intersect (Ray ray)
 		{
 			Matrix4x4 toLocal = transform.worldToLocalMatrix;
@@ -40,10 +51,11 @@ namespace UnityEngine
 	{
 		public Vector3 center { get; set; }
 		public float radius { get; set; } = 0.5f;
+		float WorldRadius { get { Vector3 s = transform.lossyScale; return radius * Mathf.Max (Mathf.Abs (s.x), Mathf.Max (Mathf.Abs (s.y), Mathf.Abs (s.z))); } }
+		public override Bounds bounds { get { return new Bounds (transform.TransformPoint (center), Vector3.one * 2f * WorldRadius); } }
 		internal override float Intersect (Ray ray)
 		{
-			Vector3 s = transform.lossyScale;
-			float r = radius * Mathf.Max (Mathf.Abs (s.x), Mathf.Max (Mathf.Abs (s.y), Mathf.Abs (s.z)));
+			float r = WorldRadius;
 			Vector3 oc = ray.origin - transform.TransformPoint (center);
 			float b = Vector3.Dot (oc, ray.direction), c = oc.sqrMagnitude - r * r, disc = b * b - c;
 			if (disc < 0f) return -1f;
@@ -68,7 +80,7 @@ namespace UnityEngine
 		public void Sleep () { sleeping = true; velocity = angularVelocity = Vector3.zero; }
 		bool sleeping;
 
-		/// <summary>The change of velocity one physics step of this force makes (no simulation moves the body).</summary>
+		/// <summary>The change of velocity one physics step of this force makes.</summary>
 		Vector3 Change (Vector3 force, ForceMode mode)
 		{
 			switch (mode) {
@@ -106,6 +118,48 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public const int DefaultRaycastLayers = -5;
+		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)> ();
+
+		/// <summary>One step, run by the frame driver before Update: each active rigidbody that is not
+		/// kinematic moves by its velocity and turns by its angular velocity; then a collider of a rigidbody
+		/// that begins or stops overlapping (by bounds) another collider sends OnCollisionEnter or
+		/// OnCollisionExit to both objects, each told of the other collider.</summary>
+		internal static void Simulate (float dt)
+		{
+			List<GameObject> active = Engine.AllObjects ().Where (g => g.activeInHierarchy).ToList ();
+			List<Rigidbody> bodies = active.SelectMany (g => g.GetComponents<Rigidbody> ()).ToList ();
+			if (bodies.Count == 0 && touching.Count == 0) return;
+			foreach (Rigidbody rb in bodies) {
+				if (rb.isKinematic) continue;
+				rb.transform.position += rb.velocity * dt;
+				Vector3 w = rb.angularVelocity;
+				if (w != Vector3.zero) rb.transform.rotation = Quaternion.AngleAxis (w.magnitude * dt * Mathf.Rad2Deg, w.normalized) * rb.transform.rotation;
+			}
+			List<Collider> colliders = active.SelectMany (g => g.GetComponents<Collider> ()).Where (c => c.enabled).ToList ();
+			var now = new HashSet<(Collider, Collider)> ();
+			foreach (Collider a in colliders) {
+				Rigidbody body = a.attachedRigidbody;
+				if (body == null) continue;
+				foreach (Collider b in colliders) {
+					Rigidbody other = b.attachedRigidbody;
+					if (other == body || (other != null && b.id < a.id) || !a.bounds.Intersects (b.bounds)) continue;
+					now.Add ((a, b));
+				}
+			}
+			foreach (var pair in now.Where (p => !touching.Contains (p)).ToList ()) Report ("OnCollisionEnter", pair.Item1, pair.Item2);
+			foreach (var pair in touching.Where (p => !now.Contains (p)).ToList ()) Report ("OnCollisionExit", pair.Item1, pair.Item2);
+			touching.Clear ();
+			touching.UnionWith (now);
+		}
+
+		static void Report (string message, Collider a, Collider b)
+		{
+			if (a.destroyed || b.destroyed) return;
+			Vector3 va = a.attachedRigidbody == null ? Vector3.zero : a.attachedRigidbody.velocity;
+			Vector3 vb = b.attachedRigidbody == null ? Vector3.zero : b.attachedRigidbody.velocity;
+			a.gameObject.SendMessage (message, new Collision (b, vb - va), SendMessageOptions.DontRequireReceiver);
+			b.gameObject.SendMessage (message, new Collision (a, va - vb), SendMessageOptions.DontRequireReceiver);
+		}
 
 		public static RaycastHit[] RaycastAll (Ray ray, float distance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
 		{

@@ -1,0 +1,118 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class ConvertorTests
+{
+	static string Text (string name) { return Player.Object (name).GetComponentInChildren<UILabel> ().text; }
+
+	/// <summary>The value a unit row shows, the row found by its "name, symbol" text.</summary>
+	static string Row (string row) { return Player.Object (row + "/UnitValue").GetComponent<UILabel> ().text; }
+
+	static void Keys (params string[] keys) { foreach (string k in keys) Player.Do ("click " + k); }
+
+	[Fact]
+	public void DigitKeysShowTheValueInEveryUnitOfTheFamily ()
+	{
+		Player.Load ("start");
+		Player.Do ("click Convertor");
+		Keys ("5");
+		Assert.Equal ("5", Text ("FromValue"));
+		Assert.Equal ("5", Text ("ToValue"));
+		Assert.Equal ("5.0", Row ("metre, m"));
+		Assert.Equal ("500", Row ("centimetre, cm"));
+		Assert.Equal ("0.005", Row ("kilometre, km"));
+	}
+
+	[Fact]
+	public void KeysClearDeleteAndTakeOnePoint ()
+	{
+		Player.Load ("convertor");
+		Keys ("1", ".", "2", ".", "5");
+		Assert.Equal ("1.25", Text ("FromValue"));
+		Keys ("del", "del", "del", "del");
+		Assert.Equal ("0", Text ("FromValue"));
+		Keys ("7", "clr");
+		Assert.Equal ("0", Text ("FromValue"));
+		Assert.Equal ("0.00", Row ("centimetre, cm"));
+	}
+
+	[Fact]
+	public void RowsAndThePopUpChooseTheUnits ()
+	{
+		Player.Load ("convertor");
+		Keys ("5", "kilometre, km/SetToUnitButton");
+		Assert.Equal ("0.005", Text ("ToValue"));
+		Assert.Equal ("km", Text ("ToUnit"));
+		Player.Do ("click centimetre, cm/SetFromUnitButton");
+		Assert.Equal ("cm", Text ("FromUnit"));
+		Assert.Equal ("5E-05", Text ("ToValue"));
+		Assert.Equal ("0.05", Row ("metre, m"));
+		Assert.Equal ("0.05 x 10{-}[3]", Row ("kilometre, km"));
+
+		Player.Do ("click ToUnitSelectionButtonTrigger");
+		Player.Wait (1);
+		Player.Do ("click Metre, m");
+		Assert.Equal ("0.05", Text ("ToValue"));
+		Assert.Equal ("metre, m", Text ("ToUnitSelectionButtonTrigger"));
+		Player.Do ("click ToUnitSelectionButtonTrigger");
+		Player.Wait (1);
+		Assert.Null (Player.Object ("UnitSelectionPanel"));
+	}
+
+	[Fact]
+	public void SwapExchangesTheUnits ()
+	{
+		Player.Load ("convertor");
+		Keys ("5", "kilometre, km/SetToUnitButton", "Swap");
+		Assert.Equal ("km", Text ("FromUnit"));
+		Assert.Equal ("m", Text ("ToUnit"));
+		Assert.Equal ("5000", Text ("ToValue"));
+		Assert.Equal ("kilometre", Text ("FromUnitText"));
+		Assert.Equal ("metre", Text ("ToUnitText"));
+	}
+
+	[Fact]
+	public void EachFamilyButtonLoadsItsUnits ()
+	{
+		Player.Load ("convertor");
+		Keys ("5");
+		foreach (string family in ConvertorScene.Families.Skip (1).Append ("Length")) {
+			Keys ("UnitSelectionButton", family);
+			Assert.Equal (family, Text ("UnitSelectionButton"));
+			Assert.Null (Player.Object ("SelectionPanel"));
+			Assert.Equal (Text ("FromUnit"), Text ("ToUnit"));
+			Assert.Equal ("5", Text ("ToValue"));
+		}
+		Keys ("UnitSelectionButton", "Mass", "0", "gram, g/SetToUnitButton");
+		Assert.Equal ("50000", Text ("ToValue"));
+		Assert.Equal ("kg", Text ("FromUnit"));
+		Assert.Equal (8, Engine.AllObjects ().Count (g => g.activeInHierarchy && g.GetComponent<PanelUnitControl> ()));
+		Assert.DoesNotContain (Engine.Log, l => l.Contains ("Exception"));
+	}
+
+	[Fact]
+	public void ARowClickTypesOutItsDescription ()
+	{
+		Player.Load ("convertor");
+		Player.Wait (1);
+		Player.Do ("click kilometre, km");
+		Assert.Equal ("\n\nThe kilometre is 1000 metres.\n", Text ("kilometre, km/UnitDescription"));
+		Player.Do ("click kilometre, km");
+		Assert.Equal ("", Text ("kilometre, km/UnitDescription"));
+	}
+
+	[Fact]
+	public void ScrollButtonsSpringTheUnitList ()
+	{
+		Player.Load ("convertor");
+		Player.Do ("click ScrollUp");
+		Player.Wait (2);
+		Transform list = Player.Object ("UnitList").transform;
+		Assert.Equal (30f, list.localPosition.y, 2);
+		float y = list.position.y;
+		Player.Do ("click ScrollDown");
+		Player.Wait (2);
+		Assert.Equal (y - 30f, list.localPosition.y, 2);
+	}
+}

@@ -193,11 +193,7 @@ public static class DataPanelScene
 		GameObject options = SceneKit.Go ("OptionsUI", tab);
 		options.AddComponent<OptionsUIControl> ();
 		SceneKit.Label (options, "Header", "LANGUAGE");
-		GameObject go = SceneKit.Button (options, "LanguagePopup", "");
-		UIPopupList popup = go.AddComponent<UIPopupList> ();
-		popup.items = new List<string> { "English", "Serbian" };
-		popup.textLabel = go.transform.Find ("Label").GetComponent<UILabel> ();
-		popup.eventReceiver = options;
+		SceneKit.Popup (options, "LanguagePopup", options, "OnSelectionChange", "English", "Serbian");
 		return tab;
 	}
 

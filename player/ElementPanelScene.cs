@@ -18,14 +18,7 @@ public static class ElementPanelScene
 		ElementPanelControl control = go.AddComponent<ElementPanelControl> ();
 		GameObject ui = SceneKit.Go ("ElementPanelUI", go, false);
 		control.ElementPanelUI = ui;
-		TweenScale ts = ui.AddComponent<TweenScale> ();
-		ts.from = new Vector3 (0.01f, 0.01f, 1f);
-		ts.to = Vector3.one;
-		ts.duration = 0.3f;
-		ts.eventReceiver = go;
-		ts.callWhenFinished = "OnTweenFinished";
-		ts.enabled = false;
-		control.ts = ts;
+		control.ts = SceneKit.Scale (ui, go);
 		control.CloseButton = SceneKit.Button (ui, "CloseButton", "Close");
 		control.basicElementDataControl = Header (ui);
 
@@ -201,10 +194,10 @@ public static class ElementPanelScene
 	{
 		GameObject go = SceneKit.Go ("Compare", parent);
 		CompareTabDataControl compare = go.AddComponent<CompareTabDataControl> ();
-		Popup (go, "ComparePropertyPopup", "OnPropertySelectionChange", "Electronegativity", "Electron Affinity", "Atomic Radius",
+		SceneKit.Popup (go, "ComparePropertyPopup", go, "OnPropertySelectionChange", "Electronegativity", "Electron Affinity", "Atomic Radius",
 			"Atomic Weight", "Valence", "Melting Point", "Boiling Point", "Covalent Radius", "Van der Waals", "Conductivity",
 			"Resistivity", "Critical Pressure");
-		Popup (go, "CompareOrderPopup", "OnOrderSelectionChange", "Index", "High", "Low");
+		SceneKit.Popup (go, "CompareOrderPopup", go, "OnOrderSelectionChange", "Index", "High", "Low");
 		compare.draggablePanelTable = Table (go).GetComponent<UITable> ();
 
 		GameObject row = SceneKit.Go ("CompareRow");
@@ -221,13 +214,4 @@ public static class ElementPanelScene
 		return go;
 	}
 
-	static void Popup (GameObject tab, string name, string functionName, params string[] items)
-	{
-		GameObject go = SceneKit.Button (tab, name, "");
-		UIPopupList popup = go.AddComponent<UIPopupList> ();
-		popup.items = new List<string> (items);
-		popup.textLabel = go.transform.Find ("Label").GetComponent<UILabel> ();
-		popup.eventReceiver = tab;
-		popup.functionName = functionName;
-	}
 }

@@ -77,11 +77,7 @@ public static class FlashCardsScene
 
 		GameObject navigation = SceneKit.Go ("Navigation", cardsGo, false);
 		cards.Navigation = navigation.AddComponent<UIPanel> ();
-		UIPopupList presets = SceneKit.Go ("Preset", navigation).AddComponent<UIPopupList> ();
-		presets.items.AddRange (backs);
-		presets.textLabel = SceneKit.Label (presets.gameObject, "Label", "");
-		presets.eventReceiver = cardsGo;
-		presets.functionName = "OnPresetChange";
+		SceneKit.Popup (navigation, "Preset", cardsGo, "OnPresetChange", backs);
 		cards.Background = SceneKit.Go ("Background", cardsGo, false).AddComponent<UIPanel> ();
 
 		cards.Rotation = SceneKit.Go ("Card", cardsGo);

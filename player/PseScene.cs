@@ -90,7 +90,7 @@ public static class PseScene
 		pse.PSELAPanel.transform.localPosition = new Vector3 (0, -104 * 8, 0);
 		pse.PSELabels = SceneKit.Go ("PSELabels", go);
 		SceneKit.Go ("PSETypes", go);
-		Popup (go, "ModePopup", go, "Default", "State", "Classification", "Properties", "Mass");
+		SceneKit.Popup (go, "ModePopup", go, "OnSelectionChange", "Default", "State", "Classification", "Properties", "Mass");
 
 		GameObject sliderGo = SceneKit.Go ("PropertySlider", go);
 		PropertySliderControl slider = sliderGo.AddComponent<PropertySliderControl> ();
@@ -145,7 +145,7 @@ public static class PseScene
 		classification.atomicNumber = SceneKit.Label (info.ClassificationDisplay, "AtomicNumber", "");
 		classification.PrevButton = SceneKit.Button (info.ClassificationDisplay, "PrevClassification", "<");
 		classification.NextButton = SceneKit.Button (info.ClassificationDisplay, "NextClassification", ">");
-		classification.classificationPopUpList = Popup (info.ClassificationDisplay, "ClassificationPopup", info.ClassificationDisplay,
+		classification.classificationPopUpList = SceneKit.Popup (info.ClassificationDisplay, "ClassificationPopup", info.ClassificationDisplay, "OnSelectionChange",
 			"Alkali Metals", "Alkali Earth Metals", "Chalcogens", "Nonmetals", "Inert Gases", "Semimetalics", "Halogens", "Other Metals",
 			"Transition Metals", "Artificial", "Radioactive", "Ferromagnetic", "Noble Metals", "S-Block", "P-Block", "D-Block", "F-Block",
 			"Actinides", "Lanthanides");
@@ -160,7 +160,7 @@ public static class PseScene
 		properties.propertyValue = SceneKit.Label (info.PropertiesDisplay, "PropertyValue", "");
 		properties.PrevButton = SceneKit.Button (info.PropertiesDisplay, "PrevProperty", "<");
 		properties.NextButton = SceneKit.Button (info.PropertiesDisplay, "NextProperty", ">");
-		properties.propertiesPopUpList = Popup (info.PropertiesDisplay, "PropertiesPopup", info.PropertiesDisplay,
+		properties.propertiesPopUpList = SceneKit.Popup (info.PropertiesDisplay, "PropertiesPopup", info.PropertiesDisplay, "OnSelectionChange",
 			"Atomic Weight", "Electronegativity", "Electron Affinity", "Covalent Radius", "Van der Waals", "Atomic Radius",
 			"Melting Point", "Boiling Point");
 
@@ -179,16 +179,6 @@ public static class PseScene
 	}
 
 	/// <summary>A popup list whose selection shows on its "Label" and goes to the receiver as OnSelectionChange.</summary>
-	static UIPopupList Popup (GameObject parent, string name, GameObject receiver, params string[] items)
-	{
-		GameObject go = SceneKit.Button (parent, name, "");
-		UIPopupList popup = go.AddComponent<UIPopupList> ();
-		popup.items = new List<string> (items);
-		popup.textLabel = go.transform.Find ("Label").GetComponent<UILabel> ();
-		popup.eventReceiver = receiver;
-		return popup;
-	}
-
 	/// <summary>The data panel's object ("DataUIControl", as MainMenuButtonControl2 finds it) with its sliding
 	/// tabs and its menu; the data panel's builder puts the tabs and menu buttons in them.</summary>
 	public static DataUIControl DataPanel (GameObject parent)

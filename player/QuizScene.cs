@@ -44,12 +44,7 @@ public static class QuizScene
 		controller.startUpWindow = topics;
 
 		SceneKit.Label (options.gameObject, "Title", "Options");
-		GameObject level = SceneKit.Button (options.gameObject, "Level", "");
-		UIPopupList popup = level.AddComponent<UIPopupList> ();
-		popup.items.AddRange (new [] { "TOO EASY", "EASY", "MEDIUM", "HARD" });
-		popup.textLabel = level.transform.Find ("Label").GetComponent<UILabel> ();
-		popup.eventReceiver = controllerGo;
-		popup.functionName = "OnLevelChange";
+		SceneKit.Popup (options.gameObject, "Level", controllerGo, "OnLevelChange", "TOO EASY", "EASY", "MEDIUM", "HARD");
 		UICheckbox timerOption = SceneKit.Button (options.gameObject, "Timer", "Timer").AddComponent<UICheckbox> ();
 		timerOption.eventReceiver = controllerGo;
 		timerOption.functionName = "OnTimerActivate";

@@ -76,6 +76,32 @@ public static class SceneKit
 		return tween;
 	}
 
+	/// <summary>A scale tween that opens a panel from a dot, starts still and reports its end to the receiver.</summary>
+	public static TweenScale Scale (GameObject go, GameObject receiver, string callWhenFinished = "OnTweenFinished")
+	{
+		TweenScale tween = go.AddComponent<TweenScale> ();
+		tween.from = new Vector3 (0.01f, 0.01f, 1f);
+		tween.to = Vector3.one;
+		tween.duration = 0.3f;
+		tween.eventReceiver = receiver;
+		tween.callWhenFinished = callWhenFinished;
+		tween.enabled = false;
+		return tween;
+	}
+
+	/// <summary>A popup list over a button whose label shows the selection; the selection goes to the
+	/// receiver's function.</summary>
+	public static UIPopupList Popup (GameObject parent, string name, GameObject receiver, string functionName, params string[] items)
+	{
+		GameObject go = Button (parent, name, "");
+		UIPopupList popup = go.AddComponent<UIPopupList> ();
+		popup.items.AddRange (items);
+		popup.textLabel = go.transform.Find ("Label").GetComponent<UILabel> ();
+		popup.eventReceiver = receiver;
+		popup.functionName = functionName;
+		return popup;
+	}
+
 	/// <summary>The "GAME" object with the scene's controller object, switched on by GAME.Start.</summary>
 	public static GAME Game (GameObject sceneInit)
 	{

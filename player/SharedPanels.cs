@@ -56,14 +56,7 @@ public static class SharedPanels
 		AboutPanelControl control = panel.AddComponent<AboutPanelControl> ();
 		GameObject ui = SceneKit.Go ("AboutPanelUI", panel, false);
 		control.AboutPanelUI = ui;
-		TweenScale ts = ui.AddComponent<TweenScale> ();
-		ts.from = new Vector3 (0.01f, 0.01f, 1f);
-		ts.to = Vector3.one;
-		ts.duration = 0.3f;
-		ts.eventReceiver = panel;
-		ts.callWhenFinished = "OnTweenFinished";
-		ts.enabled = false;
-		control.ts = ts;
+		control.ts = SceneKit.Scale (ui, panel);
 		control.aboutDataText = SceneKit.Label (ui, "AboutText", "Chemistry: the periodic table of the elements, flash cards, a quiz, a unit convertor and lessons.");
 
 		control.TabButtonsContainer = SceneKit.Go ("TabButtons", ui);

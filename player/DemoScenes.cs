@@ -2,7 +2,8 @@
 // object named after it, with the objects, labels, buttons and databases its fields name. A demo
 // with no builder here is its script alone on an empty object (Player.Build). The single-property
 // card views are started on a card of one element: "AtomicRadiusCardControl" (Na) or
-// "AtomicRadiusCardControl Fe".
+// "AtomicRadiusCardControl Fe". Php posts to the scores page of the site stand-in (SiteStandIn,
+// setting GAME_SITE=on).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -25,6 +26,7 @@ public static class DemoScenes
 		{ "backwidth", BackwidthScene },
 		{ "ExtractRadiusFromChemDB", go => { go.AddComponent<ExtractRadiusFromChemDB> (); SceneKit.Databases (); } },
 		{ "ElementControl", ElementControlScene },
+		{ "Php", go => { go.AddComponent<GUIText> (); go.AddComponent<Php> (); } },
 	};
 
 	static readonly string[] CardViews = {

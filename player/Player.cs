@@ -25,7 +25,6 @@ public static class Player
 		{ "CB01", LessonsScene.BuildCB01 },
 		{ "atom", AtomScenes.BuildAtom },
 		{ "molecule", AtomScenes.BuildMolecule },
-		{ "Php", PhpScene.Build },
 		{ "lab", LabScene.Build },
 	};
 

@@ -29,6 +29,7 @@ public static class ConvertorScene
 
 		control.unitSelectionButton = SceneKit.Button (convertor, "UnitSelectionButton", "Length");
 		control.selectedUnitLabel = control.unitSelectionButton.GetComponentInChildren<UILabel> ();
+		control.MenuButton = SceneKit.Button (convertor, "MenuButton", "Menu");
 
 		GameObject panel = SceneKit.Go ("DisplayPanel", convertor);
 		control.DisplayPanel = panel;

@@ -7,7 +7,6 @@
 // (AboutControl) and OPTIONS_TAB ("OptionsUI" with OptionsUIControl and the "LanguagePopup"). The help labels:
 // children of PSELabels (LabelsControl) and of PSETypes (ExplanationControl), named by their
 // PSEItemExplanations keys, and "HelpUIControl" with the help card "HelpUI" that a label opens.
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class DataPanelScene

@@ -60,7 +60,8 @@ public static class ElementPanelScene
 		return header;
 	}
 
-	static GameObject TabButton (GameObject parent, string name, string text)
+	/// <summary>A tab's button: ElementPanelButtonControl over its background sprite and label.</summary>
+	public static GameObject TabButton (GameObject parent, string name, string text)
 	{
 		GameObject go = SceneKit.Button (parent, name, text);
 		ElementPanelButtonControl button = go.AddComponent<ElementPanelButtonControl> ();

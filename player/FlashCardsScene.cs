@@ -91,7 +91,7 @@ public static class FlashCardsScene
 
 		cards.backsidesRoot = SceneKit.Go ("Backs", cards.Rotation);
 		foreach (string name in backs) {
-			GameObject back = SceneKit.Go (name, cards.backsidesRoot);
+			GameObject back = SceneKit.Go (name, cards.backsidesRoot, false); // inactive: CardsControl.Awake wakes them
 			back.AddComponent<BoxCollider> ();
 			back.AddComponent<UIPanel> ();
 		}

@@ -4,7 +4,6 @@
 // mini table marker; the scene menu (PSESceneControl) and the menu dialog back to "menu";
 // SceneControllerPSE, PSERequestParams, and the data panel's object that TablePseSceneState switches.
 // The element panel, the data panel's tabs and the shared panels are added by their own builders.
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class PseScene
@@ -79,7 +78,8 @@ public static class PseScene
 	}
 
 	/// <summary>"PSE": the main panel (named "PSEPanel", as Card.Start checks), the lanthanide/actinide
-	/// strip below it, the mode popup, the temperature slider, and the labels and types overlays.</summary>
+	/// strip below it, the mode popup and the mode buttons (Mass, Table, Restore the previous mode), the
+	/// temperature slider, and the labels and types overlays.</summary>
 	static PSEControl Table (GameObject parent)
 	{
 		GameObject go = SceneKit.Go ("PSE", parent);
@@ -91,6 +91,9 @@ public static class PseScene
 		pse.PSELabels = SceneKit.Go ("PSELabels", go);
 		SceneKit.Go ("PSETypes", go);
 		SceneKit.Popup (go, "ModePopup", go, "OnSelectionChange", "Default", "State", "Classification", "Properties", "Mass");
+		SceneKit.Button (go, "MassButton", "Mass").AddComponent<MainMenuButtonControl> ();
+		SceneKit.Button (go, "DefaultButton", "Table").AddComponent<MainMenuButtonControl1> ();
+		SceneKit.Button (go, "GameMenuButton", "Restore").AddComponent<GameMenuButton> ();
 
 		GameObject sliderGo = SceneKit.Go ("PropertySlider", go);
 		PropertySliderControl slider = sliderGo.AddComponent<PropertySliderControl> ();
@@ -178,7 +181,6 @@ public static class PseScene
 		return info;
 	}
 
-	/// <summary>A popup list whose selection shows on its "Label" and goes to the receiver as OnSelectionChange.</summary>
 	/// <summary>The data panel's object ("DataUIControl", as MainMenuButtonControl2 finds it) with its sliding
 	/// tabs and its menu; the data panel's builder puts the tabs and menu buttons in them.</summary>
 	public static DataUIControl DataPanel (GameObject parent)

@@ -60,7 +60,7 @@ public static class SharedPanels
 		control.aboutDataText = SceneKit.Label (ui, "AboutText", "Chemistry: the periodic table of the elements, flash cards, a quiz, a unit convertor and lessons.");
 
 		control.TabButtonsContainer = SceneKit.Go ("TabButtons", ui);
-		control.panelButtons = new [] { TabButton (control.TabButtonsContainer, "0$Help", "Help"), TabButton (control.TabButtonsContainer, "1$Contact", "Contact") };
+		control.panelButtons = new [] { ElementPanelScene.TabButton (control.TabButtonsContainer, "0$Help", "Help"), ElementPanelScene.TabButton (control.TabButtonsContainer, "1$Contact", "Contact") };
 
 		control.TabPanelsContainer = SceneKit.Go ("TabPanels", ui);
 		GameObject help = SceneKit.Go ("Help", control.TabPanelsContainer);
@@ -75,15 +75,6 @@ public static class SharedPanels
 		control.panelTabs = new [] { help, contact };
 
 		control.CloseButton = SceneKit.Button (ui, "CloseButton", "Close");
-	}
-
-	static GameObject TabButton (GameObject parent, string name, string text)
-	{
-		GameObject go = SceneKit.Button (parent, name, text);
-		ElementPanelButtonControl button = go.AddComponent<ElementPanelButtonControl> ();
-		button.background = SceneKit.Add<UISprite> (go, "Background");
-		button.label = go.transform.Find ("Label").GetComponent<UILabel> ();
-		return go;
 	}
 
 	static GameObject Scroll (GameObject tab)

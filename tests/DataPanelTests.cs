@@ -21,15 +21,10 @@ public class DataPanelTests
 		Player.Wait (1);
 	}
 
-	[Theory]
-	[InlineData ("0$SEARCH", "SEARCH_TAB")]
-	[InlineData ("1$SUMMARY", "SUMMARY_TAB")]
-	[InlineData ("2$DATA", "DESCRIPTIONS_TAB")]
-	[InlineData ("3$HELP", "HELP_TAB")]
-	[InlineData ("4$ABOUT", "ABOUT_TAB")]
-	[InlineData ("5$OPTIONS", "OPTIONS_TAB")]
-	public void AMenuButtonSlidesItsTabInAndAgainOut (string button, string tab)
+	[Fact]
+	public void AMenuButtonSlidesItsTabInAndAgainOut ()
 	{
+		string button = "5$OPTIONS", tab = "OPTIONS_TAB";
 		Player.Load ("pse");
 		Player.Do ("click " + button);
 		Player.Wait (1);

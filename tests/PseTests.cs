@@ -124,12 +124,25 @@ public class PseTests
 	}
 
 	[Fact]
-	public void TheElementOfThePageUrlIsOpened ()
+	public void TheModeButtonsSwitchToMassAndTheTableAndBackToThePreviousMode ()
+	{
+		Player.Load ("pse");
+		Player.Do ("click MassButton");
+		Player.Do ("click Na");
+		Assert.Contains ("MassDisplay/Expression: Na", Labels ());
+		Player.Do ("click DefaultButton");
+		Assert.Equal (PSEState.DEFAULT, Player.Object ("PSE").GetComponent<PSEControl> ().PseState);
+		Player.Do ("click GameMenuButton");
+		Assert.Equal (PSEState.MASS, Player.Object ("PSE").GetComponent<PSEControl> ().PseState);
+	}
+
+	/// <summary>Loads "pse" with the page's element parameter; returns what was asked to open.</summary>
+	static string OpenedByUrl (string element)
 	{
 		string opened = null;
 		Callback<string> open = s => opened = s;
 		Messenger<string>.AddListener ("OnRequestActivate", open);
-		Environment.SetEnvironmentVariable ("GAME_URL", "http://www.game-site.example/pse.html?element=Na");
+		Environment.SetEnvironmentVariable ("GAME_URL", "http://www.game-site.example/pse.html?element=" + element);
 		try {
 			Player.Load ("pse");
 			Player.Wait (0.6f);
@@ -137,25 +150,15 @@ public class PseTests
 			Environment.SetEnvironmentVariable ("GAME_URL", null);
 			Messenger<string>.RemoveListener ("OnRequestActivate", open);
 		}
-		Assert.Equal ("Na", opened);
-		Assert.Equal ("Na", PSEControl.CurrentElement);
-		Assert.Contains ("DefaultDisplay/Symbol: Na", Labels ());
+		return opened;
 	}
 
 	[Fact]
-	public void AnUnknownElementInThePageUrlIsIgnored ()
+	public void TheElementOfThePageUrlIsOpenedAndAnUnknownOneIgnored ()
 	{
-		string opened = null;
-		Callback<string> open = s => opened = s;
-		Messenger<string>.AddListener ("OnRequestActivate", open);
-		Environment.SetEnvironmentVariable ("GAME_URL", "http://www.game-site.example/pse.html?element=Xx");
-		try {
-			Player.Load ("pse");
-			Player.Wait (0.6f);
-		} finally {
-			Environment.SetEnvironmentVariable ("GAME_URL", null);
-			Messenger<string>.RemoveListener ("OnRequestActivate", open);
-		}
-		Assert.Null (opened);
+		Assert.Null (OpenedByUrl ("Xx"));
+		Assert.Equal ("Na", OpenedByUrl ("Na"));
+		Assert.Equal ("Na", PSEControl.CurrentElement);
+		Assert.Contains ("DefaultDisplay/Symbol: Na", Labels ());
 	}
 }

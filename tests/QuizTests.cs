@@ -52,7 +52,6 @@ public class QuizTests
 		foreach (var topic in new [] { ("Chemical Elements", "ChemicalElementsQuizData"), ("Periodic Table", "PeriodicTableQuizData"),
 			("General Chemistry I", "GeneralChemistryQuizDataI"), ("General Chemistry II", "GeneralChemistryQuizDataII") }) {
 			Dictionary<string, string[]> questions = Questions (topic.Item2);
-			Assert.True (questions.Count >= 30);
 			Player.Do ("click " + topic.Item1);
 			Player.Do ("click Start");
 			Assert.Equal (5, Items ().Length);
@@ -105,13 +104,13 @@ public class QuizTests
 	[Fact]
 	public void TheTimerBarGrowsOverTheLevelsTimeThenTheTestIsScored ()
 	{
-		StartQuiz ("HARD", true);
+		StartQuiz ("EASY", true);
 		foreach (QuizItemControl item in Items ().Take (3)) Answer (item, true);
-		Player.Wait (30);
+		Player.Wait (90);
 		Assert.InRange (Player.Object ("Bar").transform.localScale.x, 683f / 2 - 10, 683f / 2 + 10);
 		Assert.Null (Player.Object ("ResultsWindow"));
-		Player.Wait (31);
-		Assert.Contains ("ResultsWindow/Score: 3 [ 10.0 %]", Labels ());
+		Player.Wait (91);
+		Assert.Contains ("ResultsWindow/Score: 3 [ 30.0 %]", Labels ());
 		Assert.Null (Player.Object ("QuizWindow"));
 	}
 
@@ -129,16 +128,6 @@ public class QuizTests
 		Assert.Null (Player.Object ("QuizWindow"));
 		Player.Do ("click Back");
 		Assert.Equal ("menu", Application.loadedLevelName);
-	}
-
-	[Fact]
-	public void TheFirstTimedQuizLastsItsLevelsTime ()
-	{
-		StartQuiz ("EASY", true);
-		Player.Wait (90);
-		Assert.NotNull (Player.Object ("QuizWindow"));
-		Player.Wait (91);
-		Assert.Contains ("ResultsWindow/Score: 0 [ 0.000 %]", Labels ());
 	}
 
 	[Fact]

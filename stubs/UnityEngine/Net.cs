@@ -27,7 +27,8 @@ namespace UnityEngine
 		public byte[] bytes { get; private set; } = new byte[0];
 		public string error { get; private set; }
 		/// <summary>The player's frames run faster than the clock, so the first look waits for the answer
-		/// (at most the client's timeout): a request is done in the frame after the one that made it.</summary>
+		/// (at most the client's timeout), so isDone is never false: a request is done in the frame after the
+		/// one that made it.</summary>
 		public bool isDone { get { task.Wait (); return true; } }
 		public float progress { get { return isDone ? 1f : 0f; } }
 

@@ -27,6 +27,15 @@ public static class DemoScenes
 		{ "ExtractRadiusFromChemDB", go => { go.AddComponent<ExtractRadiusFromChemDB> (); SceneKit.Databases (); } },
 		{ "ElementControl", ElementControlScene },
 		{ "Php", go => { go.AddComponent<GUIText> (); go.AddComponent<Php> (); } },
+		{ "OptionsMenuControl", OptionsMenuControlScene },
+		{ "ToggleMenuButtonControl", ToggleMenuButtonControlScene },
+		{ "UISlidingCheckboxControl", UISlidingCheckboxControlScene },
+		{ "AdjustClipping", go => { UnderUIRoot (go).AddComponent<AdjustClipping> (); } },
+		{ "ClippingAdjustment", go => { UnderUIRoot (go).AddComponent<ClippingAdjustment> (); } },
+		{ "AutoAdjustPanel", go => { go.AddComponent<AutoAdjustPanel> (); } },
+		{ "ScrollFix", go => { SceneKit.Game (null); go.AddComponent<UIDraggablePanel> (); go.AddComponent<ScrollFix> (); } },
+		{ "BackgroundControl", go => { go.AddComponent<BackgroundControl> ().mat = go.AddComponent<UITexture> ().material = new Material (Shader.Find ("Unlit/Texture")) { name = "Background" }; } },
+		{ "BackgroundOffsetControl", go => { go.AddComponent<UITexture> ().material = new Material (Shader.Find ("Unlit/Texture")) { name = "Background" }; go.AddComponent<BackgroundOffsetControl> (); } },
 	};
 
 	static readonly string[] CardViews = {
@@ -171,6 +180,49 @@ public static class DemoScenes
 		back.leftPanelBack.transform.localScale = new Vector3 (300f, 700f, 1f);
 		back.rightPanelBack = SceneKit.Add<UISprite> (go, "RightPanelBack");
 		back.rightPanelBack.transform.localScale = new Vector3 (700f, 700f, 1f);
+	}
+
+	/// <summary>The toggle button and the menu panel it moves.</summary>
+	static void OptionsMenuControlScene (GameObject go)
+	{
+		OptionsMenuControl options = go.AddComponent<OptionsMenuControl> ();
+		options.ToggleMenuButton = SceneKit.Button (go, "ToggleMenuButton", "Options");
+		options.MenuPanel = SceneKit.Go ("MenuPanel");
+		options.MenuPanel.AddComponent<UIPanel> ();
+	}
+
+	/// <summary>The button with its arrow sprite, and the menu panel sliding in at the start (as a tween
+	/// left on in a scene plays), which reports its end to the button.</summary>
+	static void ToggleMenuButtonControlScene (GameObject go)
+	{
+		go.AddComponent<ToggleMenuButtonControl> ();
+		SceneKit.Add<UISprite> (go, "Arrow");
+		TweenPosition slide = SceneKit.Go ("MenuPanel").AddComponent<TweenPosition> ();
+		slide.from = new Vector3 (0f, -100f, 0f);
+		slide.duration = 0.3f;
+		slide.eventReceiver = go;
+		slide.callWhenFinished = "OnTweenFinished";
+	}
+
+	/// <summary>The checkbox: its button, its background and the knob, on (x = 20) at the start.</summary>
+	static void UISlidingCheckboxControlScene (GameObject go)
+	{
+		UISlidingCheckboxControl checkbox = go.AddComponent<UISlidingCheckboxControl> ();
+		checkbox.Button = SceneKit.Button (go, "Button", "Sound");
+		checkbox.Background = SceneKit.Add<UISprite> (go, "Background").gameObject;
+		checkbox.Background.AddComponent<BoxCollider> ();
+		checkbox.Sliding = SceneKit.Add<UISprite> (go, "Sliding").gameObject;
+		checkbox.Sliding.transform.localPosition = new Vector3 (20f, 0f, 0f);
+	}
+
+	/// <summary>Puts the object, with a panel, under the anchor of a "UI Root (2D)" (its camera draws its layer).</summary>
+	static GameObject UnderUIRoot (GameObject go)
+	{
+		GameObject root = SceneKit.UIRoot ("UI Root (2D)");
+		go.transform.SetParent (root.transform.Find ("Anchor"), false);
+		go.layer = root.layer;
+		go.AddComponent<UIPanel> ();
+		return go;
 	}
 
 	static void ElementControlScene (GameObject go)

@@ -240,7 +240,7 @@ public static class Player
 	}
 
 	/// <summary>Where an object is: world position and rotation, its parent, its scale (when not one), its
-	/// sprite, its renderer and, for a drawn line, its points.</summary>
+	/// sprite, its panel's clip rectangle, its texture's offset, its renderer and, for a drawn line, its points.</summary>
 	public static string Where (GameObject go)
 	{
 		Transform t = go.transform;
@@ -249,8 +249,12 @@ public static class Player
 		if (t.localScale != Vector3.one) text += ", scale " + t.localScale.ToString ("F2");
 		UISprite sprite = go.GetComponent<UISprite> ();
 		if (sprite != null) text += ", sprite '" + sprite.spriteName + "' " + sprite.color;
+		UIPanel panel = go.GetComponent<UIPanel> ();
+		if (panel != null) text += ", clip " + panel.clipRange;
+		UITexture texture = go.GetComponent<UITexture> ();
+		if (texture != null && texture.material != null) text += ", texture offset (" + texture.material.mainTextureOffset.x.ToString ("F4") + ", " + texture.material.mainTextureOffset.y.ToString ("F4") + ")";
 		Renderer renderer = go.GetComponent<Renderer> ();
-		if (renderer != null) text += ", renderer " + (renderer.enabled ? "on" : "off") + (renderer.material == null ? "" : ", material " + renderer.material.name);
+		if (renderer != null) text += ", renderer " + (renderer.enabled ? "on" : "off") + (renderer.sharedMaterial == null ? "" : ", material " + renderer.sharedMaterial.name);
 		Vectrosity.VectorObject3D line = go.GetComponent<Vectrosity.VectorObject3D> ();
 		if (line != null) text += ", points " + string.Join (" ", line.drawnPoints.Select (p => p.ToString ("F2")));
 		return text;

@@ -286,4 +286,53 @@ public class DemoTests
 		Assert.Contains ("CrystalStructureCardControl/index: 26", Player.Show ());
 		Assert.Equal (ChemDB.GetElementColorType ("Fe"), Player.Object ("color").GetComponent<UISprite> ().color);
 	}
+
+	[Fact]
+	public void OptionsMenuTogglesMoveThePanelTurnTheArrowAndSlideTheKnob ()
+	{
+		Player.Load ("OptionsMenuControl");
+		Player.Do ("click ToggleMenuButton");
+		Player.Wait (0.5f);
+		Assert.Equal (new [] { "Pos:(0.0, 0.0, 0.0)", "Pos:(0.0, 10.0, 0.0)" }, Engine.Log);
+		Assert.Equal (new Vector3 (0f, 10f, 0f), Find ("MenuPanel").localPosition);
+		Assert.Equal (Find ("MenuPanel").localPosition, Find ("MenuPanel").GetComponent<SpringPanel> ().target);
+
+		Player.Load ("ToggleMenuButtonControl");
+		Player.Wait (0.6f);
+		Assert.Equal (new [] { "OnSpriteRotationTweenFinished" }, Engine.Log);
+		Assert.Equal (270f, Find ("Arrow").localRotation.eulerAngles.z, 3);
+
+		Player.Load ("UISlidingCheckboxControl");
+		Player.Do ("click Button");
+		Player.Wait (0.2f);
+		Assert.Equal (new Vector3 (-20f, 0f, 0f), Find ("Sliding").localPosition);
+		Player.Do ("click Background");
+		Player.Wait (0.2f);
+		Assert.Equal (new Vector3 (20f, 0f, 0f), Find ("Sliding").localPosition);
+	}
+
+	static T Loaded<T> (string scene) where T : Component
+	{
+		Player.Load (scene);
+		return Player.Object (scene).GetComponent<T> ();
+	}
+
+	[Fact]
+	public void LayoutHelpersSetClipRangesFromTheScreenTameTheScrollWheelAndScrollTextures ()
+	{
+		Assert.Equal (1024f, Loaded<UIPanel> ("AdjustClipping").clipRange.z);
+		Assert.Equal ("(-204.8, 0.0, 683.0, 768.0)", Loaded<UIPanel> ("AutoAdjustPanel").clipRange.ToString ());
+		Assert.Equal (1024f / 768f * 720f, Loaded<UIPanel> ("ClippingAdjustment").clipRange.w, 3);
+		UIDraggablePanel drag = Loaded<UIDraggablePanel> ("ScrollFix");
+		Assert.Equal (-0.05f, drag.scrollWheelFactor, 5);
+		Assert.Equal (0.2f, drag.momentumAmount, 5);
+		UITexture background = Loaded<UITexture> ("BackgroundControl");
+		Player.Wait (10f);
+		Assert.Equal (0.01f, background.material.mainTextureOffset.x, 4);
+		Assert.Equal (background.material.mainTextureOffset.x / 2, background.material.mainTextureOffset.y, 6);
+		UITexture offset = Loaded<UITexture> ("BackgroundOffsetControl");
+		Player.Wait (2f);
+		Assert.Equal (0.05f * 61 / 30, offset.material.mainTextureOffset.x, 5);
+		Assert.Equal (offset.material.mainTextureOffset.x, offset.material.mainTextureOffset.y);
+	}
 }

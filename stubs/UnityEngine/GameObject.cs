@@ -79,6 +79,7 @@ namespace UnityEngine
 			c.gameObjectValue = this;
 			c.name = name;
 			components.Add (c);
+			if (c is Rigidbody body) Physics.bodies.Add (body);
 		}
 
 		public T AddComponent<T> () where T : Component { return (T)AddComponent (typeof (T)); }

@@ -119,6 +119,8 @@ namespace UnityEngine
 	{
 		public const int DefaultRaycastLayers = -5;
 		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)> ();
+		/// <summary>Every rigidbody made (GameObject.AddInternal), so that a frame without one costs nothing.</summary>
+		internal static readonly List<Rigidbody> bodies = new List<Rigidbody> ();
 
 		/// <summary>One step, run by the frame driver before Update: each active rigidbody that is not
 		/// kinematic moves by its velocity and turns by its angular velocity; then a collider of a rigidbody
@@ -126,11 +128,12 @@ namespace UnityEngine
 		/// OnCollisionExit to both objects, each told of the other collider.</summary>
 		internal static void Simulate (float dt)
 		{
+			bodies.RemoveAll (rb => rb.destroyed);
+			if (!bodies.Any (rb => rb.gameObject.activeInHierarchy) && touching.Count == 0) return;
 			List<GameObject> active = Engine.AllObjects ().Where (g => g.activeInHierarchy).ToList ();
-			List<Rigidbody> bodies = active.SelectMany (g => g.GetComponents<Rigidbody> ()).ToList ();
-			if (bodies.Count == 0 && touching.Count == 0) return;
+			var inScene = new HashSet<GameObject> (active);
 			foreach (Rigidbody rb in bodies) {
-				if (rb.isKinematic) continue;
+				if (rb.isKinematic || !inScene.Contains (rb.gameObject)) continue;
 				rb.transform.position += rb.velocity * dt;
 				Vector3 w = rb.angularVelocity;
 				if (w != Vector3.zero) rb.transform.rotation = Quaternion.AngleAxis (w.magnitude * dt * Mathf.Rad2Deg, w.normalized) * rb.transform.rotation;

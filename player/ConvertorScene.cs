@@ -4,7 +4,6 @@
 // keypad; PanelControl with a row per unit; the scroll buttons) and the family selection panel.
 // DisplayControl sits on the display panel itself, so it is enabled, and hears a family change,
 // before PanelControl below it.
-using System.Reflection;
 using UnityEngine;
 
 public static class ConvertorScene
@@ -23,8 +22,7 @@ public static class ConvertorScene
 		GameObject ui = SceneKit.UIRoot ("UI Root (2D)");
 		GameObject convertor = SceneKit.Go ("Convertor", ui.transform.Find ("Anchor").gameObject);
 		ConvertorControl control = convertor.AddComponent<ConvertorControl> ();
-		foreach (FieldInfo f in typeof (ConvertorControl).GetFields ())
-			if (f.FieldType == typeof (TextAsset)) f.SetValue (control, Resources.Load (f.Name));
+		SceneKit.TextAssets (control);
 		convertor.AddComponent<UnitDB> ().UnitDatabaseTextAsset = Resources.Load<TextAsset> ("UnitDatabaseTextAsset");
 
 		control.unitSelectionButton = SceneKit.Button (convertor, "UnitSelectionButton", "Length");

@@ -4,7 +4,6 @@
 // shows the quiz window); the quiz window holds the question table (the items come from three prefabs),
 // Submit, Restart and Cancel; then the results and warning windows. Back (to the menu) and the timer bar
 // sit outside the windows. Each topic's questions are the TextAsset of the field's name in src/Resources.
-using System.Reflection;
 using UnityEngine;
 
 public static class QuizScene
@@ -14,8 +13,7 @@ public static class QuizScene
 		SceneKit.Game (null);
 		GameObject controllerGo = SceneKit.Go ("SceneController");
 		SceneControllerQuiz controller = controllerGo.AddComponent<SceneControllerQuiz> ();
-		foreach (FieldInfo f in typeof (SceneControllerQuiz).GetFields ())
-			if (f.FieldType == typeof (TextAsset)) f.SetValue (controller, Resources.Load<TextAsset> (f.Name));
+		SceneKit.TextAssets (controller);
 
 		GameObject ui = SceneKit.UIRoot ("UI Root (2D)");
 		GameObject anchor = ui.transform.Find ("Anchor").gameObject;

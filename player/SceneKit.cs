@@ -126,11 +126,16 @@ public static class SceneKit
 	/// each inspector TextAsset the file of the same name).</summary>
 	public static void Databases ()
 	{
-		ChemDB db = Go ("ChemDB").AddComponent<ChemDB> ();
-		foreach (FieldInfo f in typeof (ChemDB).GetFields ())
-			if (f.FieldType == typeof (TextAsset)) f.SetValue (db, Resources.Load (f.Name));
+		TextAssets (Go ("ChemDB").AddComponent<ChemDB> ());
 		LANGUAGE language = Go ("LANGUAGE").AddComponent<LANGUAGE> ();
 		language.EnglishUI = Resources.Load<TextAsset> ("EnglishUI");
 		language.SerbianUI = Resources.Load<TextAsset> ("SerbianUI");
+	}
+
+	/// <summary>Sets each public TextAsset field of the script to the file of the field's name in src/Resources.</summary>
+	public static void TextAssets (Component script)
+	{
+		foreach (FieldInfo f in script.GetType ().GetFields ())
+			if (f.FieldType == typeof (TextAsset)) f.SetValue (script, Resources.Load (f.Name));
 	}
 }

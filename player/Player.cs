@@ -82,6 +82,8 @@ public static class Player
 			return "";
 		case "click":
 			GameObject go = Object (rest);
+			Collider hit = go == null ? null : go.GetComponent<Collider> ();
+			if (hit != null && !hit.enabled) return "'" + rest + "' takes no clicks: its collider is disabled";
 			if (go != null) Click (go);
 			else if (GUILayout.Buttons.Contains (rest)) GUILayout.Click (rest);
 			else return "No active object named '" + rest + "'";

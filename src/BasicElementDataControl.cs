@@ -42,11 +42,8 @@ public class BasicElementDataControl : MonoBehaviour {
 	void Start () {	
 	}
 
-	/// <summary>
-	/// Empty: selection changes do not redraw this panel; only UpdateData does.
-	/// </summary>
 	private void OnElementSelectionChange(string element) {
-
+		UpdateData(element);
 	}
 
 	public void UpdateData(string element) {

@@ -10,10 +10,6 @@ public class ElementPanelSummaryState : SKState<ElementPanelControl>, IUpdatable
 	{
 	}
 
-	/// <summary>
-	/// Unlike the other tabs, begin does not call UpdateData. The summary keeps whatever was last
-	/// loaded until UpdateData is called.
-	/// </summary>
 	public override void begin()
 	{
 		Debug.Log("Summary begin");
@@ -21,6 +17,8 @@ public class ElementPanelSummaryState : SKState<ElementPanelControl>, IUpdatable
 		NGUITools.SetActive(_machine.context.TabPanel["Summary"], true);
 		_machine.context.TabButton["Summary"].GetComponent<ElementPanelButtonControl>().SetButtonActive(Color.black);
 		_machine.context.TabPanel["Summary"].GetComponentInChildren<UIDraggablePanel>().ResetPosition();
+
+		UpdateData(PSEControl.CurrentElement);
 	}
 	
 	public override void update (float deltaTime)

@@ -51,6 +51,7 @@ public class SummaryDataControl : MonoBehaviour {
 	/// </summary>
 	void OnEnable () {
 		Messenger.AddListener("GoBack", OnGoBack);
+		PSEControl.onElementSelectionChange += UpdateContent;
 		UpdateContent (PSEControl.CurrentElement);
 
 		UIEventListener.Get(NextButton).onClick += OnNextButtonClick;
@@ -59,17 +60,13 @@ public class SummaryDataControl : MonoBehaviour {
 
 	void OnDisable() {
 		Messenger.RemoveListener("GoBack", OnGoBack);
+		PSEControl.onElementSelectionChange -= UpdateContent;
 		UIEventListener.Get(NextButton).onClick -= OnNextButtonClick;
 		UIEventListener.Get(PreviousButton).onClick -= OnPreviousButtonClick;
 	}
 
-	/// <summary>
-	/// Subscribes here rather than in OnEnable and never unsubscribes, so redraws still arrive
-	/// while the panel is disabled.
-	/// </summary>
 	void Start () {
 		_machine = new SKStateMachine<SummaryDataControl>(this, new SummaryDefaultState());
-		PSEControl.onElementSelectionChange += UpdateContent;
 		// Flips the scroll wheel direction and divides wheel speed and momentum by 5, e.g. 0.25
 		// becomes -0.05.
 		if (GAME.BuildType.ScrollCorrection) {

@@ -84,6 +84,14 @@ public class DataPanelTests
 		Player.Do ("click Back");
 		Assert.Contains ("SUMMARY_TAB/Header: SUMMARY [Sodium]", Labels ());
 		Assert.DoesNotContain (Labels (), l => l.StartsWith ("2$Explanation Label"));
+
+		// the closed tab no longer follows the selection, so a card click opens its element
+		Player.Do ("click 1$SUMMARY");
+		Player.Wait (1);
+		Player.Do ("click Fe");
+		Player.Wait (1);
+		Assert.Contains ("BasicElementData/Name: Iron (26)", Labels ());
+		Assert.DoesNotContain (Engine.Log, l => l.Contains ("Exception"));
 	}
 
 	[Fact]

@@ -85,6 +85,11 @@ public class ElementPanelTests
 		Assert.Contains ("Row(Clone)/Name: \\n[ffcc00]PHYSICAL PROPERTIES[-]\\n", Labels ());
 		Player.Do ("click ATOMIC WEIGHT");
 		Assert.Contains ("Row(Clone)/Name: ATOMIC WEIGHT\\n\\nThe average mass of an atom of the element, in atomic mass units (u).\\n", Labels ());
+		Player.Do ("click NavNext");
+		Player.Do ("click 0$Summary");
+		Assert.Contains ("Row(Clone)/Value: 24.305", Labels ());
+		Player.Do ("click NavPrevious");
+		Player.Do ("click 1$Properties");
 
 		Player.Do ("click 2$Description");
 		Assert.Contains (Labels (), l => l.StartsWith ("Table/Text: Sodium (Na) is an alkali metal with atomic number 11"));
@@ -105,6 +110,7 @@ public class ElementPanelTests
 		Assert.NotNull (Player.Object ("0019Argon"));
 		Player.Do ("click 0012Magnesium");
 		Assert.Equal ("Mg", PSEControl.CurrentElement);
+		Assert.Contains ("BasicElementData/Name: Magnesium (12)", Labels ());
 
 		Player.Do ("click CloseButton");
 		Player.Do ("wait 0.5");

@@ -32,9 +32,11 @@ public class FlashCardsTests
 		Assert.Equal ("flash cards", Application.loadedLevelName);
 		Assert.Contains ("0$Chemical Elements/Label: Chemical Elements", Lines ());
 		Player.Do ("click 2$Polyatomic Ions");
+		Player.Wait (0.5f);
 		Assert.Contains ("Front/Symbol: hydrogen sulfite", Lines ());
 		Assert.DoesNotContain ("SelectionDialog/Title: Flash Cards", Lines ());
 		Player.Do ("click Back");
+		Player.Wait (0.5f);
 		Assert.Contains ("SelectionDialog/Title: Flash Cards", Lines ());
 		Assert.DoesNotContain ("Front/Symbol: hydrogen sulfite", Lines ());
 		Player.Do ("click Menu");
@@ -76,6 +78,9 @@ public class FlashCardsTests
 		Assert.Equal (Color.yellow, Player.Object ("Mg").transform.Find ("Sprite").GetComponent<UISprite> ().color);
 		Player.Do ("hover Na");
 		Assert.Contains ("Default/Element: (11) Na - Sodium", Lines ());
+		Player.Do ("click Default");
+		Player.Wait (0.5f);
+		Assert.Contains ("Front/Symbol: Alkali Metals", Lines ());
 		Assert.Contains (Flip ("Details"), l => l.StartsWith ("Details/Text: Group 1: Li, Na, K, Rb, Cs, Fr.\\n"));
 		Assert.DoesNotContain (Engine.Log, l => l.Contains ("Exception"));
 	}
@@ -91,15 +96,15 @@ public class FlashCardsTests
 	}
 
 	[Fact]
-	public void AminoAcidsDeckShowsTheAcidsTextureAndItsDetailsBackThrows ()
+	public void AminoAcidsDeckShowsTheAcidsTextureAndFormula ()
 	{
 		Open ("3$Amino Acids");
 		Player.Do ("click Valine");
 		Assert.Contains ("Front/Symbol: Valine", Lines ());
 		Assert.Contains ("Default/Texture: [texture Valine]", Flip ("Default"));
-		Engine.Log.Clear ();
-		string[] details = Flip ("Details");
-		Assert.DoesNotContain (details, l => l.StartsWith ("Details/"));
-		Assert.Contains (Engine.Log, l => l.StartsWith ("KeyNotFoundException: The given key 'Valine' was not present in the dictionary."));
+		Player.Do ("click Default");
+		Player.Wait (0.5f);
+		Assert.Contains ("Details/Text: C{5}H{11}NO{2}", Flip ("Details"));
+		Assert.DoesNotContain (Engine.Log, l => l.Contains ("Exception"));
 	}
 }

@@ -19,16 +19,19 @@ public class LessonsTests
 	{
 		Player.Load ("lessons");
 		Player.Do ("click Chapter I");
+		Player.Wait (0.5f);
 		Assert.Contains ("name: Basics", Engine.Log);
 		Engine.Log.Clear ();
 		Player.Do ("click 0|Basics");
-		Assert.Equal (new [] { "Clicked: Basics", "Hide", "CB01_BasicsState : begin", "CB01_BasicsInitState : begin" }, Engine.Log);
+		Player.Wait (0.5f);
+		Assert.Equal (new [] { "Clicked: Basics", "CB01_BasicsState : begin", "CB01_BasicsInitState : begin", "Hide" }, Engine.Log);
 		Assert.Null (Player.Object ("StartUpWindow"));
 		Assert.Null (Player.Object ("Menu"));
 		Assert.Contains ("Basics(Clone)/Label: Chapter I: Basics", Player.Show ().Split ('\n'));
 		Engine.Log.Clear ();
 		Player.Do ("click Basics(Clone)");
-		Assert.Equal (new [] { "CB01_BasicsState : end", "Show", "CB01_BasicsInitState : end", "Clean up start" }, Engine.Log);
+		Player.Wait (0.5f);
+		Assert.Equal (new [] { "CB01_BasicsState : end", "CB01_BasicsInitState : end", "Clean up start", "Show" }, Engine.Log);
 		Assert.Null (Player.Object ("Basics(Clone)"));
 		Assert.Equal (new [] { "StartUpWindow/Title: Chapter I", "0|Basics/Label: Basics", "Menu/Label: Menu" }, Player.Show ().Split ('\n'));
 		Player.Do ("click Menu");

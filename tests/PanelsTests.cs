@@ -74,8 +74,10 @@ public class PanelsTests
 	{
 		Player.Load ("pse");
 		Player.Do ("click AboutWindowButton");
+		Player.Wait (0.5f);
 		Assert.Contains ("AboutWindow/Text: Chemistry, a periodic table of the elements.", Labels ());
 		Player.Do ("click WindowCloseButton");
+		Player.Wait (0.5f);
 		Assert.Null (Player.Object ("AboutWindow"));
 		Assert.Equal (new [] { "Window shown", "Window hidden" }, Engine.Log.Where (l => l.StartsWith ("Window")));
 	}
@@ -123,9 +125,16 @@ public class PanelsTests
 		Player.Do ("click UIFPS");
 		Assert.DoesNotContain (Labels (), l => l.StartsWith ("Anchor/UIFPS"));
 		Player.Do ("click FadeButton");
+		Player.Wait (0.2f);
+		Assert.Contains ("FirstPanel/Text: First panel", Labels ());
+		Assert.True (Player.Object ("FirstPanel").GetComponent<UIPanel> ().alpha < 1f);
+		Player.Wait (0.5f);
 		Assert.Contains ("SecondPanel/Text: Second panel", Labels ());
 		Assert.DoesNotContain ("FirstPanel/Text: First panel", Labels ());
+		Assert.Equal (new [] { "Finished" }, Engine.Log.Where (l => l.StartsWith ("Fin")));
 		Player.Do ("click UnfadeButton");
+		Assert.DoesNotContain ("FINISHED!", Engine.Log);
+		Player.Wait (0.5f);
 		Assert.Contains ("FirstPanel/Text: First panel", Labels ());
 		Assert.Equal (new [] { "Finished", "FINISHED!" }, Engine.Log.Where (l => l.StartsWith ("Fin") || l.StartsWith ("FIN")));
 	}

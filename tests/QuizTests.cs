@@ -88,7 +88,7 @@ public class QuizTests
 		for (int i = 0; i < 9; i++) Answer (items [i], i < 7);
 		Player.Do ("click Submit");
 		Assert.Contains ("WarningWindow/Message: Not all questions are answered!", Labels ());
-		Player.Wait (1.6f);
+		Player.Wait (2.2f);
 		Assert.Null (Player.Object ("WarningWindow"));
 		Answer (items [9], false);
 		Player.Wait (10);

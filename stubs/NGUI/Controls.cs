@@ -2,7 +2,7 @@
 // object gets, handed to delegates), UIButton and UIButtonScale (react to a press), UICheckbox (click
 // toggles, radio groups), UIInput (typed text, submit), UIPopupList (selection sent to its receiver),
 // UISlider (value in steps), UIDragObject (drags a target); and the window add-on UIWindow /
-// UIWindowButton, which show and hide panels at once.
+// UIWindowButton, which show and hide panels (ShowSimple and HideSimple with a fade).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -197,16 +197,46 @@ public static class UIWindow
 		if (window != null) NGUITools.SetActive (window.gameObject, true);
 	}
 
-	public static void ShowSimple (UIPanel window, Action callback)
+	/// <summary>How long ShowSimple and HideSimple fade a panel, in seconds.</summary>
+	public const float FadeTime = 0.3f;
+
+	/// <summary>Activates the panel (at alpha 0 if it was inactive) and fades it in; calls back when the fade ends.</summary>
+	public static void ShowSimple (UIPanel window, Action callback) { UIWindowFade.Begin (window, true, callback); }
+
+	/// <summary>Fades the panel out, then deactivates it and calls back.</summary>
+	public static void HideSimple (UIPanel window, Action callback) { UIWindowFade.Begin (window, false, callback); }
+}
+
+/// <summary>The fade of ShowSimple and HideSimple: the panel's alpha from where it is to 1 or 0. At the end a
+/// hidden panel is deactivated, then the callbacks run, with those of the fades this one cut short.</summary>
+public class UIWindowFade : UITweener
+{
+	float mFrom, mTo;
+	readonly List<Action> mCallbacks = new List<Action> ();
+
+	protected override void Apply (float t) { GetComponent<UIPanel> ().alpha = Mathf.Lerp (mFrom, mTo, t); }
+
+	internal static void Begin (UIPanel window, bool show, Action callback)
 	{
-		if (window != null) NGUITools.SetActive (window.gameObject, true);
-		if (callback != null) callback ();
+		if (window == null) { if (callback != null) callback (); return; }
+		GameObject go = window.gameObject;
+		if (show && !go.activeSelf) { window.alpha = 0f; NGUITools.SetActive (go, true); }
+		UIWindowFade fade = go.GetComponent<UIWindowFade> () ?? go.AddComponent<UIWindowFade> ();
+		if (callback != null) fade.mCallbacks.Add (callback);
+		if (!go.activeInHierarchy) { fade.End (show); return; }
+		fade = Begin<UIWindowFade> (go, UIWindow.FadeTime);
+		fade.mFrom = window.alpha;
+		fade.mTo = show ? 1f : 0f;
+		fade.onFinished = t => fade.End (show);
 	}
 
-	public static void HideSimple (UIPanel window, Action callback)
+	void End (bool show)
 	{
-		if (window != null) NGUITools.SetActive (window.gameObject, false);
-		if (callback != null) callback ();
+		GetComponent<UIPanel> ().alpha = show ? 1f : 0f;
+		if (!show) NGUITools.SetActive (gameObject, false);
+		Action[] calls = mCallbacks.ToArray ();
+		mCallbacks.Clear ();
+		foreach (Action call in calls) call ();
 	}
 }
 

@@ -122,6 +122,12 @@ public static class Player
 			if (verb == "drag") Drag (from, to, ends.Length > 4 && ends [4] == "hold");
 			else TwoFingerDrag (from, to);
 			break;
+		case "uidrag":
+			string[] by = rest.Split (new [] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			GameObject dragged = by.Length < 3 ? null : Object (string.Join (" ", by.Take (by.Length - 2)));
+			if (dragged == null) return "uidrag <object> <dx> <dy>: an active object and how far, in screen pixels";
+			UIDrag (dragged, Point (by [by.Length - 2], by [by.Length - 1]));
+			break;
 		case "release":
 			if (finger == null) return "No finger is down";
 			Release ();
@@ -145,7 +151,7 @@ public static class Player
 			if (placed == null) return "No active object named '" + rest + "'";
 			return Where (placed);
 		default:
-			return "Unknown action '" + verb + "' (click <object>, key <name>, hover <object>, select <popup> <item>, slide <slider> <value>, drag <x> <y> <x> <y> [hold], release, drag2 <x> <y> <x> <y>, tap <x> <y>, mouse <x> <y>, type <input> <text>, where <object>, wait <seconds>, show, quit)";
+			return "Unknown action '" + verb + "' (click <object>, key <name>, hover <object>, select <popup> <item>, slide <slider> <value>, drag <x> <y> <x> <y> [hold], release, uidrag <object> <dx> <dy>, drag2 <x> <y> <x> <y>, tap <x> <y>, mouse <x> <y>, type <input> <text>, where <object>, wait <seconds>, show, quit)";
 		}
 		int before = loads;
 		Frames (1);
@@ -181,6 +187,20 @@ public static class Player
 		go.SendMessage ("OnPress", true, SendMessageOptions.DontRequireReceiver);
 		go.SendMessage ("OnPress", false, SendMessageOptions.DontRequireReceiver);
 		go.SendMessage ("OnClick", SendMessageOptions.DontRequireReceiver);
+	}
+
+	/// <summary>What NGUI's camera sends to an object that the mouse presses and drags by delta: OnPress(true),
+	/// OnDrag with each frame's move (DragStep pixels at most), OnPress(false).</summary>
+	public static void UIDrag (GameObject go, Vector2 delta)
+	{
+		go.SendMessage ("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		Vector2 at = Vector2.zero;
+		foreach (Vector2 to in Moves (Vector2.zero, delta)) {
+			go.SendMessage ("OnDrag", to - at, SendMessageOptions.DontRequireReceiver);
+			at = to;
+			Frames (1);
+		}
+		go.SendMessage ("OnPress", false, SendMessageOptions.DontRequireReceiver);
 	}
 
 	static Vector2 Point (string x, string y) { return new Vector2 (float.Parse (x, CultureInfo.InvariantCulture), float.Parse (y, CultureInfo.InvariantCulture)); }

@@ -2,8 +2,9 @@
 // "<n>$<topic>", each also a UIWindowButton for the options window); the options window holds the level
 // popup (OnLevelChange), the timer checkbox (OnTimerActivate) and the Start UIWindowButton (OnQuizStart,
 // shows the quiz window); the quiz window holds the question table (the items come from three prefabs),
-// Submit, Restart and Cancel; then the results and warning windows. Back (to the menu) and the timer bar
-// sit outside the windows. Each topic's questions are the TextAsset of the field's name in src/Resources.
+// Submit and Cancel; then the results window with Restart (shows the quiz window again) and the warning
+// window. Back (to the menu) and the timer bar sit outside the windows. Each topic's questions are the
+// TextAsset of the field's name in src/Resources.
 using UnityEngine;
 
 public static class QuizScene
@@ -60,7 +61,6 @@ public static class QuizScene
 		controller.QuizItemTable = SceneKit.Add<UITable> (panel, "QuizItemsTable");
 		controller.QuizItemTable.columns = 1;
 		controller.Submit = SceneKit.Button (quiz.gameObject, "Submit", "Submit");
-		controller.Restart = SceneKit.Button (quiz.gameObject, "Restart", "Restart");
 		controller.Cancel = SceneKit.Button (quiz.gameObject, "Cancel", "Cancel");
 		controller.quizItemPrefab = QuizItemPrefab ();
 		controller.answerItem = AnswerItemPrefab ();
@@ -73,6 +73,8 @@ public static class QuizScene
 		resultsControl.Time = SceneKit.Label (results.gameObject, "Time", "");
 		controller.resultsControl = resultsControl;
 		controller.resultsWindow = results;
+		controller.Restart = SceneKit.Button (results.gameObject, "Restart", "Restart");
+		controller.Restart.AddComponent<UIWindowButton> ().window = quiz;
 
 		SceneKit.Label (warning.gameObject, "Message", "Not all questions are answered!");
 		controller.warningWindow = warning;

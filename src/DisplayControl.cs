@@ -339,6 +339,7 @@ public class DisplayControl : MonoBehaviour {
     {
         ToUnitSelectionButtonTrigger.GetComponent<UnitSelectionTriggerControl>().SetUnit(conversionControlService.GetUnitName(unit).ToLower() + ", " + unit);
         toDigitalDisplayUnit.text = unit;
+        swapUnitButtonControl.SetToUnit(conversionControlService.GetUnitName(unit).ToLower());
         OnToUnitSelectionChange(unit);
     }
 

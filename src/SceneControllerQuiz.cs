@@ -318,7 +318,7 @@ public class SceneControllerQuiz : Controller
 		quiz.SetQuestionCount(QuestionCount);
 	}
 	void OnQuizRestart(GameObject go){
-		this.CreateTest();
+		_machine.changeState<Quiz_RunState>();
 	}
 	void OnQuizSubmit(GameObject go){
 		if(this.CalculateScore()){

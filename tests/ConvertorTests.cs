@@ -55,6 +55,7 @@ public class ConvertorTests
 		Player.Do ("click Metre, m");
 		Assert.Equal ("0.05", Text ("ToValue"));
 		Assert.Equal ("metre, m", Text ("ToUnitSelectionButtonTrigger"));
+		Assert.Equal ("metre", Text ("ToUnitText"));
 		Player.Do ("click ToUnitSelectionButtonTrigger");
 		Player.Wait (1);
 		Assert.Null (Player.Object ("UnitSelectionPanel"));

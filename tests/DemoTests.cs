@@ -226,6 +226,14 @@ public class DemoTests
 	}
 
 	[Fact]
+	public void DragLogsEachMoveOfAMouseDrag ()
+	{
+		Player.Load ("Drag");
+		Player.Do ("uidrag Drag 30 0");
+		Assert.Equal (new [] { "Drag!", "Drag!", "Drag!" }, Engine.Log);
+	}
+
+	[Fact]
 	public void WarningControlLogsItsObjectSwitchedOnAndOff ()
 	{
 		Player.Load ("WarningControl");

@@ -115,14 +115,21 @@ public class QuizTests
 	}
 
 	[Fact]
-	public void RestartBuildsANewTestCancelGoesToTheTopicsBackToTheMenu ()
+	public void RestartAfterTheResultsBuildsANewTestWithItsTimerCancelGoesToTheTopicsBackToTheMenu ()
 	{
-		StartQuiz ("EASY", false);
-		Answer (Items () [0], true);
+		StartQuiz ("EASY", true);
+		foreach (QuizItemControl item in Items ()) Answer (item, true);
+		Player.Do ("click Submit");
+		Assert.Contains ("ResultsWindow/Score: 10 [ 100 %]", Labels ());
 		Player.Do ("click Restart");
+		Assert.Null (Player.Object ("ResultsWindow"));
 		Assert.Equal (10, Items ().Length);
 		Assert.DoesNotContain (Items ().SelectMany (Answers), Checked);
 		Assert.StartsWith ("QuestionItemTable/Question: 10. ", Labels ().Last (l => l.StartsWith ("QuestionItemTable/")));
+		foreach (QuizItemControl item in Items ().Take (4)) Answer (item, true);
+		Player.Wait (181);
+		Assert.Contains ("ResultsWindow/Score: 4 [ 40.0 %]", Labels ());
+		Player.Do ("click Restart");
 		Player.Do ("click Cancel");
 		Assert.Contains ("1$Periodic Table/Label: Periodic Table", Labels ());
 		Assert.Null (Player.Object ("QuizWindow"));

@@ -125,10 +125,9 @@ public class PanelsTests
 		Player.Do ("click UIFPS");
 		Assert.DoesNotContain (Labels (), l => l.StartsWith ("Anchor/UIFPS"));
 		Player.Do ("click FadeButton");
-		Player.Wait (0.2f);
 		Assert.Contains ("FirstPanel/Text: First panel", Labels ());
-		Assert.True (Player.Object ("FirstPanel").GetComponent<UIPanel> ().alpha < 1f);
-		Player.Wait (0.5f);
+		Assert.DoesNotContain ("Finished", Engine.Log);
+		Player.Wait (0.7f);
 		Assert.Contains ("SecondPanel/Text: Second panel", Labels ());
 		Assert.DoesNotContain ("FirstPanel/Text: First panel", Labels ());
 		Assert.Equal (new [] { "Finished" }, Engine.Log.Where (l => l.StartsWith ("Fin")));

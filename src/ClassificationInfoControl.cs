@@ -262,64 +262,76 @@ public class ClassificationInfoControl : MonoBehaviour
 		"Uuo"
 	};
     
-    /// <summary>
-    /// Same contents as SBlock, so this selection marks s-block elements.
-    /// </summary>
-    private string[] DBlock = new string[14]{"H",
-		"He",
-		"Li",
-		"Na",
-		"K",
-		"Rb",
-		"Cs",
-		"Fr",
-		"Be",
-		"Mg",
-		"Ca",
-		"Sr",
-		"Ba",
-		"Ra"
+    private string[] DBlock = new string[38]{"Sc",
+		"Ti",
+		"V",
+		"Cr",
+		"Mn",
+		"Fe",
+		"Co",
+		"Ni",
+		"Cu",
+		"Zn",
+		"Y",
+		"Zr",
+		"Nb",
+		"Mo",
+		"Tc",
+		"Ru",
+		"Rh",
+		"Pd",
+		"Ag",
+		"Cd",
+		"Hf",
+		"Ta",
+		"W",
+		"Re",
+		"Os",
+		"Ir",
+		"Pt",
+		"Au",
+		"Hg",
+		"Rf",
+		"Db",
+		"Sg",
+		"Bh",
+		"Hs",
+		"Mt",
+		"Ds",
+		"Rg",
+		"Cn"
 	};
     
-    /// <summary>
-    /// Same contents as PBlock.
-    /// </summary>
-    private string[] FBlock = new string[36]{"B",
-		"C",
-		"N",
-		"O",
-		"F",
-		"Ne",
-		"Al",
-		"Si",
-		"P",
-		"S",
-		"Cl",
-		"Ar",
-		"Ga",
-		"Ge",
-		"As",
-		"Se",
-		"Br",
-		"Kr",
-		"In",
-		"Sn",
-		"Sb",
-		"Te",
-		"I",
-		"Xe",
-		"Tl",
-		"Pb",
-		"Bi",
-		"Po",
-		"At",
-		"Rn",
-		"Uut",
-		"Uuq",
-		"Uup",
-		"Uuh",
-		"Uus",
-		"Uuo"
+    private string[] FBlock = new string[30]{"Ac",
+		"Th",
+		"Pa",
+		"U",
+		"Np",
+		"Pu",
+		"Am",
+		"Cm",
+		"Bk",
+		"Cf",
+		"Es",
+		"Fm",
+		"Md",
+		"No",
+		"Lr",
+		"La",
+		"Ce",
+		"Pr",
+		"Nd",
+		"Pm",
+		"Sm",
+		"Eu",
+		"Gd",
+		"Tb",
+		"Dy",
+		"Ho",
+		"Er",
+		"Tm",
+		"Yb",
+		"Lu"
 	};
     
     private string[] Actinides = new string[15]{"Ac",
@@ -453,15 +465,15 @@ public class ClassificationInfoControl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Clears the previous highlight first. The colour argument is not used: marked cards always
-	/// turn yellow. Symbols with no card are skipped.
+	/// Clears the previous highlight first, then marks the cards in the given colour. Symbols with
+	/// no card are skipped.
 	/// </summary>
 	private void MarkCards(string[] elements, Color c){
 		ResetMarkedCards();
 		List<string> elementList = elements.ToList<string>();
 		List<Card> markList = ec.Where(card => elementList.Any(name => name == card.transform.name)).ToList();
 		foreach(Card card in markList){
-			card.ClassificationCard.GetComponent<ClassificationCardControl>().UpdateBackground(Color.yellow);
+			card.ClassificationCard.GetComponent<ClassificationCardControl>().UpdateBackground(c);
 		}			
 		markedCards = markList;
 	}

@@ -257,7 +257,7 @@ public class ClassificationInfoControl2 : MonoBehaviour {
 
         foreach(Card card in matchingCards)
         {
-            card.ClassificationCard.GetComponent<ClassificationCardControl>().UpdateBackground(Color.yellow);
+            card.ClassificationCard.GetComponent<ClassificationCardControl>().UpdateBackground(c);
         }
 
         // Replaces the record of marked cards so the next ResetMarkedCards restores this set.

@@ -18,6 +18,11 @@ public class MassInfoControl : MonoBehaviour {
     /// Last symbol appended, used to tell a repeated selection from a new one.
     /// </summary>
     private string prevElement = string.Empty;
+    /// <summary>
+    /// How many times in a row prevElement was selected, and the expression before its count marker.
+    /// </summary>
+    private int count;
+    private string expressionBeforeCount;
     public string Expression
     {
         get
@@ -25,19 +30,22 @@ public class MassInfoControl : MonoBehaviour {
             return expressionLabel.text;
         }
 
-        // Each assignment appends to the label and never replaces it.
+        // Each assignment adds to the expression and never clears it.
         set
         {
-            // Selecting the same element twice in a row appends "{2}" rather than the symbol
-            // again.
+            // Selecting the same element again puts its count in a marker ("{2}", then "{3}")
+            // rather than the symbol again.
             if (prevElement == value)
             {
-                expressionLabel.text += "{2}";
+                count++;
+                expressionLabel.text = expressionBeforeCount + "{" + count + "}";
             }
             else
             {
                 expressionLabel.text += value;
                 prevElement = value;
+                count = 1;
+                expressionBeforeCount = expressionLabel.text;
             }
             // Runs after every append so the result follows the expression.
             CalculateMass();

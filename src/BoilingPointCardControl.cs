@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
  public class BoilingPointCardControl : MonoBehaviour {
@@ -33,7 +34,7 @@ using UnityEngine;
 				var str = ui.Split (' ');
 				Debug.Log ("BP: " + str[0]);
 				float val = 0f;
-				float.TryParse (str[0], out val);
+				float.TryParse (str[0], NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 				
 				if (val != 0f) {
 					// For example 1000 gives a bar of 42.7; values that fail to parse fall to the

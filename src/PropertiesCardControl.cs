@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using System.Collections.Generic;
 
@@ -158,7 +159,7 @@ using System.Collections.Generic;
 		float val = 0f;
 		var ui = ChemDB.GetElementProperty (element, ep);
 		float value = 0f;
-		bool check = float.TryParse (ui, out value);
+		bool check = float.TryParse (ui, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 		
 		if (check) {
 			val = value;
@@ -177,7 +178,7 @@ using System.Collections.Generic;
 		var ui = ChemDB.GetElementPropertyRaw (element, ep);
 		var str = ui.Split (' ');
 		float value = 0f;
-		bool check = float.TryParse (str[0], out value);
+		bool check = float.TryParse (str[0], NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 		
 		if (check) {
 			val = value;

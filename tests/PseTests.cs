@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -63,7 +64,7 @@ public class PseTests
 		Player.Do ("select ModePopup Classification");
 		Player.Do ("click NextClassification");
 		Assert.Contains ("ClassificationPopup/Label: Alkali Earth Metals", Labels ());
-		Assert.Equal (Color.yellow, CardOf ("Mg").ClassificationCard.GetComponent<ClassificationCardControl> ().background.color);
+		Assert.Equal (ChemDB.GetElementColorType ("Be"), CardOf ("Mg").ClassificationCard.GetComponent<ClassificationCardControl> ().background.color);
 		Assert.Equal (Color.white, CardOf ("Na").ClassificationCard.GetComponent<ClassificationCardControl> ().background.color);
 
 		Player.Do ("select ModePopup Properties");
@@ -72,6 +73,13 @@ public class PseTests
 		Player.Do ("click NextProperty");
 		Player.Do ("click Cl");
 		Assert.Contains ("PropertiesDisplay/PropertyValue: 3.16", Labels ());
+		CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
+		try {
+			Player.Do ("select PropertiesPopup Boiling Point");
+			Assert.Equal (0.03270703f * 1156.09f + 10, CardOf ("Na").PropertiesCard.GetComponent<PropertiesCardControl> ().bar.transform.localScale.y, 2);
+		} finally {
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		}
 
 		int opened = 0;
 		Callback<GameObject> open = go => opened++;
@@ -82,6 +90,8 @@ public class PseTests
 			Player.Do ("click Cl");
 			Player.Do ("click Cl");
 			Assert.Contains ("MassDisplay/Expression: NaCl{2}", Labels ());
+			Player.Do ("click Cl");
+			Assert.Contains ("MassDisplay/Expression: NaCl{3}", Labels ());
 			Assert.Equal (0, opened);
 			Player.Do ("select ModePopup Default");
 			Player.Do ("click K");

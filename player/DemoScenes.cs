@@ -59,7 +59,7 @@ public static class DemoScenes
 	}
 
 	/// <summary>A card of the element (its background and symbol) with the view on it; each label or
-	/// sprite field of the view is a child named after the field.</summary>
+	/// sprite field of the view is a child named after the field, set before the view's Awake.</summary>
 	static void CardView (string view, string element)
 	{
 		SceneKit.Databases ();
@@ -67,12 +67,13 @@ public static class DemoScenes
 		Card card = go.AddComponent<Card> ();
 		card.background = SceneKit.Add<UISprite> (go, "Background");
 		card.symbol = SceneKit.Label (go, "Symbol", element);
-		Component control = SceneKit.Go (view, go).AddComponent (typeof (GAME).Assembly.GetType (view));
+		Component control = SceneKit.Go (view, go, false).AddComponent (typeof (GAME).Assembly.GetType (view));
 		foreach (FieldInfo f in control.GetType ().GetFields ()) {
 			if (f.FieldType == typeof (Card)) f.SetValue (control, card);
 			else if (typeof (UIWidget).IsAssignableFrom (f.FieldType))
 				f.SetValue (control, SceneKit.Go (f.Name, control.gameObject).AddComponent (f.FieldType == typeof (UIWidget) ? typeof (UISprite) : f.FieldType));
 		}
+		control.gameObject.SetActive (true);
 	}
 
 	static void JobManagerScene (GameObject go)

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Vectrosity;
 
@@ -11,6 +12,15 @@ using Vectrosity;
 
 	private ElementProperty ep = ElementProperty.PERCENTAGE_IN_UNIVERSE;
 	private float factor;
+	private string circle;
+	private Vector3 blankScale;
+
+	void Awake()
+	{
+		// The circle's sprite and scale as the card was made, for a value that follows a zero.
+		circle = radius.spriteName;
+		blankScale = radius.transform.localScale;
+	}
 
 	void OnEnable()
 	{
@@ -29,9 +39,9 @@ using Vectrosity;
 	{
 		ep = e;
 		// Clearing the flag first is what lets Initialize run again; without it a second abundance
-		// choice would be ignored.
+		// choice would be ignored. Start picks the factor of the new property.
 		Initialized = false;
-		Initialize ();
+		Start ();
 	}
 
 	void Initialize()
@@ -44,7 +54,7 @@ using Vectrosity;
 			// before parsing.
 			var ui = ChemDB.GetElementPropertyRaw (symbol.text, ep);
 			float val = 0f;
-			float.TryParse (ui.TrimEnd ('%'), out val);
+			float.TryParse (ui.TrimEnd ('%'), NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 			
 			// Zero, missing and unparsable values all land here and show the "X" sprite instead of
 			// a circle.
@@ -56,7 +66,9 @@ using Vectrosity;
 				radiusScale.y = temp;
 				
 				radius.transform.localScale = radiusScale;
+				radius.spriteName = circle;
 			} else {
+				radius.transform.localScale = blankScale;
 				radius.spriteName = "X";
 			}
 			Initialized = true;
@@ -66,8 +78,7 @@ using Vectrosity;
 	void Start () 
 	{
 		Initialized = false;
-		// The factor is picked only once, here in Start, from the starting property; a later
-		// change through OnAbundanceChange keeps this factor.
+		// The factor follows the property; OnAbundanceChange runs this again for a new one.
 		if (ep == ElementProperty.PERCENTAGE_IN_UNIVERSE)
 			factor = 1.8421053f;
 		if (ep == ElementProperty.PERCENTAGE_IN_SUN)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -293,6 +294,29 @@ public class DemoTests
 		Player.Load ("CrystalStructureCardControl Fe");
 		Assert.Contains ("CrystalStructureCardControl/index: 26", Player.Show ());
 		Assert.Equal (ChemDB.GetElementColorType ("Fe"), Player.Object ("color").GetComponent<UISprite> ().color);
+	}
+
+	[Fact]
+	public void TheAbundanceCardRedrawsForAnotherPropertyAndTheBoilingPointCardReadsDotDecimals ()
+	{
+		Player.Load ("AbundanceCardControl Fe");
+		UISprite radius = Player.Object ("radius").GetComponent<UISprite> ();
+		Messenger<ElementProperty>.Broadcast ("AbundanceChanged", ElementProperty.PERCENTAGE_IN_OCEANS);
+		Assert.Equal ("X", radius.spriteName);
+		Assert.Equal (Vector3.one, radius.transform.localScale);
+		Messenger<ElementProperty>.Broadcast ("AbundanceChanged", ElementProperty.PERCENTAGE_IN_EARTHS_CRUST);
+		Assert.Equal ("", radius.spriteName);
+		Assert.Equal (0.32857144f * 5.63f + 10, radius.transform.localScale.x, 3);
+
+		Player.Load ("BoilingPointCardControl Na");
+		CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
+		try {
+			Application.LoadLevel ("BoilingPointCardControl Na");
+			Player.Frames (2);
+			Assert.Equal (0.03270703f * 1156.09f + 10, Find ("radius").localScale.y, 3);
+		} finally {
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		}
 	}
 
 	[Fact]

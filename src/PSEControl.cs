@@ -150,9 +150,14 @@ public class PSEControl : MonoBehaviour
 		_machine = new SKStateMachine<PSEControl> (this, new StateDefaultPSE ());
 		ElementInfoCardControl = ElementInfo.GetComponent<PSEElementInfoControl> ();
 		PreparePSE ();
-		// This static handler is never removed here, so it outlives this component.
+		// This static handler is removed in OnDestroy, so it does not outlive this component.
 		PropertySliderControl.OnChangeHandler += this.OnSliderValueChange;
 
+	}
+
+	private void OnDestroy ()
+	{
+		PropertySliderControl.OnChangeHandler -= this.OnSliderValueChange;
 	}
 	#endregion
 	

@@ -60,7 +60,7 @@ public class Atom :  Structure {
         string tempY = string.Format("y : {0:0.0000}", this.Position.y);
         string tempZ = string.Format("z : {0:0.0000}", this.Position.z);
         // AtomSymbol must not be null here, since ToString is called on it.
-        string result = "Atom Symbol: " + this.AtomSymbol.ToString() + " Bond Count: " + this.BondCount.ToString() + " x : " + tempX + " y : " + tempY + " z : " + tempZ;
+        string result = "Atom Symbol: " + this.AtomSymbol.ToString() + " Bond Count: " + this.BondCount.ToString() + " " + tempX + " " + tempY + " " + tempZ;
         // Stays null when there are no connections, and concatenating null adds nothing. Each
         // connection ends with a newline.
         string tempResult = null;

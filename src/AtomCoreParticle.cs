@@ -10,7 +10,7 @@ public class AtomCoreParticle : MonoBehaviour
 	public virtual void Start()
 	{
 		Name = name;
-		originalPosition = transform.position;
+		originalPosition = transform.localPosition;
 
 	}
 

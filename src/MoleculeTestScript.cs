@@ -29,10 +29,11 @@ public class MoleculeTestScript : MonoBehaviour
 
 	public void BuildMolecule(List<CNAtom> atoms)
 	{
+		connectionIds.Clear();
 		foreach (CNAtom atom in atoms)
 		{
 			GameObject go = GameObject.CreatePrimitive(PrimitiveType.Sphere);
-			go.renderer.material = lineMat;
+			go.renderer.material = new Material(lineMat);
 			go.name = atom.ID.ToString();
 			atom.go = go;
 

@@ -21,13 +21,12 @@ public class PDB : MonoBehaviour
 	private static PDB _i;
 
 	/// <summary>
-	/// Creates the instance with new rather than through a GameObject, so this instance is not
-	/// attached to any scene object.
+	/// The PDB component of the scene, found on first use.
 	/// </summary>
 	public static PDB I {
 		get {
 			if (_i == null) {
-				_i = new PDB ();
+				_i = (PDB)FindObjectOfType (typeof (PDB));
 			}
 			return _i;
 		}
@@ -245,7 +244,7 @@ public class PDB : MonoBehaviour
 		// The collider is added after the children are parented, so that it can enclose the
 		// spheres.
 		molecule.AddComponent<BoxCollider> ();
-		molecule.AddComponent<Rigidbody> ();
+		molecule.AddComponent<Rigidbody> ().useGravity = false;
 		molecule.AddComponent<UIDragObject> ();
 		molecule.GetComponent<UIDragObject> ().target = molecule.transform;
 		

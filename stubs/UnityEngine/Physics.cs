@@ -72,6 +72,8 @@ namespace UnityEngine
 		public float mass { get; set; } = 1f;
 		public float drag { get; set; }
 		public bool isKinematic { get; set; }
+		/// <summary>Kept as set; the step applies no gravity.</summary>
+		public bool useGravity { get; set; } = true;
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 		public float angularDrag { get; set; } = 0.05f;

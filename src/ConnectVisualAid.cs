@@ -197,8 +197,8 @@ public class ConnectVisualAid : IConnectVisualAid
 
 
     /// <summary>
-    /// Destroys every line and re-arms the build step. Position and MarkerControlDict are not
-    /// cleared here, so the next build calls Position.Add with fresh lines.
+    /// Destroys every line, forgets their points and re-arms the build step. MarkerControlDict is
+    /// not cleared here.
     /// </summary>
     public void CleanUpVisualGuides() {
 
@@ -213,6 +213,7 @@ public class ConnectVisualAid : IConnectVisualAid
 
         // clearout line list
         VisualGuideLines.Clear();
+        Position.Clear();
         toInit = true;
     }
 

@@ -130,7 +130,7 @@ public class DragControl : MonoBehaviour, ITouch
 					
 					if (attachToCenterOfMass)
 					{
-						Vector3 anchor = transform.TransformDirection
+						Vector3 anchor = hit.rigidbody.transform.TransformDirection
 							(hit.rigidbody.centerOfMass) + hit.rigidbody.transform.position;
 							//pozycja środka masy wskazanego objektu
 
@@ -241,9 +241,9 @@ public class DragControl : MonoBehaviour, ITouch
 				
 				if (grabbedEquipmentComponent)
 				{
-					// Attached equipment is left as it is. Only a free object in PHYSICS mode has
-					// isKinematic cleared here.
-					if (!grabbedEquipmentComponent.IsAttached && draggingType == DraggingType.PHYSICS)
+					// Attached equipment is left as it is. A free object has isKinematic cleared here,
+					// which SIMPLE dragging set.
+					if (!grabbedEquipmentComponent.IsAttached)
 					{	
 						grabbedEquipmentComponent.rigidbody.isKinematic = false;
 					}

@@ -64,7 +64,7 @@ public class EquipmentComponent : MonoBehaviour {
     public bool dragConstraintWhenAttachedZ = true;
 
     /// <summary>
-    /// Shared by all pieces. Start adds each piece once.
+    /// Shared by all pieces. Start adds each piece once and OnDestroy removes it.
     /// </summary>
     public static List<EquipmentComponent> equipmentComponentList = new  List<EquipmentComponent>();     // keep track of all equipment. Things have a habbit of getting lost.
 
@@ -117,6 +117,10 @@ public class EquipmentComponent : MonoBehaviour {
         ConnectController = new EquipmentConnectController();
 
         GUIController = new EquipmentGUIController();
+    }
+
+    public virtual void OnDestroy () {
+        equipmentComponentList.Remove(this);
     }
     
     /// <summary>
@@ -214,7 +218,7 @@ public class EquipmentComponent : MonoBehaviour {
 
     /// <summary>
     /// Returns false when grabbedEquipment is null. Types must match exactly by runtime type, so
-    /// subclasses do not count. The return value is true if at least one Attach call was made.
+    /// subclasses do not count. The first match is attached and ends the search, returning true.
     /// </summary>
     public virtual bool ConnectIfAllowed (EquipmentComponent grabbedEquipment, Vector3 hitPoint) {
         bool attachSuccessfull = false;
@@ -254,6 +258,7 @@ public class EquipmentComponent : MonoBehaviour {
                             grabbedEquipment.Attach(this, cc, cc.connectionPoint, grabbedEquipment.transform, GetAttachmentPoint(this, grabbedEquipment), hitPoint);
                             
                             attachSuccessfull = true;
+                            return attachSuccessfull;
                         }
                     }
                 }

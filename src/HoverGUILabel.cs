@@ -32,8 +32,8 @@ public class HoverGUILabel : HoverGUI
 		
 		SetWidgetPosition(pos);
 		
-		// rb is set only once. The text is still read from the current collider on each call.
-		if (!rb)
+		// rb follows the current collider, which may have no rigidbody.
+		if (rb != col.attachedRigidbody)
 		{
 			rb = col.attachedRigidbody;
 		}

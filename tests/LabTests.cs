@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -19,6 +20,9 @@ public class LabTests
 		Assert.InRange (flask.x, 1.4f, 1.6f);
 		Assert.InRange (flask.y, 0.45f, 0.55f);
 		Assert.Contains ("Entered DragControlTouchProcessor State", Engine.Log);
+		Piece ("GErlenmayerFlask").GetComponent<Rigidbody> ().AddForce (Vector3.up, ForceMode.VelocityChange);
+		Player.Frames (3);
+		Assert.InRange (Piece ("GErlenmayerFlask").position.y, 0.55f, 0.65f);
 	}
 
 	[Fact]
@@ -37,6 +41,21 @@ public class LabTests
 
 		Player.Do ("drag 412 350 " + RodAtClampHeight);
 		Assert.Equal ("Rod", clamp.parent.name);
+	}
+
+	[Fact]
+	public void OnAStandWithTwoPointsForTheClampTheClampTakesTheFirstAndFreesItWhenPulledOff ()
+	{
+		Player.Load ("lab");
+		HSupportStand stand = Player.Object ("HSupportStand").GetComponent<HSupportStand> ();
+		MethodInfo connection = typeof (LabScene).GetMethod ("Connection", BindingFlags.NonPublic | BindingFlags.Static);
+		ComponentConnection upper = (ComponentConnection)connection.Invoke (null, new object [] { stand, "UpperRod", new Vector3 (0, 3, 0), false, Player.Object ("HClamp").GetComponent<HClamp> () });
+		stand.connections = new [] { stand.connections [0], upper, stand.connections [1] };
+		Player.Do ("drag " + Clamp + " " + RodAtClampHeight);
+		Assert.Equal ("Rod", Piece ("HClamp").parent.name);
+		Player.Do ("drag " + RodAtClampHeight + " 412 350");
+		Assert.Null (Piece ("HClamp").parent);
+		Assert.All (stand.connections, c => Assert.False (c.IsOccupied));
 	}
 
 	[Fact]
@@ -100,6 +119,15 @@ public class LabTests
 		Assert.Contains ("HoverGUI/Label: GErlenmayerFlask", Player.Show ());
 		Player.Do ("mouse 900 700");
 		Assert.DoesNotContain ("HoverGUI/Label", Player.Show ());
+
+		GameObject shelf = new GameObject ("Shelf");
+		shelf.layer = LabScene.EquipmentLayer;
+		shelf.transform.position = new Vector3 (0, 3, 0);
+		shelf.AddComponent<BoxCollider> ();
+		Player.Do ("mouse " + Flask);
+		Vector3 onShelf = Camera.main.WorldToScreenPoint (shelf.transform.position);
+		Player.Do ("mouse " + onShelf.x + " " + onShelf.y);
+		Assert.DoesNotContain (Engine.Log, line => line.Contains ("Exception"));
 	}
 
 	[Fact]

@@ -56,8 +56,8 @@ public class CardsControl : MonoBehaviour
 	
 		set
 		{
-			// it can be null when this property is being serialized and things aren't done awaking
-			if(_currentBack == null)
+			// the machine is null when this property is being serialized and things aren't done awaking
+			if(_machine == null)
 			{
 				return ;
 			}
@@ -125,7 +125,7 @@ public class CardsControl : MonoBehaviour
 		foreach (KeyValuePair<string, UIPanel> kvp in backsidePanels)
 		{
 			// A destroyed panel compares equal to null in Unity, so its handler is skipped.
-			if(kvp.Value.gameObject)
+			if(kvp.Value)
 			{
 				UIEventListener.Get(kvp.Value.gameObject).onClick += OnBackClick;
 			}

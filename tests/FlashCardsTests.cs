@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -88,10 +89,25 @@ public class FlashCardsTests
 	[Fact]
 	public void PolyatomicIonsDeckShowsFormulaAndText ()
 	{
-		Open ("2$Polyatomic Ions");
+		Player.Load ("flash cards");
+		Player.Frames (1);
+		// No back assigned in the inspector: the preset popup's choices set it.
+		typeof (CardsControl).GetField ("_currentBack", BindingFlags.Instance | BindingFlags.NonPublic)
+			.SetValue (Player.Object ("Polyatomic Ions_Cards").GetComponent<CardsControl> (), null);
+		Player.Do ("click 2$Polyatomic Ions");
 		Player.Do ("click sulfate");
 		Assert.Contains ("Default/Formula: SO{4}[2]{-}", Flip ("Default"));
 		Assert.Contains ("Details/Text: In inorganic chemistry, a sulfate (IUPAC-recommended spelling; also sulphate in British English) is a salt of sulfuric acid.", Flip ("Details"));
+		Player.Do ("click carbonate");
+		Player.Do ("click carbonate");
+		Player.Wait (1);
+		Assert.Contains (Lines (), l => l.StartsWith ("Details/Text: ") && l.EndsWith ("the carbonate ion, CO{3}[2]{-}."));
+		Player.Do ("click oxalate");
+		Assert.Contains ("Default/Formula: C{2}O{4}[2]{-}", Flip ("Default"));
+		Player.Do ("click chromate");
+		Player.Do ("click chromate");
+		Player.Wait (1);
+		Assert.Contains ("Default/Formula: CrO{4}[2]{-}", Lines ());
 		Assert.DoesNotContain (Engine.Log, l => l.Contains ("Exception"));
 	}
 

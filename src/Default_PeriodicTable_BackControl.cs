@@ -138,6 +138,9 @@ public class Default_PeriodicTable_BackControl : BacksideControl {
 		case "Lanthanides":
 			MarkSelectedSet(ChemDB.GetElementColorType(Lanthanides[0]), Lanthanides);
 			break;
+		case "Actinides":
+			MarkSelectedSet(ChemDB.GetElementColorType(Actinides[0]), Actinides);
+			break;
 		case "S Block":
 			// S Block uses a fixed colour instead of a looked-up one.
 			MarkSelectedSet(Color.red, SBlock);

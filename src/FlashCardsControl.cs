@@ -107,16 +107,16 @@ public class FlashCardsControl : MonoBehaviour {
     }
 
     /// <summary>
-    /// Hides both faces. If the back is showing, it plays the rotation in reverse so the card ends
-    /// up on the front again.
+    /// Hides the back. If the back is showing, it hides the front too and plays the rotation in
+    /// reverse, so the card ends up on the front again; a front that shows stays shown.
     /// </summary>
     void Reset()
     {
         NGUITools.SetActive(this.BackSide, false);
-        NGUITools.SetActive(this.FrontSide, false);
 
         if (activeSide == ActiveSide.BACK)
         {
+            NGUITools.SetActive(this.FrontSide, false);
             Flip();
         }
         

@@ -21,8 +21,7 @@ public class FlashCardsMenuDialog3DControl : MonoBehaviour {
     
     void OnEnable()
     {        
-        // Added on every enable and never removed, so each re-enable adds another copy of each
-        // handler.
+        // Added on every enable and removed on disable, so each handler is held once.
         UIEventListener.Get(menuButton).onClick           += OnClick;
         UIEventListener.Get(cancelButton).onClick         += OnCancelClick;
         UIEventListener.Get(goToMainMenuButton).onClick  += OnMainMenu;
@@ -30,7 +29,9 @@ public class FlashCardsMenuDialog3DControl : MonoBehaviour {
 
     void OnDisable()
     {
-
+        UIEventListener.Get(menuButton).onClick           -= OnClick;
+        UIEventListener.Get(cancelButton).onClick         -= OnCancelClick;
+        UIEventListener.Get(goToMainMenuButton).onClick  -= OnMainMenu;
     }
 
 	void Start () {

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Builds one row for each unit of the current family and shows the current input converted into
@@ -89,7 +90,7 @@ public class PanelControl : MonoBehaviour {
     {
         double fromVal;
         // Text that does not parse leaves every row's value unchanged.
-        if (double.TryParse(val, out fromVal) && UnitList.Count > 0)
+        if (double.TryParse(val, NumberStyles.Float, CultureInfo.InvariantCulture, out fromVal) && UnitList.Count > 0)
         {
 
             foreach (PanelUnitControl item in UnitList)

@@ -1,13 +1,14 @@
 using UnityEngine;
 using System.Linq;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 public class UnitConversionFamilyCapacitance : UnitConversionFamily {
 
 	/// <summary>
-	/// Each line of the table must hold at least three fields separated by '|': symbol, name,
-	/// factor.
+	/// Each line of the table holds three fields separated by '|': symbol, name, factor;
+	/// blank or shorter lines are skipped.
 	/// </summary>
 	public UnitConversionFamilyCapacitance (TextAsset ta)
 	{
@@ -18,12 +19,14 @@ public class UnitConversionFamilyCapacitance : UnitConversionFamily {
 
 		foreach (string line in lines) {
 			var values = line.Split (new char[]{ '|' });
+			if (values.Length < 3)
+				continue;
 
 			double val;
 
 			// A factor that does not parse is stored as 0, and dividing by it in Convert gives
 			// infinity or NaN.
-			if (!double.TryParse (values [2], out val))
+			if (!double.TryParse (values [2], NumberStyles.Float, CultureInfo.InvariantCulture, out val))
 				val = 0;
 
 			// If several rows have factor 1, the last one read becomes DefaultUnit.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -24,11 +25,12 @@ public class UnitConversionFamilyEnergy : UnitConversionFamily
         foreach (string line in data)
         {
             var lineBits = line.Split(new[] { "|"[0] });
+            if (lineBits.Length < 3) continue;
             double uc;
 
             // An unparsable or blank factor is stored as 0, so converting from that unit divides
             // by zero.
-            if (!double.TryParse(lineBits[2], out uc)) uc = 0;
+            if (!double.TryParse(lineBits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out uc)) uc = 0;
             if (uc == 1) DefaultUnit = lineBits[0];
             // A repeated symbol makes Dictionary.Add throw, so symbols must be unique in the file.
             units.Add(lineBits[0], new UnitData { UnitSymbol = lineBits[0], UnitName = lineBits[1], UnitConversion = uc });

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -19,16 +20,16 @@ public class UnitConversionFamilyLength : UnitConversionFamily
         string[] data;
         FamilyName = ta.name;
 
-        // A trailing newline yields a last line without "|", and lineBits[2] then throws
-        // IndexOutOfRangeException.
+        // A trailing newline yields a last line without "|", which is skipped.
         data = ta.text.Split(new[] { "\n"[0] });
 
         foreach (string line in data)
         {
             var lineBits = line.Split(new[] { "|"[0] });
+            if (lineBits.Length < 3) continue;
             double uc;
 
-            if (!double.TryParse(lineBits[2], out uc)) uc = 0;
+            if (!double.TryParse(lineBits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out uc)) uc = 0;
             if (uc == 1) DefaultUnit = lineBits[0];
             // Duplicate symbols throw in Dictionary.Add.
             units.Add(lineBits[0], new UnitData { UnitSymbol = lineBits[0], UnitName = lineBits[1], UnitConversion = uc });

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -23,11 +24,12 @@ public class UnitConversionFamilyMass : UnitConversionFamily
         foreach (string line in data)
         {
             var lineBits = line.Split(new[] { "|"[0] });
+            if (lineBits.Length < 3) continue;
             double uc;
             
             // A failed parse leaves a 0 factor, giving infinity or NaN when converting from that
             // unit.
-            if (!double.TryParse(lineBits[2], out uc)) uc = 0;
+            if (!double.TryParse(lineBits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out uc)) uc = 0;
             if (uc == 1) DefaultUnit = lineBits[0];
             units.Add(lineBits[0], new UnitData { UnitSymbol = lineBits[0], UnitName = lineBits[1], UnitConversion = uc });
             Debug.Log(lineBits[0] + " " + lineBits[1] + " " + lineBits[2]);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -24,9 +25,10 @@ public class UnitConversionFamilyMetricPrefixes : UnitConversionFamily
         foreach (string line in data)
         {
             var lineBits = line.Split(new[] { "|"[0] });
+            if (lineBits.Length < 3) continue;
             double uc;
 
-            if (!double.TryParse(lineBits[2], out uc)) uc = 0;
+            if (!double.TryParse(lineBits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out uc)) uc = 0;
             if (uc == 1) DefaultUnit = lineBits[0];
             units.Add(lineBits[0], new UnitData { UnitSymbol = lineBits[0], UnitName = lineBits[1], UnitConversion = uc });
             Debug.Log(lineBits[0] + " " + lineBits[1] + " " + lineBits[2]);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -19,15 +20,16 @@ public class UnitConversionFamilyPower : UnitConversionFamily
         string[] data;
         FamilyName = ta.name;
 
-        // Each line needs at least three "|" fields, or indexing lineBits[2] throws.
+        // Lines with fewer than three "|" fields, such as a trailing newline, are skipped.
         data = ta.text.Split(new[] { "\n"[0] });
 
         foreach (string line in data)
         {
             var lineBits = line.Split(new[] { "|"[0] });
+            if (lineBits.Length < 3) continue;
             double uc;
 
-            if (!double.TryParse(lineBits[2], out uc)) uc = 0;
+            if (!double.TryParse(lineBits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out uc)) uc = 0;
             if (uc == 1) DefaultUnit = lineBits[0];
             // Dictionary.Add throws on a repeated symbol.
             units.Add(lineBits[0], new UnitData { UnitSymbol = lineBits[0], UnitName = lineBits[1], UnitConversion = uc });

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 /// <summary>
@@ -18,17 +19,18 @@ public class UnitConversionFamilyPressure : UnitConversionFamily
         string[] data;
         FamilyName = ta.name;
 
-        // A blank or trailing line has fewer than three fields and throws during loading.
+        // A blank or trailing line has fewer than three fields and is skipped.
         data = ta.text.Split(new[] { "\n"[0] });
 
         foreach (string line in data)
         {
             var lineBits = line.Split(new[] { "|"[0] });
+            if (lineBits.Length < 3) continue;
             double uc;
 
-            // Parsing uses the current culture, so a comma decimal locale may misread or reject
-            // factors and store 0.
-            if (!double.TryParse(lineBits[2], out uc)) uc = 0;
+            // Factors are dot-decimal, so they are parsed in the invariant culture whatever the
+            // device's locale.
+            if (!double.TryParse(lineBits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out uc)) uc = 0;
             if (uc == 1) DefaultUnit = lineBits[0];
             units.Add(lineBits[0], new UnitData { UnitSymbol = lineBits[0], UnitName = lineBits[1], UnitConversion = uc });
         }

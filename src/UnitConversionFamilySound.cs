@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -17,15 +18,16 @@ public class UnitConversionFamilySound : UnitConversionFamily {
         string[] data;
         FamilyName = ta.name;
 
-        // Lines are split on '\n' only; every line must hold symbol, name and factor.
+        // Lines are split on '\n' only; a line without symbol, name and factor is skipped.
         data = ta.text.Split(new[] { "\n"[0] });
 
         foreach (string line in data) {
             var lineBits = line.Split(new[] { "|"[0] });
+            if (lineBits.Length < 3) continue;
             double uc;
 
             // Unparsed factors become 0, and converting from such a unit yields infinity.
-            if (!double.TryParse(lineBits[2], out uc)) uc = 0;
+            if (!double.TryParse(lineBits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out uc)) uc = 0;
             if (uc == 1) DefaultUnit = lineBits[0];
             // A second line with the same symbol throws here.
             units.Add(lineBits[0], new UnitData { UnitSymbol = lineBits[0], UnitName = lineBits[1], UnitConversion = uc });

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -18,16 +19,17 @@ public class UnitConversionFamilyTime : UnitConversionFamily
         string[] data;
         FamilyName = ta.name;
 
-        // A trailing newline makes a final empty line whose missing fields throw.
+        // A trailing newline makes a final empty line, which is skipped.
         data = ta.text.Split(new[] { "\n"[0] });
 
         foreach (string line in data)
         {
             var lineBits = line.Split(new[] { "|"[0] });
+            if (lineBits.Length < 3) continue;
             double uc;
 
             // A 0 factor from a bad parse makes conversions from that unit infinite.
-            if (!double.TryParse(lineBits[2], out uc)) uc = 0;
+            if (!double.TryParse(lineBits[2], NumberStyles.Float, CultureInfo.InvariantCulture, out uc)) uc = 0;
             if (uc == 1) DefaultUnit = lineBits[0];
             units.Add(lineBits[0], new UnitData { UnitSymbol = lineBits[0], UnitName = lineBits[1], UnitConversion = uc });
         }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 /// <summary>
@@ -28,7 +29,7 @@ public class UnitConversionFamilyVelocity: UnitConversionFamily
 
             var unitConversion = 0.0;
             // An unparseable factor becomes 0, and converting from that unit then divides by zero.
-            if (!double.TryParse(tmp2[2], out unitConversion))
+            if (!double.TryParse(tmp2[2], NumberStyles.Float, CultureInfo.InvariantCulture, out unitConversion))
             {
                 unitConversion = 0.0;
             }

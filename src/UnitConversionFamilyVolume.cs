@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 /// <summary>
@@ -26,7 +27,7 @@ public class UnitConversionFamilyVolume : UnitConversionFamily
 
             var unitConversion = 0.0;
             // An unparseable factor becomes 0, so converting from that unit divides by zero.
-            if (!double.TryParse(tmp2[2], out unitConversion))
+            if (!double.TryParse(tmp2[2], NumberStyles.Float, CultureInfo.InvariantCulture, out unitConversion))
             {
                 unitConversion = 0.0;
             }

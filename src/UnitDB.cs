@@ -58,12 +58,13 @@ public class UnitDB : MonoBehaviour {
 
     private void PopulateBasicUnitDB()
     {
-        // Each line must be "symbol|description"; a line without "|" throws, and a repeated symbol
-        // makes Add throw.
+        // Each line must be "symbol|description"; a line without "|" is skipped, and a repeated
+        // symbol makes Add throw.
         string[] units = UnitDatabaseTextAsset.text.Split("\n"[0]);
         foreach (string unit in units)
         {
             string[] data = unit.Split("|"[0]);
+            if (data.Length < 2) continue;
             unitDB.Add(data[0], data[1]);
         }
     }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -73,23 +74,54 @@ public class ConvertorTests
 		Assert.Equal ("metre", Text ("ToUnitText"));
 	}
 
+	/// <summary>Every family and the unit descriptions load from tables that end with a newline, as text
+	/// files do.</summary>
 	[Fact]
 	public void EachFamilyButtonLoadsItsUnits ()
 	{
-		Player.Load ("convertor");
-		Keys ("5");
-		foreach (string family in ConvertorScene.Families.Skip (1).Append ("Length")) {
-			Keys ("UnitSelectionButton", family);
-			Assert.Equal (family, Text ("UnitSelectionButton"));
-			Assert.Null (Player.Object ("SelectionPanel"));
-			Assert.Equal (Text ("FromUnit"), Text ("ToUnit"));
-			Assert.Equal ("5", Text ("ToValue"));
+		string[] tables = typeof (ConvertorControl).GetFields ().Where (f => f.FieldType == typeof (TextAsset))
+			.Select (f => f.Name).Append ("UnitDatabaseTextAsset").ToArray ();
+		TextAsset[] shipped = tables.Select (t => Resources.Load<TextAsset> (t)).ToArray ();
+		try {
+			foreach (TextAsset table in shipped)
+				Resources.Register (table.name, new TextAsset (table.text + "\n") { name = table.name });
+			Player.Load ("convertor");
+			Keys ("5");
+			foreach (string family in ConvertorScene.Families.Skip (1).Append ("Length")) {
+				Keys ("UnitSelectionButton", family);
+				Assert.Equal (family, Text ("UnitSelectionButton"));
+				Assert.Null (Player.Object ("SelectionPanel"));
+				Assert.Equal (Text ("FromUnit"), Text ("ToUnit"));
+				Assert.Equal ("5", Text ("ToValue"));
+			}
+			Keys ("UnitSelectionButton", "Mass", "0", "gram, g/SetToUnitButton");
+			Assert.Equal ("50000", Text ("ToValue"));
+			Assert.Equal ("kg", Text ("FromUnit"));
+			Assert.Equal (8, Engine.AllObjects ().Count (g => g.activeInHierarchy && g.GetComponent<PanelUnitControl> ()));
+			Assert.DoesNotContain (Engine.Log, l => l.Contains ("Exception"));
+		} finally {
+			foreach (TextAsset table in shipped) Resources.Register (table.name, table);
 		}
-		Keys ("UnitSelectionButton", "Mass", "0", "gram, g/SetToUnitButton");
-		Assert.Equal ("50000", Text ("ToValue"));
-		Assert.Equal ("kg", Text ("FromUnit"));
-		Assert.Equal (8, Engine.AllObjects ().Count (g => g.activeInHierarchy && g.GetComponent<PanelUnitControl> ()));
-		Assert.DoesNotContain (Engine.Log, l => l.Contains ("Exception"));
+	}
+
+	[Fact]
+	public void FactorsAndTheTypedValueReadDotDecimalsInACommaLocale ()
+	{
+		Player.Load ("convertor");
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
+		try {
+			Keys ("1", ".", "5");
+			Assert.Equal ("150", Row ("centimetre, cm"));
+			Keys ("clr", "5", "UnitSelectionButton", "Velocity");
+			Assert.Equal ("11", Row ("mile per hour, mph"));
+			Keys ("UnitSelectionButton", "Angle");
+			Assert.Equal ("286", Row ("degree, °"));
+			Keys ("UnitSelectionButton", "Pressure");
+			Assert.Equal ("Pa", Text ("FromUnit"));
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]

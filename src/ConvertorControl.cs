@@ -122,7 +122,7 @@ public class ConvertorControl : MonoBehaviour {
 				unitConversionFamily = new UnitConversionFamilyMass(MassUnitFamily);
 				break;
 			case "Area":
-				unitConversionFamily = new UnitConversionFamilyMass(AreaUnitFamily);
+				unitConversionFamily = new UnitConversionFamilyArea(AreaUnitFamily);
 				break;
 			case "Angle":
 				unitConversionFamily = new UnitConversionFamilyAngle(AngleUnitFamily);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Scroll button that springs a panel 30 world units up or down, depending on Direction.
+/// Scroll button that springs a panel 30 units up or down in its parent, depending on Direction.
 /// </summary>
 public class PanelScrollControl : MonoBehaviour {
 
@@ -19,11 +19,9 @@ public class PanelScrollControl : MonoBehaviour {
 	void OnClick () {
 		Debug.Log ("Button Clicked! This should move the panel");
 		if (direction == Direction.UP) {
-			// The target keeps x and z at 0 and is built from the world position, so any x or z
-			// offset is lost.
-			SpringPosition.Begin (panelToScroll, new Vector3 (0, panelToScroll.transform.position.y + 30, 0), 30);
+			SpringPosition.Begin (panelToScroll, panelToScroll.transform.localPosition + new Vector3 (0, 30, 0), 30);
 		} else {
-			SpringPosition.Begin (panelToScroll, new Vector3 (0, panelToScroll.transform.position.y - 30, 0), 30);
+			SpringPosition.Begin (panelToScroll, panelToScroll.transform.localPosition - new Vector3 (0, 30, 0), 30);
 		}
 	}
 }

@@ -143,9 +143,8 @@ public class ConvertorTests
 		Player.Wait (2);
 		Transform list = Player.Object ("UnitList").transform;
 		Assert.Equal (30f, list.localPosition.y, 2);
-		float y = list.position.y;
 		Player.Do ("click ScrollDown");
 		Player.Wait (2);
-		Assert.Equal (y - 30f, list.localPosition.y, 2);
+		Assert.Equal (0f, list.localPosition.y, 2);
 	}
 }

@@ -66,7 +66,7 @@ public class PanelControl : MonoBehaviour {
     private void InitializeUnits()
     {
         Debug.Log("Clean up!");
-        // Old rows are destroyed, but UnitList is not cleared here.
+        // Old rows are destroyed and UnitList is cleared.
         CleanUp();
 
         string[] unitSymbols = conversionControlService.GetUnitSymbols();
@@ -124,7 +124,6 @@ public class PanelControl : MonoBehaviour {
                 
                 
                 
-                // Rows already destroyed by CleanUp test as false here, so they are skipped.
                 if (item)
                 {
                     item.SetValue(stringVal);
@@ -169,6 +168,7 @@ public class PanelControl : MonoBehaviour {
                     NGUITools.Destroy(item.gameObject);
                 }
             }
+            UnitList.Clear();
         }
         ItemContainer.GetComponent<UITable>().Reposition();
     }

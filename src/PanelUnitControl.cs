@@ -129,7 +129,9 @@ public class PanelUnitControl : MonoBehaviour
         else
         {
             // Text is added over frames by AddText; IsExpanded turns true only when it is done, so
-            // a click during the typing starts a new run.
+            // a click during the typing stops the run and types the text again from the start.
+            StopAllCoroutines();
+            unitDescription.text = string.Empty;
             StartCoroutine(AddText("\n\n" + UnitDB.GetUnitDescription(unit) + "\n"));
         }
     }

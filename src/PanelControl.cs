@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Builds one row for each unit of the current family and shows the current input converted into
@@ -65,7 +66,7 @@ public class PanelControl : MonoBehaviour {
     private void InitializeUnits()
     {
         Debug.Log("Clean up!");
-        // Old rows are destroyed, but UnitList is not cleared here.
+        // Old rows are destroyed and UnitList is cleared.
         CleanUp();
 
         string[] unitSymbols = conversionControlService.GetUnitSymbols();
@@ -89,7 +90,7 @@ public class PanelControl : MonoBehaviour {
     {
         double fromVal;
         // Text that does not parse leaves every row's value unchanged.
-        if (double.TryParse(val, out fromVal) && UnitList.Count > 0)
+        if (double.TryParse(val, NumberStyles.Float, CultureInfo.InvariantCulture, out fromVal) && UnitList.Count > 0)
         {
 
             foreach (PanelUnitControl item in UnitList)
@@ -123,7 +124,6 @@ public class PanelControl : MonoBehaviour {
                 
                 
                 
-                // Rows already destroyed by CleanUp test as false here, so they are skipped.
                 if (item)
                 {
                     item.SetValue(stringVal);
@@ -168,6 +168,7 @@ public class PanelControl : MonoBehaviour {
                     NGUITools.Destroy(item.gameObject);
                 }
             }
+            UnitList.Clear();
         }
         ItemContainer.GetComponent<UITable>().Reposition();
     }

@@ -16,7 +16,7 @@ public class ClippingAdjustment : MonoBehaviour
 		
 		// clipRange is a Vector4 value, so it is copied, edited and assigned back.
 		Vector4 clip = GetComponent<UIPanel> ().clipRange;
-		clip.w = clipWidth;
+		clip.z = clipWidth;
 		GetComponent<UIPanel>().clipRange = clip;
 
 	}

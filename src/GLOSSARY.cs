@@ -60,7 +60,7 @@ public class GLOSSARY : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The query argument is not used; opening always seeds the search with "base".
+	/// Opening seeds the search with the given query.
 	/// </summary>
 	public static void Pop(string query) {
 		GameObject _glossaryGO = GameObject.Find("GLOSSARY");
@@ -69,7 +69,7 @@ public class GLOSSARY : MonoBehaviour {
 		}
 		else{
 			instance = GLOSSARY.I;
-			instance.resultControl.SearchFieldText = "base";
+			instance.resultControl.SearchFieldText = query;
 		}
 		
 	}

@@ -41,16 +41,13 @@ public class LANGUAGE : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The setter swaps TS only when someone has subscribed to onLanguageChange; with no
-	/// subscribers the enum changes but TS does not.
+	/// The setter swaps TS on every change, then tells the subscribers of onLanguageChange.
 	/// </summary>
 	public static gameLanguage Language  {
 		get{ return I._language;}
 		set{
 			if(I._language != value) {
 				I._language = value;
-			// send broadcast about language change
-			if(onLanguageChange != null) {
 							
 					switch(I._language) {
 					
@@ -62,6 +59,8 @@ public class LANGUAGE : MonoBehaviour {
 						I.TS = I.EnglishTS;
 						break;
 					}
+			// send broadcast about language change
+			if(onLanguageChange != null) {
 					onLanguageChange();
 				}
 			}

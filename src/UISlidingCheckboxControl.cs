@@ -18,10 +18,14 @@ public class UISlidingCheckboxControl : MonoBehaviour
 	
 	void OnEnable ()
 	{
-		// The handlers are added on every enable and never removed, so enabling twice gives double
-		// toggles.
 		UIEventListener.Get(Button).onClick += OnCheckboxClick;
 		UIEventListener.Get(Background).onClick += OnCheckboxClick;
+	}
+
+	void OnDisable ()
+	{
+		UIEventListener.Get(Button).onClick -= OnCheckboxClick;
+		UIEventListener.Get(Background).onClick -= OnCheckboxClick;
 	}
 
 	// Use this for initialization

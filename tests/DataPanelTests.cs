@@ -135,6 +135,15 @@ public class DataPanelTests
 	}
 
 	[Fact]
+	public void ALanguageChangeWithNoListenerStillMovesTheTranslations ()
+	{
+		Player.Load ("ExtractRadiusFromChemDB");
+		Player.Object ("ChemDB").SetActive (false);
+		LANGUAGE.Language = LANGUAGE.gameLanguage.SERBIAN;
+		Assert.Equal ("Periodni sistem", LANGUAGE.I.TS.TranslateUI ("Periodic Table"));
+	}
+
+	[Fact]
 	public void ATableLabelShowsItsHelpAndTheSameLabelCloseOrResetHidesIt ()
 	{
 		Player.Load ("pse");

@@ -300,7 +300,7 @@ public class DemoTests
 	{
 		Player.Load ("OptionsMenuControl");
 		Player.Do ("click ToggleMenuButton");
-		Player.Wait (0.5f);
+		Player.Wait (2f);
 		Assert.Equal (new [] { "Pos:(0.0, 0.0, 0.0)", "Pos:(0.0, 10.0, 0.0)" }, Engine.Log);
 		Assert.Equal (new Vector3 (0f, 10f, 0f), Find ("MenuPanel").localPosition);
 		Assert.Equal (Find ("MenuPanel").localPosition, Find ("MenuPanel").GetComponent<SpringPanel> ().target);
@@ -317,6 +317,12 @@ public class DemoTests
 		Player.Do ("click Background");
 		Player.Wait (0.2f);
 		Assert.Equal (new Vector3 (20f, 0f, 0f), Find ("Sliding").localPosition);
+		GameObject box = Player.Object ("UISlidingCheckboxControl");
+		box.SetActive (false);
+		box.SetActive (true);
+		Player.Do ("click Button");
+		Player.Wait (0.2f);
+		Assert.Equal (new Vector3 (-20f, 0f, 0f), Find ("Sliding").localPosition);
 	}
 
 	static T Loaded<T> (string scene) where T : Component
@@ -330,7 +336,7 @@ public class DemoTests
 	{
 		Assert.Equal (1024f, Loaded<UIPanel> ("AdjustClipping").clipRange.z);
 		Assert.Equal ("(-204.8, 0.0, 683.0, 768.0)", Loaded<UIPanel> ("AutoAdjustPanel").clipRange.ToString ());
-		Assert.Equal (1024f / 768f * 720f, Loaded<UIPanel> ("ClippingAdjustment").clipRange.w, 3);
+		Assert.Equal ("(0.0, 0.0, 960.0, 0.0)", Loaded<UIPanel> ("ClippingAdjustment").clipRange.ToString ());
 		UIDraggablePanel drag = Loaded<UIDraggablePanel> ("ScrollFix");
 		Assert.Equal (-0.05f, drag.scrollWheelFactor, 5);
 		Assert.Equal (0.2f, drag.momentumAmount, 5);

@@ -100,6 +100,9 @@ public class PanelsTests
 		Assert.DoesNotContain (Labels (), l => l.Contains ("/query: "));
 		Player.Do ("click GlossaryDataButton");
 		Assert.Null (Player.Object ("GLOSSARY"));
+		GLOSSARY.Pop ("ac");
+		Assert.Contains ("GLOSSARY/Search: ac", Labels ());
+		Assert.Equal (new [] { "acid/query: acid" }, Labels ().Where (l => l.Contains ("/query: ")));
 	}
 
 	[Fact]

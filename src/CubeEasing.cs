@@ -27,10 +27,11 @@ public class CubeEasing : MonoBehaviour {
 		while(t < 1.0f)
 		{
 			Debug.Log(ObjectToMove.position.ToString());
-			ObjectToMove.position = Vector3.Lerp(originalPosition, position, curve.Evaluate(t));
+			ObjectToMove.position = Vector3.Lerp(originalPosition, position, easingFunction(t, ease));
 			t += Time.deltaTime / time;
 			yield return null;
 		}
+		ObjectToMove.position = position;
 		
 		running = false;
 	}

@@ -30,6 +30,8 @@ public class FPS : MonoBehaviour
 		    // Sums the per-frame rate scaled by timeScale; dividing by frames gives the average.
 		    accum += Time.timeScale/Time.deltaTime;
 		    ++frames;
+			txt = "Hide FPS [" + (accum/frames).ToString("f1") + "]";
+			label.text = txt;
 		 
 		    // Interval has expired
 		    if( timeleft <= 0.0 )
@@ -40,8 +42,6 @@ public class FPS : MonoBehaviour
 		        frames = 0;
 		    }
 			timer+=Time.deltaTime;
-			txt = "Hide FPS [" + (accum/frames).ToString("f1") + "]";
-			label.text = txt;
 		}
 		else
 		{

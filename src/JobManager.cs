@@ -30,6 +30,17 @@ public class JobManager : MonoBehaviour
 		UIEventListener.Get(CreateChildJobs).onClick += OnCreateChildJobs;
 	}
 
+	void OnDisable()
+	{
+		UIEventListener.Get(MakePausedJob).onClick -= OnMakePausedJob;
+		UIEventListener.Get(StartMadePausedJob).onClick -= OnStartMadePausedJob;
+		UIEventListener.Get(PauseJob).onClick -= OnPauseJob;
+		UIEventListener.Get(UnpauseJob).onClick -= OnUnpauseJob;
+		UIEventListener.Get(KillJob).onClick -= OnKillJob;
+		UIEventListener.Get(KillJobWithDelay).onClick -= OnKillJobWithDelay;
+		UIEventListener.Get(CreateChildJobs).onClick -= OnCreateChildJobs;
+	}
+
 	IEnumerator WriteLog(int totalTimes)
 	{
 		int i = 0;

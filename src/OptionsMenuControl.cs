@@ -40,16 +40,16 @@ public class OptionsMenuControl : MonoBehaviour
         
         var position = MenuPanel.transform.localPosition;
         if (mVisible) {
-            // Each toggle moves the panel relative to where it is now, so up then down returns it
+            // Each toggle targets 10 units from where the panel is now, so up then down returns it
             // to its start.
-            MenuPanel.transform.SetY(position.y + 10f);
+            position.y += 10f;
         } else {
-            MenuPanel.transform.SetY(position.y - 10f);
+            position.y -= 10f;
         }
         
-        Debug.Log("Pos:" + MenuPanel.transform.localPosition.ToString());
+        Debug.Log("Pos:" + position.ToString());
 
-		// The spring target is the position just set, with strength 5.
-		SpringPanel.Begin (MenuPanel, MenuPanel.transform.localPosition, 5f);
+		// The panel springs to that target with strength 5.
+		SpringPanel.Begin (MenuPanel, position, 5f);
 	}
 }

@@ -120,7 +120,8 @@ public class ResultsControl : MonoBehaviour {
 		// clear out the table
 		CleanUp();
 
-		// The label shows the query, and the filter then reads the query back from the label.
+		// The label shows the query, and the filter then reads the query back from the label; an
+		// empty query puts the placeholder back.
 		searchFieldLabel.text = SearchFieldText;
 
 		if(searchFieldLabel.text.Length > 0) {
@@ -155,6 +156,9 @@ public class ResultsControl : MonoBehaviour {
 				
 				
 			}
+		}
+		else{
+			searchFieldLabel.text = "Search...";
 		}
 
 	}

@@ -11,18 +11,17 @@ public abstract class TranslationService {
 	public TranslationService(TextAsset taUI){
 		// UI
 		string dataStringUI = taUI.text;
-		string[] sUI = dataStringUI.Split ("\n"[0]);
+		string[] sUI = dataStringUI.Split ('\r', '\n');
 		// Split key and value
 		foreach(string word in sUI){
 			// Only the first two fields are used, so a value containing a comma is cut there. A
-			// repeated key makes Dictionary.Add throw. Splitting on '\n' leaves any '\r' on the
-			// value.
+			// repeated key keeps its last value.
 			string[] vUI = word.Split(","[0]);
 			if(vUI.Length < 2) continue;
 			string kUI = vUI[0];// word from text asset English
 			string ksUI = vUI[1];// word from text asset Serbian
 			// add to dictionary Key: English, Value: Serbian
-			DictUI.Add(kUI,ksUI);
+			DictUI[kUI] = ksUI;
 		}
 	}
 	/// <summary>

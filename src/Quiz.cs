@@ -38,12 +38,13 @@ public class Quiz
         set;
     }
 
+    static System.Random rng = new System.Random(); //Instance of random number generator
+
     /// <summary>
-    /// Shuffles the array in place with a freshly seeded generator on every call.
+    /// Shuffles the array in place with the one generator that every call shares.
     /// </summary>
     public void Shuffle(string[] array)
     {
-        var rng = new System.Random(); //Instance of random number generator
         rng.Shuffle(array);
     }
 

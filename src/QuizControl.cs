@@ -42,6 +42,7 @@ public class QuizControl : MonoBehaviour
 	private Dictionary <string, TestItem> TestItems = new Dictionary<string, TestItem> ();
 	private SKStateMachine<QuizControl> _machine;
 	private List<QuizItemControl> QICList = new List<QuizItemControl>();
+	private System.Random rng = new System.Random ();
 	public UITable QuizItemTable;
 	public UIDraggablePanel QuizTableDraggablePanel;
 	public GameObject QuizItem;
@@ -261,8 +262,8 @@ public class QuizControl : MonoBehaviour
 		{
 			int qIndex = NGUITools.RandomRange (0, TestItems.Count - 1);
 			string q = Questions [qIndex].Question;
-			string[] a = Questions [qIndex].Answer;
-			new System.Random ().Shuffle (a);
+			string[] a = (string[])Questions [qIndex].Answer.Clone ();
+			rng.Shuffle (a);
 
 			// Create Question
 			GameObject QI = NGUITools.AddChild (QuizItemTable.gameObject, this.QuizItem);

@@ -120,9 +120,8 @@ public class ElementPanelControl : MonoBehaviour
 
 		foreach (var panel in this.panelTabs)
 		{
-			// Panels are keyed by GameObject name; a second OnEnable adds the same keys again, and
-			// Dictionary.Add throws on a duplicate key.
-			TabPanel.Add(panel.name, panel);
+			// Panels are keyed by GameObject name; a second OnEnable sets the same keys again.
+			TabPanel[panel.name] = panel;
 		}
 
 		// Built map for buttons
@@ -131,7 +130,7 @@ public class ElementPanelControl : MonoBehaviour
 		{
 			// A button name must contain a '$', with the tab name after it, e.g. "01$Summary";
 			// otherwise GetTabName throws.
-			TabButton.Add(GetTabName(button.name), button);
+			TabButton[GetTabName(button.name)] = button;
 			UIEventListener.Get (button).onClick += OnTabButtonClick;
 		}
 	}

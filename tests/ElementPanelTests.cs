@@ -73,6 +73,20 @@ public class ElementPanelTests
 	}
 
 	[Fact]
+	public void ThePanelTurnedOffAndOnAgainKeepsItsTabButtons ()
+	{
+		Player.Load ("pse");
+		GameObject panel = Player.Object ("ElementPanel");
+		panel.SetActive (false);
+		panel.SetActive (true);
+		Player.Do ("click Na");
+		Player.Do ("wait 0.5");
+		Player.Do ("click 4$Isotopes");
+		Assert.Contains ("Table/Text: Na-23", Labels ());
+		Assert.DoesNotContain (Engine.Log, l => l.Contains ("Exception"));
+	}
+
+	[Fact]
 	public void TheSixTabsShowTheirDataAndReopeningReturnsToTheLastTab ()
 	{
 		Open ("Na");

@@ -139,10 +139,10 @@ public class ChemDB : MonoBehaviour
         {
             string[] p = lines[i].Split(","[0]);//p = property
             string symbol = p[2];
-            // Failed numeric parses leave 0 rather than throwing; parsing uses the current
-            // culture, so a comma-decimal locale reads "1.008" differently.
+            // Failed numeric parses leave 0 rather than throwing; the data is dot-decimal, so it
+            // is parsed with the invariant culture.
             int atomicNumber; int.TryParse(p[3], out atomicNumber);
-            float atomicWeight; float.TryParse(p[4], out atomicWeight);
+            float atomicWeight; float.TryParse(p[4], NumberStyles.Float, CultureInfo.InvariantCulture, out atomicWeight);
             string electronConfiguration = p[6];
 
             string electrons = p[7];
@@ -266,7 +266,7 @@ public class ChemDB : MonoBehaviour
         string property = GetElementPropertyRaw(symbol, ep);
         string[] PP = property.Split(' ');
         double returnProperty;
-        bool valueFound = double.TryParse(PP[0], out returnProperty);
+        bool valueFound = double.TryParse(PP[0], NumberStyles.Float, CultureInfo.InvariantCulture, out returnProperty);
         if (valueFound)
         {
             return returnProperty;
@@ -290,7 +290,7 @@ public class ChemDB : MonoBehaviour
             {
                 case ElementProperty.SYMBOL: returnProperty = I.BasicDB[symbol].Symbol; break;
                 case ElementProperty.ATOMIC_NUMBER: returnProperty = I.BasicDB[symbol].AtomicNumber.ToString(); break;
-                case ElementProperty.ATOMIC_WEIGHT: returnProperty = I.BasicDB[symbol].AtomicWeight.ToString(); break;
+                case ElementProperty.ATOMIC_WEIGHT: returnProperty = I.BasicDB[symbol].AtomicWeight.ToString(CultureInfo.InvariantCulture); break;
                 case ElementProperty.MELTING_POINT: returnProperty = I.BasicDB[symbol].MeltingPoint.ToString(); break;
                 case ElementProperty.BOILING_POINT: returnProperty = I.BasicDB[symbol].BoilingPoint.ToString(); break;
                 case ElementProperty.VALENCE: returnProperty = I.BasicDB[symbol].Valence.ToString(); break;
@@ -582,15 +582,15 @@ public class ChemDB : MonoBehaviour
             int year;
             int.TryParse(p[1], out year);
             float atmRad;
-            float.TryParse(p[2], out atmRad);
+            float.TryParse(p[2], NumberStyles.Float, CultureInfo.InvariantCulture, out atmRad);
             float atmMass;
-            float.TryParse(p[3], out atmMass);
+            float.TryParse(p[3], NumberStyles.Float, CultureInfo.InvariantCulture, out atmMass);
             float EN;
-            float.TryParse(p[4], out EN);
+            float.TryParse(p[4], NumberStyles.Float, CultureInfo.InvariantCulture, out EN);
             float meltingT;
-            float.TryParse(p[5], out meltingT);
+            float.TryParse(p[5], NumberStyles.Float, CultureInfo.InvariantCulture, out meltingT);
             float boilingT;
-            float.TryParse(p[6], out boilingT);
+            float.TryParse(p[6], NumberStyles.Float, CultureInfo.InvariantCulture, out boilingT);
             int electronConfigurationInteger;
             int.TryParse(p[7], out electronConfigurationInteger);
             string elementColor = p[8];

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -27,6 +28,24 @@ public class ChemDBTests
 		Assert.Equal (22.99f, ChemDB.GetElementAtomicMass ("Na"), 2);
 		Assert.NotEqual ("No data", ChemDB.GetItemExplanation ("ATOMIC NUMBER"));
 		Assert.Contains ("sodium", ChemDB.GetElementData ("Na").ToLower ());
+	}
+
+	[Fact]
+	public void ACommaDecimalLocaleReadsTheDotDecimalData ()
+	{
+		Player.Load ("menu");
+		CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
+		try {
+			Player.Do ("click 0$PSE");
+			Player.Do ("click Na");
+			Player.Do ("wait 0.5");
+			Assert.Contains ("BasicElementData/AtomicMass: 22.99", Player.Show ().Split ('\n'));
+			Assert.Equal (370.94, ChemDB.GetElementPropertyValue ("Na", ElementProperty.MELTING_POINT), 2);
+			Assert.Equal (22.99, ChemDB.GetElementPropertyValue ("Na", ElementProperty.ATOMIC_WEIGHT), 2);
+			Assert.Equal (22.99f, ChemDB.GetElementAtomicMass ("Na"), 2);
+		} finally {
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		}
 	}
 
 	[Fact]

@@ -50,8 +50,7 @@ public class ChemDB : MonoBehaviour
 
 
     /// <summary>
-    /// Lazily finds the scene object named "ChemDB"; the object created when it is missing is named
-    /// "DATABASE", so the second Find still returns null and GetComponent throws.
+    /// Lazily finds the scene object named "ChemDB"; when it is missing one of that name is created.
     /// </summary>
     public static ChemDB I
 	{
@@ -62,7 +61,7 @@ public class ChemDB : MonoBehaviour
 				if (!GameObject.Find("ChemDB"))
                 {
                     Debug.LogError("No GameObject named 'ChemDB' found!");
-                    GameObject go = new GameObject("DATABASE");
+                    GameObject go = new GameObject("ChemDB");
                     go.AddComponent<ChemDB>();
                 }
                 _i = GameObject.Find("ChemDB").GetComponent<ChemDB>();

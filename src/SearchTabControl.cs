@@ -11,9 +11,8 @@ public class SearchTabControl : MonoBehaviour {
 	public string SearchField {
 		get { return searchField; }
 		set { 
-			// The setter never stores value in searchField, so the comparison always uses the
-			// value set in Start.
 			if(searchField != value) {								
+				searchField = value;
 				input.text = value;				
 				
 				OnSearchFieldChange();

@@ -20,8 +20,8 @@ public class SearchControl : MonoBehaviour
 
 
 	/// <summary>
-	/// Setting an empty string stores "Search..." in place of running a search; any other value
-	/// runs one.
+	/// Setting an empty string clears the results and stores "Search..." in place of running a
+	/// search; any other value runs one.
 	/// </summary>
 	public string SearchFieldText
 	{
@@ -36,6 +36,7 @@ public class SearchControl : MonoBehaviour
 			else
 			{
 				mSearchFieldLabel = "Search...";
+				CleanUp();
 			}
 		}
 	}

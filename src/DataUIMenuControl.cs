@@ -12,12 +12,19 @@ public class DataUIMenuControl : MonoBehaviour {
 	public GameObject[] MenuButtons;
 
 	void OnEnable() {
-		// Runs on every enable, so handlers are added again each time the menu is re-enabled.
+		// Runs on every enable; OnDisable removes the handlers again.
 		foreach(GameObject go in MenuButtons) {
 			UIEventListener.Get(go).onClick += OnMenuButtonClick;
 			UIEventListener.Get(go).onHover += OnMenuButtonHover;
 		}
     }
+
+	void OnDisable() {
+		foreach(GameObject go in MenuButtons) {
+			UIEventListener.Get(go).onClick -= OnMenuButtonClick;
+			UIEventListener.Get(go).onHover -= OnMenuButtonHover;
+		}
+	}
 
 	void Start () {
 		dataUIControl.GetComponent<DataUIControl> ();	

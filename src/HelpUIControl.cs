@@ -24,6 +24,7 @@ public class HelpUIControl : MonoBehaviour
 	{
 		Messenger<string>.RemoveListener("ShowHelp", OnShowHelp);
 		Messenger.RemoveListener("ResetHelp", OnHelpReset);
+		UIEventListener.Get(CloseButton).onClick -= OnCloseButtonClick;
 	}
 	
 	private void Start()

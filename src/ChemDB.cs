@@ -119,7 +119,7 @@ public class ChemDB : MonoBehaviour
         string language = LANGUAGE.GetLanguageString();
         // Title-cases the language string, e.g. "ENGLISH" becomes "English", to match the folder
         // names under Resources/Data.
-        string languageStringCorrected = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(language.ToLower());
+        string languageStringCorrected = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(language.ToLowerInvariant());
         PathToElementDataFile = "Data/Description/" + languageStringCorrected;
         PathToElementBriefDataFile = "Data/DescriptionBrief/" + languageStringCorrected;
         PathToElementSummaryFile = "Data/Summary/" + languageStringCorrected;

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
  public class AtomicWeightCardControl : MonoBehaviour {
@@ -32,7 +33,7 @@ using UnityEngine;
 				symbol.text = card.GetSymbol ();
 				var ui = ChemDB.GetElementPropertyRaw (symbol.text, ElementProperty.ATOMIC_WEIGHT);
 				float val = 0f;
-				bool check = float.TryParse (ui, out val);
+				bool check = float.TryParse (ui, NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 				
 				if (val != 0f) {
 					// Only y is scaled, so the bar keeps its authored width; for example a weight

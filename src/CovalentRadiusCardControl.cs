@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
  public class CovalentRadiusCardControl : MonoBehaviour {
@@ -32,7 +33,7 @@ using UnityEngine;
 				// the "nn" sprite and leaves the scale unchanged.
 				var ui = ChemDB.GetElementProperty (symbol.text, ElementProperty.COVALENT_RADIUS);
 				float val = 0f;
-				float.TryParse (ui, out val);
+				float.TryParse (ui, NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 				
 				if (val != 0f) {
 					// For example 100 gives a circle of 82.54.

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -177,7 +178,7 @@ public class DisplayControl : MonoBehaviour {
 	{
         double fromValue;
         // When parsing fails the value is 0, so a text like "5." still converts as 5.
-        double.TryParse(v, out fromValue);
+        double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out fromValue);
         double tempToValue = conversionControlService.Convert(fromValue, fromUnit, toUnit);
         // The result is cast to float before formatting, so a double's extra precision is lost on
         // display.

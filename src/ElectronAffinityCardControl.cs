@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
  public class ElectronAffinityCardControl : MonoBehaviour {
@@ -29,7 +30,7 @@ using UnityEngine;
 				symbol.text = card.GetSymbol ();
 				var ui = ChemDB.GetElementProperty (symbol.text, ElementProperty.ELECTRON_AFFINITY);
 				float val = 0f;
-				float.TryParse (ui, out val);
+				float.TryParse (ui, NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 				
 				if (val != 0f) {
 					// Only y scales; for example 100 gives 63.1, and a negative value can make the

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
  public class MeltingPointCardControl : MonoBehaviour {
@@ -34,7 +35,7 @@ using UnityEngine;
 				float val = 0f;
 				// Unlike the other bar cards, a failed parse is logged and handled separately; it
 				// still yields the flat 0.01 bar.
-				bool check = float.TryParse (str[0], out val);
+				bool check = float.TryParse (str[0], NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 
 				if(check)
 				{

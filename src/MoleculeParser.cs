@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 
 public class MoleculeParser : Singleton<MoleculeParser> 
 {
@@ -34,9 +35,9 @@ public class MoleculeParser : Singleton<MoleculeParser>
 							atomIndex,
 							new Vector3
 							(
-							float.Parse(line.Substring(0, 10)),
-							float.Parse(line.Substring(10, 10)),
-							float.Parse(line.Substring(20, 10))
+							float.Parse(line.Substring(0, 10), CultureInfo.InvariantCulture),
+							float.Parse(line.Substring(10, 10), CultureInfo.InvariantCulture),
+							float.Parse(line.Substring(20, 10), CultureInfo.InvariantCulture)
 							)
 						)
 					);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.IO;
+using System.Globalization;
 using System.Collections.Generic;
 
 public class MoleculeTestScript : MonoBehaviour 
@@ -51,7 +52,7 @@ public class MoleculeTestScript : MonoBehaviour
 			}
 
 			Debug.Log ("Atomic radius: " + ChemDB.GetElementProperty(atom.Name, ElementProperty.VAN_DER_WAALS_RADIUS));
-			float radius = float.Parse(ChemDB.GetElementProperty(atom.Name, ElementProperty.VAN_DER_WAALS_RADIUS)) * 0.01f * radiusFactor;
+			float radius = float.Parse(ChemDB.GetElementProperty(atom.Name, ElementProperty.VAN_DER_WAALS_RADIUS), CultureInfo.InvariantCulture) * 0.01f * radiusFactor;
 			go.transform.SetScaleXY(radius, radius);
 			go.transform.SetScaleZ(radius);
 			

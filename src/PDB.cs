@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using System.IO;
+using System.Globalization;
 using System.Collections.Generic;
 
 /// <summary>
@@ -95,13 +96,13 @@ public class PDB : MonoBehaviour
 					}
 					string resName = line.Substring (17, 3);
 					// x is negated, which mirrors the model along x.
-					float _xc = -(float.Parse (xc));
-					float _yc = float.Parse (yc);
-					float _zc = float.Parse (zc);
+					float _xc = -(float.Parse (xc, CultureInfo.InvariantCulture));
+					float _yc = float.Parse (yc, CultureInfo.InvariantCulture);
+					float _zc = float.Parse (zc, CultureInfo.InvariantCulture);
 					float tempFactor = 0.0f;
 				
 					if (tempFC != null) {
-						tempFactor = float.Parse (tempFC);
+						tempFactor = float.Parse (tempFC, CultureInfo.InvariantCulture);
 					}
 					position [0] = _xc;
 					position [1] = _yc;
@@ -145,9 +146,9 @@ public class PDB : MonoBehaviour
 					string ycS = line.Substring (10, 10);
 					string zcS = line.Substring (20, 10);
 					
-					xc = float.Parse (xcS);
-					yc = float.Parse (ycS);
-					zc = float.Parse (zcS);
+					xc = float.Parse (xcS, CultureInfo.InvariantCulture);
+					yc = float.Parse (ycS, CultureInfo.InvariantCulture);
+					zc = float.Parse (zcS, CultureInfo.InvariantCulture);
 					Debug.Log ("x: "+xc + " y: "+yc + " z: "+zc);
 					atomType = line.Substring (31, 2).Trim ();
 					

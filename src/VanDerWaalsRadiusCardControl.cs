@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
  public class VanDerWaalsRadiusCardControl : MonoBehaviour {
@@ -30,7 +31,7 @@ using UnityEngine;
 				symbol.text = card.GetSymbol ();
 				var ui = ChemDB.GetElementProperty (symbol.text, ElementProperty.VAN_DER_WAALS_RADIUS);
 				float val = 0f;
-				float.TryParse (ui, out val);
+				float.TryParse (ui, NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 				
 				if (val != 0f) {
 					// For example 200 gives 110.64; a zero or failed parse gives the "nn" sprite

@@ -113,6 +113,7 @@ public class ConvertorTests
 		try {
 			Keys ("1", ".", "5");
 			Assert.Equal ("150", Row ("centimetre, cm"));
+			Assert.Equal ("1,5", Text ("ToValue"));
 			Keys ("clr", "5", "UnitSelectionButton", "Velocity");
 			Assert.Equal ("11", Row ("mile per hour, mph"));
 			Keys ("UnitSelectionButton", "Angle");

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -34,8 +33,7 @@ public class ChemDBTests
 	public void ACommaDecimalLocaleReadsTheDotDecimalData ()
 	{
 		Player.Load ("menu");
-		CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
-		try {
+		CommaLocale.Run (() => {
 			Player.Do ("click 0$PSE");
 			Player.Do ("click Na");
 			Player.Do ("wait 0.5");
@@ -43,9 +41,7 @@ public class ChemDBTests
 			Assert.Equal (370.94, ChemDB.GetElementPropertyValue ("Na", ElementProperty.MELTING_POINT), 2);
 			Assert.Equal (22.99, ChemDB.GetElementPropertyValue ("Na", ElementProperty.ATOMIC_WEIGHT), 2);
 			Assert.Equal (22.99f, ChemDB.GetElementAtomicMass ("Na"), 2);
-		} finally {
-			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-		}
+		});
 	}
 
 	[Fact]

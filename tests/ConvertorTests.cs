@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -108,9 +107,7 @@ public class ConvertorTests
 	public void FactorsAndTheTypedValueReadDotDecimalsInACommaLocale ()
 	{
 		Player.Load ("convertor");
-		CultureInfo culture = CultureInfo.CurrentCulture;
-		CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
-		try {
+		CommaLocale.Run (() => {
 			Keys ("1", ".", "5");
 			Assert.Equal ("150", Row ("centimetre, cm"));
 			Assert.Equal ("1,5", Text ("ToValue"));
@@ -120,9 +117,7 @@ public class ConvertorTests
 			Assert.Equal ("286", Row ("degree, °"));
 			Keys ("UnitSelectionButton", "Pressure");
 			Assert.Equal ("Pa", Text ("FromUnit"));
-		} finally {
-			CultureInfo.CurrentCulture = culture;
-		}
+		});
 	}
 
 	[Fact]

@@ -309,14 +309,11 @@ public class DemoTests
 		Assert.Equal (0.32857144f * 5.63f + 10, radius.transform.localScale.x, 3);
 
 		Player.Load ("BoilingPointCardControl Na");
-		CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
-		try {
+		CommaLocale.Run (() => {
 			Application.LoadLevel ("BoilingPointCardControl Na");
 			Player.Frames (2);
-			Assert.Equal (0.03270703f * 1156.09f + 10, Find ("radius").localScale.y, 3);
-		} finally {
-			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-		}
+		});
+		Assert.Equal (0.03270703f * 1156.09f + 10, Find ("radius").localScale.y, 3);
 	}
 
 	[Fact]

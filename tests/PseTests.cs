@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -73,13 +72,8 @@ public class PseTests
 		Player.Do ("click NextProperty");
 		Player.Do ("click Cl");
 		Assert.Contains ("PropertiesDisplay/PropertyValue: 3.16", Labels ());
-		CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
-		try {
-			Player.Do ("select PropertiesPopup Boiling Point");
-			Assert.Equal (0.03270703f * 1156.09f + 10, CardOf ("Na").PropertiesCard.GetComponent<PropertiesCardControl> ().bar.transform.localScale.y, 2);
-		} finally {
-			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-		}
+		CommaLocale.Run (() => Player.Do ("select PropertiesPopup Boiling Point"));
+		Assert.Equal (0.03270703f * 1156.09f + 10, CardOf ("Na").PropertiesCard.GetComponent<PropertiesCardControl> ().bar.transform.localScale.y, 2);
 
 		int opened = 0;
 		Callback<GameObject> open = go => opened++;

@@ -9,11 +9,11 @@ public static class MonoBehaviourExtensions
 	/// </summary>
 	public static Coroutine<T> StartCoroutine<T> (this MonoBehaviour obj, IEnumerator coroutine)
 	{
-		Coroutine<T> coroutine2 = new Coroutine<T> ();
+		Coroutine<T> coroutineObject = new Coroutine<T> ();
 		// Unity drives InternalRoutine; the returned handle can be yielded on through its
 		// coroutine field.
-		coroutine2.coroutine = obj.StartCoroutine (coroutine2.InternalRoutine (coroutine));
-		return coroutine2;
+		coroutineObject.coroutine = obj.StartCoroutine (coroutineObject.InternalRoutine (coroutine));
+		return coroutineObject;
 	}
 }
 

@@ -11,17 +11,17 @@ public abstract class TranslationService {
 	public TranslationService(TextAsset taUI){
 		// UI
 		string dataStringUI = taUI.text;
-		string[] sUI = dataStringUI.Split ('\r', '\n');
+		string[] lines = dataStringUI.Split ('\r', '\n');
 		// Split key and value
-		foreach(string word in sUI){
+		foreach(string line in lines){
 			// Only the first two fields are used, so a value containing a comma is cut there. A
 			// repeated key keeps its last value.
-			string[] vUI = word.Split(","[0]);
-			if(vUI.Length < 2) continue;
-			string kUI = vUI[0];// word from text asset English
-			string ksUI = vUI[1];// word from text asset Serbian
+			string[] fields = line.Split(","[0]);
+			if(fields.Length < 2) continue;
+			string key = fields[0];// word from text asset English
+			string translation = fields[1];// word from text asset Serbian
 			// add to dictionary Key: English, Value: Serbian
-			DictUI[kUI] = ksUI;
+			DictUI[key] = translation;
 		}
 	}
 	/// <summary>
@@ -29,17 +29,17 @@ public abstract class TranslationService {
 	/// </summary>
 	public string TranslateUI(string word){
 		Debug.Log("Word to translate: "+word);
-		string stringWord = null;
+		string translation = null;
 		if (DictUI.ContainsKey(word)){
 			Debug.Log("contains the word");
-			stringWord = DictUI[word];
+			translation = DictUI[word];
 		}else{
 			Debug.Log("does not contain the word");
-			stringWord = word;
+			translation = word;
 		}
 		
-		if(stringWord != null){
-			return stringWord;
+		if(translation != null){
+			return translation;
 		}
 		return word;		
 	}

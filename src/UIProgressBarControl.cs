@@ -5,8 +5,8 @@ using UnityEngine;
 /// </summary>
 public class UIProgressBarControl : MonoBehaviour
 {
-	UISlider s;
-	UILabel l;
+	UISlider slider;
+	UILabel label;
 
 	void OnEnable ()
 	{
@@ -20,14 +20,14 @@ public class UIProgressBarControl : MonoBehaviour
 
 	void Start ()
 	{
-		s = GetComponentInChildren<UISlider> ();
-		l = GetComponentInChildren<UILabel> ();
+		slider = GetComponentInChildren<UISlider> ();
+		label = GetComponentInChildren<UILabel> ();
 	}
 
 	void OnHealthBarUpdate (int health)
 	{
 		// Assumes 100 is full health; 97 gives 0.97.
-		s.sliderValue = health / 100f;
-		l.text = health.ToString ();
+		slider.sliderValue = health / 100f;
+		label.text = health.ToString ();
 	}
 }

@@ -22,12 +22,12 @@ public class ScrollFix : MonoBehaviour {
 		dragPanel = GetComponent<UIDraggablePanel>();
 		if (dragPanel && GAME.BuildType.ScrollCorrection) {
 			
-			float b = dragPanel.scrollWheelFactor;
-			float m = dragPanel.momentumAmount;
+			float wheelFactor = dragPanel.scrollWheelFactor;
+			float momentum = dragPanel.momentumAmount;
 			
 			// A factor of 0.1 becomes -0.02.
-			dragPanel.scrollWheelFactor = b * -1f / 5f;
-			dragPanel.momentumAmount = m / 5f;
+			dragPanel.scrollWheelFactor = wheelFactor * -1f / 5f;
+			dragPanel.momentumAmount = momentum / 5f;
 		}
 	}
 }

@@ -70,16 +70,16 @@ public class ExitDialog3DControl : MonoBehaviour
 		Active = false;
 	}
     
-    void HandleDialog(bool b) {
+    void HandleDialog(bool open) {
         Vector3 pos = new Vector3(0, 0, -1);
         
         // The UI is activated before the forward tween, so the tween runs on a visible object.
         // Closing plays the tween in reverse and leaves the UI active.
-        if(b) {
-            NGUITools.SetActive(EXIT_DIALOG_UI, b);
-            tr.Play(b);
+        if(open) {
+            NGUITools.SetActive(EXIT_DIALOG_UI, open);
+            tr.Play(open);
         } else {
-            tr.Play (b);
+            tr.Play (open);
         }
     }
     

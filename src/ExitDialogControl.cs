@@ -70,18 +70,18 @@ public class ExitDialogControl : MonoBehaviour
 		Active = false;
 	}
     
-    void HandleDialog(bool b) {
+    void HandleDialog(bool open) {
         Vector3 pos = new Vector3(0, 0, -1);
         
         // Activating happens before playing forward; closing plays both tweens in reverse and
         // keeps the object active.
-        if(b) {
-            NGUITools.SetActive(EXIT_DIALOG_UI, b);
-            tp.Play(b);
-            ts.Play(b);
+        if(open) {
+            NGUITools.SetActive(EXIT_DIALOG_UI, open);
+            tp.Play(open);
+            ts.Play(open);
         } else {
-            tp.Play(b);
-            ts.Play(b);
+            tp.Play(open);
+            ts.Play(open);
         }
     }
     

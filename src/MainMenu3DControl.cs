@@ -70,8 +70,7 @@ public class MainMenu3DControl : MonoBehaviour
 	private string GetButtonName (string buttonName)
 	{
 		string[] nameSplit = buttonName.Split ("$"[0]);
-		string menuItem = nameSplit[1];
-		return menuItem;
+		return nameSplit[1];
 	}
 
 	void StartLoadingSequence (string level)

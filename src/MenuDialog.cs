@@ -63,8 +63,7 @@ public class MenuDialog : MonoBehaviour
 	private string GetButtonName (string buttonName)
 	{
 		string[] nameSplit = buttonName.Split ("$"[0]);
-		string menuItem = nameSplit[1];
-		return menuItem;
+		return nameSplit[1];
 	}
 	/// <summary>
 	/// Hiding deactivates the dialog once the tween ends. Any pending scene load also starts here,

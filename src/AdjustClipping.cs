@@ -46,7 +46,7 @@ public class AdjustClipping : MonoBehaviour
             // pixelAdjustment differs from 1 only when mRoot was found, and the height check
             // avoids dividing by zero. E.g. activeHeight 720 over a 1440 px window gives 0.5, so
             // 2560 px becomes 1280.
-            float adjustment = (float)mRoot.activeHeight / windowHeight;
+            float adjustment = mRoot.activeHeight / windowHeight;
             width *= adjustment;
             windowHeight *= adjustment;
         }

@@ -142,54 +142,54 @@ public class ChemDB : MonoBehaviour
             // is parsed with the invariant culture.
             int atomicNumber; int.TryParse(p[3], out atomicNumber);
             float atomicWeight; float.TryParse(p[4], NumberStyles.Float, CultureInfo.InvariantCulture, out atomicWeight);
-            string electronConfiguration = p[6];
+            string meltingPoint = p[6];
 
-            string electrons = p[7];
+            string boilingPoint = p[7];
             int valence; int.TryParse(p[37], out valence);
-            string atomicRadius = p[38];
-            string covalentRadius = p[39];
-            string vanDerWaalsRadius = p[58];
-            string meltingPoint = p[76];
-            string boilingPoint = p[77];
-            string elCond = p[78];
-            string resistivity = p[79];
-            string spConductingPoint = p[80];
-            string halfLife = p[81];
-            string lifeTime = p[82];
-            string decayMode = p[83];
-            string oxidationStates = p[84];
+            string electronegativity = p[38];
+            string electronAffinity = p[39];
+            string electronConfiguration = p[58];
+            string abundanceInUniverse = p[76];
+            string abundanceInSun = p[77];
+            string abundanceInMeteorites = p[78];
+            string abundanceInEarthCrust = p[79];
+            string abundanceInOceans = p[80];
+            string abundanceInHumans = p[81];
+            string atomicRadius = p[82];
+            string covalentRadius = p[83];
+            string vanDerWaalsRadius = p[84];
             string crystalStructure = p[85];
-            string discoveryAuthor = p[98];
-            string discoveryYear = p[99];
+            string latinName = p[98];
+            string englishName = p[99];
 
-            string percInUniverse = p[8];
-            string percInSun = p[55];
-            string percInMeteorites = p[56];
-            string percInEarthCrust = p[57];
-            string percInOceans = p[59];
-            string property60 = p[60];
-            string criticalPressure = p[67];
-            string criticalTemperature = p[68];
-            string hFusion = p[69];
-            string hVaporization = p[70];
-            string hCombustion = p[71];
-            string stableIsotopes = p[90];
-            string property91 = p[91];
-            string property92 = p[92];
-            string property101 = p[101];
+            string phase = p[8];
+            string block = p[55];
+            string group = p[56];
+            string period = p[57];
+            string elementColor = p[59];
+            string discovery = p[60];
+            string electricalType = p[67];
+            string electricalConductivity = p[68];
+            string resistivity = p[69];
+            string superconductingPoint = p[70];
+            string magneticType = p[71];
+            string halfLife = p[90];
+            string lifeTime = p[91];
+            string decayMode = p[92];
+            string oxidationStates = p[101];
 
-            string elementColor = p[13];
-            string phase = p[14];
-            string block = p[15];
-            string groupIndex = p[16];
-            string periodIndex = p[17];
-            string latinName = p[18];
-            string engName = p[21];
-            string electronAffinity = p[22];
-            string electroNeg = p[23];
-            string percentInHumans = p[24];
-            string valenceState = p[25];
-            string electricialType = p[102];
+            string criticalPressure = p[13];
+            string criticalTemperature = p[14];
+            string heatOfFusion = p[15];
+            string heatOfVaporization = p[16];
+            string heatOfCombustion = p[17];
+            string specificHeat = p[18];
+            string thermalConductivity = p[21];
+            string thermalExpansion = p[22];
+            string density = p[23];
+            string densityLiquid = p[24];
+            string molarVolume = p[25];
+            string stableIsotopes = p[102];
 
 
             BasicDB.Add(
@@ -198,53 +198,53 @@ public class ChemDB : MonoBehaviour
                     symbol, 
                     atomicNumber,
                     atomicWeight,
-                    electronConfiguration,
-                    electrons,
+                    meltingPoint,
+                    boilingPoint,
                     valence,
+                    electronegativity,
+                    electronAffinity,
+                    electronConfiguration,
+                    abundanceInUniverse,
+                    abundanceInSun,
+                    abundanceInMeteorites,
+                    abundanceInEarthCrust,
+                    abundanceInOceans,
+                    abundanceInHumans,
                     atomicRadius,
                     covalentRadius,
                     vanDerWaalsRadius,
-                    meltingPoint,
-                    boilingPoint,
-                    elCond,
+                    crystalStructure,
+                    latinName,
+                    englishName,
+                    
+                    phase,
+                    block,
+                    group,
+                    period,
+                    elementColor,
+                    discovery,
+                    electricalType,
+                    electricalConductivity,
                     resistivity,
-                    spConductingPoint,
+                    superconductingPoint,
+                    magneticType,
                     halfLife,
                     lifeTime,
                     decayMode,
                     oxidationStates,
-                    crystalStructure,
-                    discoveryAuthor,
-                    discoveryYear,
-                    
-                    percInUniverse,
-                    percInSun,
-                    percInMeteorites,
-                    percInEarthCrust,
-                    percInOceans,
-                    property60,
+
                     criticalPressure,
                     criticalTemperature,
-                    hFusion,
-                    hVaporization,
-                    hCombustion,
-                    stableIsotopes,
-                    property91,
-                    property92,
-                    property101,
-
-                    elementColor,
-                    phase,
-                    block,
-                    groupIndex,
-                    periodIndex,
-                    latinName,
-                    engName,
-                    electronAffinity,
-                    electroNeg,
-                    percentInHumans,
-                    valenceState,
-                    electricialType
+                    heatOfFusion,
+                    heatOfVaporization,
+                    heatOfCombustion,
+                    specificHeat,
+                    thermalConductivity,
+                    thermalExpansion,
+                    density,
+                    densityLiquid,
+                    molarVolume,
+                    stableIsotopes
 				));
         }
     }

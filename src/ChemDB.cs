@@ -540,10 +540,10 @@ public class ChemDB : MonoBehaviour
             string[] p = lines[i].Split(","[0]);//p = property
 
             string symb = p[0];
-            int x;int.TryParse(p[1], out x);
-            int y;int.TryParse(p[2], out y);
-            int z;int.TryParse(p[3], out z);
-            dict.Add(symb, new ChemElement(symb, x,y,z));
+            int index;int.TryParse(p[1], out index);
+            int period;int.TryParse(p[2], out period);
+            int group;int.TryParse(p[3], out group);
+            dict.Add(symb, new ChemElement(symb, index,period,group));
         }
     }
 
@@ -578,26 +578,26 @@ public class ChemDB : MonoBehaviour
             string[] p = lines[i].Split(","[0]);//p = property
 
             string symb = p[0];
-            int year;
-            int.TryParse(p[1], out year);
-            float atmRad;
-            float.TryParse(p[2], NumberStyles.Float, CultureInfo.InvariantCulture, out atmRad);
-            float atmMass;
-            float.TryParse(p[3], NumberStyles.Float, CultureInfo.InvariantCulture, out atmMass);
-            float EN;
-            float.TryParse(p[4], NumberStyles.Float, CultureInfo.InvariantCulture, out EN);
+            int index;
+            int.TryParse(p[1], out index);
+            float atomicMass;
+            float.TryParse(p[2], NumberStyles.Float, CultureInfo.InvariantCulture, out atomicMass);
+            float electronegativity;
+            float.TryParse(p[3], NumberStyles.Float, CultureInfo.InvariantCulture, out electronegativity);
+            float atomicRadius;
+            float.TryParse(p[4], NumberStyles.Float, CultureInfo.InvariantCulture, out atomicRadius);
             float meltingT;
             float.TryParse(p[5], NumberStyles.Float, CultureInfo.InvariantCulture, out meltingT);
             float boilingT;
             float.TryParse(p[6], NumberStyles.Float, CultureInfo.InvariantCulture, out boilingT);
-            int electronConfigurationInteger;
-            int.TryParse(p[7], out electronConfigurationInteger);
+            int yearOfDiscovery;
+            int.TryParse(p[7], out yearOfDiscovery);
             string elementColor = p[8];
             string phase = p[9];
-            string magnetic = p[10];
-            string crystal = p[11];
+            string crystal = p[10];
+            string magnetic = p[11];
 
-            dChemElementProperties.Add(symb, new ChemElementProperties(symb, year, atmRad, atmMass, EN, meltingT, boilingT, electronConfigurationInteger, elementColor, phase, magnetic, crystal));
+            dChemElementProperties.Add(symb, new ChemElementProperties(symb, index, atomicMass, electronegativity, atomicRadius, meltingT, boilingT, yearOfDiscovery, elementColor, phase, crystal, magnetic));
         }
     }
 

@@ -10,9 +10,7 @@ public class StateClassificationPSE : SKState<PSEControl>
     {
         // The info card changes first, then each card follows it into the same mode.
         _machine.context.ElementInfoCardControl.ChangeState(PSEState.CLASSIFICATION);
-        List<Card> ecc = new List<Card>();
-        ecc = _machine.context.GetElementCards();
-        foreach (Card card in ecc)
+        foreach (Card card in _machine.context.GetElementCards())
         {
             card.ChangeState(PSEState.CLASSIFICATION);
         }

@@ -10,9 +10,7 @@ public class StateElementStatePSE : SKState<PSEControl>
     public override void begin()
     {
         _machine.context.ElementInfoCardControl.ChangeState(PSEState.ELEMENT_STATE);
-        List<Card> ecc = new List<Card>();
-        ecc = _machine.context.GetElementCards();
-        foreach(Card card in ecc)
+        foreach(Card card in _machine.context.GetElementCards())
         {
             card.ChangeState(PSEState.ELEMENT_STATE);
         }

@@ -8,9 +8,7 @@ public class StateNotVisiblePSE : SKState<PSEControl>
 {
     public override void begin()
     {
-        List<Card> ecc = new List<Card>();
-        ecc = _machine.context.GetElementCards();
-        foreach(Card card in ecc)
+        foreach(Card card in _machine.context.GetElementCards())
         {
             card.ChangeState(PSEState.NOT_VISIBLE);
         }

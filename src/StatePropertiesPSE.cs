@@ -9,9 +9,7 @@ public class StatePropertiesPSE : SKState<PSEControl>
     public override void begin()
     {
         _machine.context.ElementInfoCardControl.ChangeState(PSEState.PROPERTIES);
-        List<Card> ecc = new List<Card>();
-        ecc = _machine.context.GetElementCards();
-        foreach(Card card in ecc)
+        foreach(Card card in _machine.context.GetElementCards())
         {
             card.ChangeState(PSEState.PROPERTIES);
         }

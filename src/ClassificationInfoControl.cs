@@ -13,7 +13,7 @@ public class ClassificationInfoControl : MonoBehaviour
     
     #region Private Members
 
-    private List<Card> ec = new List<Card> ();
+    private List<Card> elementCards = new List<Card> ();
     private List<Card> markedCards = new List<Card>();
     
     #region Element List
@@ -389,7 +389,7 @@ public class ClassificationInfoControl : MonoBehaviour
 	private void Start(){
 		// Shares PSEControl's live list, so cards added later are included. Start order matters:
 		// an earlier Start here may see an empty list.
-		ec = pseControl.GetElementCards();
+		elementCards = pseControl.GetElementCards();
 	}
 	#endregion
 	
@@ -471,7 +471,7 @@ public class ClassificationInfoControl : MonoBehaviour
 	private void MarkCards(string[] elements, Color c){
 		ResetMarkedCards();
 		List<string> elementList = elements.ToList<string>();
-		List<Card> markList = ec.Where(card => elementList.Any(name => name == card.transform.name)).ToList();
+		List<Card> markList = elementCards.Where(card => elementList.Any(name => name == card.transform.name)).ToList();
 		foreach(Card card in markList){
 			card.ClassificationCard.GetComponent<ClassificationCardControl>().UpdateBackground(c);
 		}			

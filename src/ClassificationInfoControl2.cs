@@ -15,7 +15,7 @@ public class ClassificationInfoControl2 : MonoBehaviour {
     /// <summary>
     /// Element cards from the table, filled in Start; until then no card can be marked.
     /// </summary>
-    private List<Card> ec = new List<Card> ();
+    private List<Card> elementCards = new List<Card> ();
     /// <summary>
     /// Cards highlighted by the last MarkCards call, kept so the next selection can restore their
     /// backgrounds first.
@@ -136,7 +136,7 @@ public class ClassificationInfoControl2 : MonoBehaviour {
 	void Start()
     {
         // Cards are fetched in Start rather than Awake so that PSEControl has already built them.
-        ec = pseControl.GetElementCards();
+        elementCards = pseControl.GetElementCards();
 
         // Selects the first popup entry, which updates the popup label on startup.
         Classification = itemsName[0].ID;
@@ -246,7 +246,7 @@ public class ClassificationInfoControl2 : MonoBehaviour {
         ResetMarkedCards();
 
         List<string> elementList = elements.ToList();
-        List<Card> matchingCards = ec.Where((Card card) => {
+        List<Card> matchingCards = elementCards.Where((Card card) => {
             return elementList.Any((string name) =>
             {
                 // Matching uses the card's transform name, so card objects must be named exactly

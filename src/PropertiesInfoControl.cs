@@ -14,8 +14,8 @@ public class PropertiesInfoControl : MonoBehaviour {
     public UILabel propertyValue;
  
 
-    private List<Card> ec = new List<Card>();
-    private List<PropertiesCardControl> pcc = new List<PropertiesCardControl> ();
+    private List<Card> elementCards = new List<Card>();
+    private List<PropertiesCardControl> propertiesCards = new List<PropertiesCardControl> ();
 
     /// <summary>
     /// Index into propertyItemsName, held by the buttons between 0 and Count - 1.
@@ -123,12 +123,12 @@ public class PropertiesInfoControl : MonoBehaviour {
 	// Use this for initialization
 	void Start()
     {
-        ec = pseControl.GetElementCards();
-        foreach(Card card in ec)
+        elementCards = pseControl.GetElementCards();
+        foreach(Card card in elementCards)
         {
-            pcc.Add(card.PropertiesCard.GetComponent<PropertiesCardControl>());
+            propertiesCards.Add(card.PropertiesCard.GetComponent<PropertiesCardControl>());
         }
-        foreach(PropertiesCardControl card in pcc)
+        foreach(PropertiesCardControl card in propertiesCards)
         {
             card.Init();
         }
@@ -160,7 +160,7 @@ public class PropertiesInfoControl : MonoBehaviour {
 
     private void SetProperty(string p)
     {
-        foreach(PropertiesCardControl card in pcc)
+        foreach(PropertiesCardControl card in propertiesCards)
         {
             card.SetProperty(p);
         }

@@ -45,49 +45,49 @@ public class PseElementPositionControl : MonoBehaviour
         marker.transform.localPosition = new Vector3(-68.8f, 16.6f, 0f);
         group = ChemDB.GetElementPropertyRaw(element, ElementProperty.GROUP);
         period = ChemDB.GetElementPropertyRaw(element, ElementProperty.PERIOD);
-        int inum = 0;
+        int groupNumber = 0;
         // A group that does not parse becomes 0, which the branch for period 5 and later treats as
         // an f-block element.
-        int.TryParse(group, out inum);
+        int.TryParse(group, out groupNumber);
 
-        int pnum = 0;
-        int.TryParse(period, out pnum);
+        int periodNumber = 0;
+        int.TryParse(period, out periodNumber);
 
-        Debug.Log("group: " + inum.ToString() + " period: " + pnum.ToString());
+        Debug.Log("group: " + groupNumber.ToString() + " period: " + periodNumber.ToString());
 
         Vector3 pos = marker.transform.localPosition;
-        if (pnum < 5)
+        if (periodNumber < 5)
         {
-            if (inum > 2)
+            if (groupNumber > 2)
             {
                 // Periods 1 to 4 jump past 14 columns for groups above 2; group 13 gives (13 + 14)
                 // * 4.306 = 116.3.
-                pos.x += (inum + 14) * 4.306f;
+                pos.x += (groupNumber + 14) * 4.306f;
             }
             else
             {
-                pos.x += (inum - 1) * 4.306f;
+                pos.x += (groupNumber - 1) * 4.306f;
             }
         }
         else
         {
-            if (inum == 0)
+            if (groupNumber == 0)
             {
-                    string an = ChemDB.GetElementPropertyRaw(element, ElementProperty.ATOMIC_NUMBER);
-                    Debug.Log("an: " + an.ToString());
-                    float ian = 0;
-                    float.TryParse(an, out ian);
+                    string atomicNumberText = ChemDB.GetElementPropertyRaw(element, ElementProperty.ATOMIC_NUMBER);
+                    Debug.Log("an: " + atomicNumberText);
+                    float atomicNumber = 0;
+                    float.TryParse(atomicNumberText, out atomicNumber);
                     // Column comes from atomic number minus 55; atomic number 57 gives 2 * 4.306 =
                     // 8.6.
-                    pos.x += (ian-55) * 4.306f;
+                    pos.x += (atomicNumber-55) * 4.306f;
             }
             else
             {
-                pos.x += (inum - 1) * 4.306f;
+                pos.x += (groupNumber - 1) * 4.306f;
             }
         }
         // One row is 5.5 units, and period 1 has no offset.
-        pos.y -= (pnum * 5.5f) - 5.5f;
+        pos.y -= (periodNumber * 5.5f) - 5.5f;
         pos.z = 0;
 
         marker.transform.localPosition = pos;

@@ -263,9 +263,9 @@ public class ChemDB : MonoBehaviour
     public static double GetElementPropertyValue(string symbol, ElementProperty ep)
     {
         string property = GetElementPropertyRaw(symbol, ep);
-        string[] PP = property.Split(' ');
+        string[] tokens = property.Split(' ');
         double returnProperty;
-        bool valueFound = double.TryParse(PP[0], NumberStyles.Float, CultureInfo.InvariantCulture, out returnProperty);
+        bool valueFound = double.TryParse(tokens[0], NumberStyles.Float, CultureInfo.InvariantCulture, out returnProperty);
         if (valueFound)
         {
             return returnProperty;
@@ -374,11 +374,11 @@ public class ChemDB : MonoBehaviour
                 case ElementProperty.PERCENTAGE_IN_UNIVERSE:  
                     returnProperty = I.BasicDB[symbol].AbundanceInUniverse;
                     //split
-                    string tT = I.BasicDB[symbol].AbundanceInUniverse;
+                    string abundance = I.BasicDB[symbol].AbundanceInUniverse;
                     // Universe abundance text keeps only what comes before "%" and turns "_" into
                     // the decimal point.
-                    string[] mmM = tT.Split("%"[0]);
-                    returnProperty = mmM[0].Replace("_",".");
+                    string[] parts = abundance.Split("%"[0]);
+                    returnProperty = parts[0].Replace("_",".");
                     break;
                 case ElementProperty.PERCENTAGE_IN_SUN: returnProperty = I.BasicDB[symbol].AbundanceInSun; break;
                 case ElementProperty.PERCENTAGE_IN_METEORITES: returnProperty = I.BasicDB[symbol].AbundanceInMeteorites; break;

@@ -71,7 +71,7 @@ public class BasicElementDataControl : MonoBehaviour {
 		int symbolIndex = ChemDB.GetElementIndex(PSEControl.CurrentElement);		
 		// Indices run from 1 to 118; at the end the same element is redrawn and "UpdateData" is
 		// still broadcast.
-		if (symbolIndex < 118) {
+		if (symbolIndex < ChemDB.ElementCount) {
 			string newStr;
 			newStr = ChemDB.GetElementSymbol(++symbolIndex);	
 			PSEControl.CurrentElement = newStr.Trim();

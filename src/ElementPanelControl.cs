@@ -206,10 +206,10 @@ public class ElementPanelControl : MonoBehaviour
 
 	private string GetTabName(string s)
 	{
-		string[] ar = s.Split (new char[]{'$'});
+		string[] parts = s.Split (new char[]{'$'});
 		// Returns the part after the first '$'; if the name has no '$', indexing [1] throws
 		// IndexOutOfRangeException.
-		return ar [1];
+		return parts [1];
 	}
 	
 	/// <summary>

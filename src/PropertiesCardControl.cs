@@ -157,9 +157,9 @@ using System.Collections.Generic;
 	private float GetPropertyValue(string element, ElementProperty ep)
 	{
 		float val = 0f;
-		var ui = ChemDB.GetElementProperty (element, ep);
+		var propertyText = ChemDB.GetElementProperty (element, ep);
 		float value = 0f;
-		bool check = float.TryParse (ui, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+		bool check = float.TryParse (propertyText, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 		
 		if (check) {
 			val = value;
@@ -175,8 +175,8 @@ using System.Collections.Generic;
 	private float GetPropertyValueRaw(string element, ElementProperty ep)
 	{
 		float val = 0;
-		var ui = ChemDB.GetElementPropertyRaw (element, ep);
-		var str = ui.Split (' ');
+		var propertyText = ChemDB.GetElementPropertyRaw (element, ep);
+		var str = propertyText.Split (' ');
 		float value = 0f;
 		bool check = float.TryParse (str[0], NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 		

@@ -72,9 +72,9 @@ public class BasicElementDataControl : MonoBehaviour {
 		// Indices run from 1 to 118; at the end the same element is redrawn and "UpdateData" is
 		// still broadcast.
 		if (symbolIndex < ChemDB.ElementCount) {
-			string newStr;
-			newStr = ChemDB.GetElementSymbol(++symbolIndex);	
-			PSEControl.CurrentElement = newStr.Trim();
+			string nextSymbol;
+			nextSymbol = ChemDB.GetElementSymbol(++symbolIndex);	
+			PSEControl.CurrentElement = nextSymbol.Trim();
 		}
 		// Redraws this panel directly, since its selection handler is empty, then tells listeners
 		// through "UpdateData".
@@ -89,9 +89,9 @@ public class BasicElementDataControl : MonoBehaviour {
 		// At index 1 the element stays put, but the panel is still redrawn and the message still
 		// sent.
 		if (symbolIndex > 1) {		
-			string newStr;
-			newStr = ChemDB.GetElementSymbol(--symbolIndex);	
-			PSEControl.CurrentElement = newStr.Trim();
+			string previousSymbol;
+			previousSymbol = ChemDB.GetElementSymbol(--symbolIndex);	
+			PSEControl.CurrentElement = previousSymbol.Trim();
 		}
 		UpdateData (PSEControl.CurrentElement);
 		Messenger<string>.Broadcast ("UpdateData", PSEControl.CurrentElement);

@@ -52,9 +52,9 @@ using Vectrosity;
 			symbol.text = card.GetSymbol ();
 			// The raw string ends in the "%" that GetElementPropertyRaw appends; it is cut off
 			// before parsing.
-			var ui = ChemDB.GetElementPropertyRaw (symbol.text, ep);
+			var rawValue = ChemDB.GetElementPropertyRaw (symbol.text, ep);
 			float val = 0f;
-			float.TryParse (ui.TrimEnd ('%'), NumberStyles.Float, CultureInfo.InvariantCulture, out val);
+			float.TryParse (rawValue.TrimEnd ('%'), NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 			
 			// Zero, missing and unparsable values all land here and show the "X" sprite instead of
 			// a circle.

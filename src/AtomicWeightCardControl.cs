@@ -31,9 +31,9 @@ using UnityEngine;
 				var radiusScale = new Vector3 (0f, 0f, 1f);
 
 				symbol.text = card.GetSymbol ();
-				var ui = ChemDB.GetElementPropertyRaw (symbol.text, ElementProperty.ATOMIC_WEIGHT);
+				var rawValue = ChemDB.GetElementPropertyRaw (symbol.text, ElementProperty.ATOMIC_WEIGHT);
 				float val = 0f;
-				bool check = float.TryParse (ui, NumberStyles.Float, CultureInfo.InvariantCulture, out val);
+				float.TryParse (rawValue, NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 				
 				if (val != 0f) {
 					// Only y is scaled, so the bar keeps its authored width; for example a weight

@@ -29,12 +29,12 @@ using UnityEngine;
 				var radiusScale = new Vector3 (0f, 0f, 0f);
 
 				symbol.text = card.GetSymbol ();
-				var ui = ChemDB.GetElementPropertyRaw (symbol.text, ElementProperty.BOILING_POINT);
+				var rawValue = ChemDB.GetElementPropertyRaw (symbol.text, ElementProperty.BOILING_POINT);
 				// The raw value carries text after a space, so only the first token is parsed.
-				var str = ui.Split (' ');
-				Debug.Log ("BP: " + str[0]);
+				var tokens = rawValue.Split (' ');
+				Debug.Log ("BP: " + tokens[0]);
 				float val = 0f;
-				float.TryParse (str[0], NumberStyles.Float, CultureInfo.InvariantCulture, out val);
+				float.TryParse (tokens[0], NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 				
 				if (val != 0f) {
 					// For example 1000 gives a bar of 42.7; values that fail to parse fall to the

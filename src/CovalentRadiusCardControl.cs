@@ -31,9 +31,9 @@ using UnityEngine;
 				symbol.text = card.GetSymbol ();
 				// Unlike the raw lookup, this value is parsed whole; a zero or failed parse gives
 				// the "nn" sprite and leaves the scale unchanged.
-				var ui = ChemDB.GetElementProperty (symbol.text, ElementProperty.COVALENT_RADIUS);
+				var valueText = ChemDB.GetElementProperty (symbol.text, ElementProperty.COVALENT_RADIUS);
 				float val = 0f;
-				float.TryParse (ui, NumberStyles.Float, CultureInfo.InvariantCulture, out val);
+				float.TryParse (valueText, NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 				
 				if (val != 0f) {
 					// For example 100 gives a circle of 82.54.

@@ -28,9 +28,9 @@ using UnityEngine;
 				var radiusScale = new Vector3 (0f, 0f, 0f);
 
 				symbol.text = card.GetSymbol ();
-				var ui = ChemDB.GetElementProperty (symbol.text, ElementProperty.ELECTRON_AFFINITY);
+				var valueText = ChemDB.GetElementProperty (symbol.text, ElementProperty.ELECTRON_AFFINITY);
 				float val = 0f;
-				float.TryParse (ui, NumberStyles.Float, CultureInfo.InvariantCulture, out val);
+				float.TryParse (valueText, NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 				
 				if (val != 0f) {
 					// Only y scales; for example 100 gives 63.1, and a negative value can make the

@@ -27,11 +27,11 @@ using UnityEngine;
 				var radiusScale = new Vector3 (0f, 0f, 0f);
 
 				symbol.text = card.GetSymbol ();
-				var ui = ChemDB.GetElementElectronegativity (symbol.text);
+				var electronegativity = ChemDB.GetElementElectronegativity (symbol.text);
 				
-				if (ui != 0f) {
+				if (electronegativity != 0f) {
 					// The offset here is 0.01, not 10, so for example 2.0 gives exactly 100.01.
-					var temp = 50 * ui + 0.01f;
+					var temp = 50 * electronegativity + 0.01f;
 					radiusScale.x = radius.transform.localScale.x;
 					radiusScale.y = temp;
 					

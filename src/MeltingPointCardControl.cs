@@ -29,15 +29,15 @@ using UnityEngine;
 				var radiusScale = new Vector3 (0f, 0f, 0f);
 
 				symbol.text = card.GetSymbol ();
-				var ui = ChemDB.GetElementPropertyRaw (symbol.text, ElementProperty.MELTING_POINT);
-				var str = ui.Split (' ');
+				var rawValue = ChemDB.GetElementPropertyRaw (symbol.text, ElementProperty.MELTING_POINT);
+				var tokens = rawValue.Split (' ');
 				
 				float val = 0f;
 				// Unlike the other bar cards, a failed parse is logged and handled separately; it
 				// still yields the flat 0.01 bar.
-				bool check = float.TryParse (str[0], NumberStyles.Float, CultureInfo.InvariantCulture, out val);
+				bool parsed = float.TryParse (tokens[0], NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 
-				if(check)
+				if(parsed)
 				{
 					if (val != 0f) {
 						// Equals 0.04 times val plus 40, for example 1000 gives 80; the 40 floor

@@ -26,7 +26,6 @@ using UnityEngine;
 			} else {
 				symbol.text = card.GetSymbol ();
 
-				var ui = ChemDB.GetElementPropertyRaw (symbol.text, ElementProperty.VALENCE);
 				// The text is shown exactly as stored, without parsing.
 				valence.text = ChemDB.GetElementPropertyRaw (symbol.text, ElementProperty.VALENCE);
 			}

@@ -29,9 +29,9 @@ using UnityEngine;
 				var radiusScale = new Vector3 (0f, 0f, 0f);
 
 				symbol.text = card.GetSymbol ();
-				var ui = ChemDB.GetElementProperty (symbol.text, ElementProperty.VAN_DER_WAALS_RADIUS);
+				var valueText = ChemDB.GetElementProperty (symbol.text, ElementProperty.VAN_DER_WAALS_RADIUS);
 				float val = 0f;
-				float.TryParse (ui, NumberStyles.Float, CultureInfo.InvariantCulture, out val);
+				float.TryParse (valueText, NumberStyles.Float, CultureInfo.InvariantCulture, out val);
 				
 				if (val != 0f) {
 					// For example 200 gives 110.64; a zero or failed parse gives the "nn" sprite

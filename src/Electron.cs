@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class Electron : MonoBehaviour {
 
-	UISprite s;
+	UISprite sprite;
 
 	// Use this for initialization
 	void Awake () {
-		s = gameObject.GetComponent<UISprite>();
-		if (s == null)
+		sprite = gameObject.GetComponent<UISprite>();
+		if (sprite == null)
 		{
 			Debug.LogError("UISprite component not found!");
 		}
@@ -17,17 +17,17 @@ public class Electron : MonoBehaviour {
 	
 	}
 
-	public void SetVisibility(bool visibile)
+	public void SetVisibility(bool visible)
 	{
-		if (visibile)
+		if (visible)
 		{
 			// Visibility is set through alpha, so hidden electrons keep their position and their
 			// GameObject stays active.
-			s.alpha = 100;
+			sprite.alpha = 100;
 		}
 		else
 		{
-			s.alpha = 0;
+			sprite.alpha = 0;
 		}
 	}
 
@@ -38,7 +38,7 @@ public class Electron : MonoBehaviour {
 
 	public void SetColor(Color c)
 	{
-		s.color = c;
+		sprite.color = c;
 	}
 
 }

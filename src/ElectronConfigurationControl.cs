@@ -80,18 +80,18 @@ public class ElectronConfigurationControl : MonoBehaviour
 	/// <summary>
 	/// Raises the element selection change event.
 	/// </summary>
-	public void OnElementSelectionChange(string e)
+	public void OnElementSelectionChange(string symbol)
 	{
 		// Simple UI stuff
-		this.element.text = e;
-		this.electronConfiguration.text = ChemDB.GetElementPropertyRaw (e, ElementProperty.ELECTRON_CONFIGURATION);
+		this.element.text = symbol;
+		this.electronConfiguration.text = ChemDB.GetElementPropertyRaw (symbol, ElementProperty.ELECTRON_CONFIGURATION);
 
 		// Calculate electron cloud
-		this.DebugReportLogElementPanel("Element["+e+"] atom count: " + ChemDB.GetElementIndex(e));
-		this.DebugReportLogElementPanel("Electron config: " + ChemDB.GetElementPropertyRaw(e, ElementProperty.ELECTRON_CONFIGURATION));
+		this.DebugReportLogElementPanel("Element["+symbol+"] atom count: " + ChemDB.GetElementIndex(symbol));
+		this.DebugReportLogElementPanel("Electron config: " + ChemDB.GetElementPropertyRaw(symbol, ElementProperty.ELECTRON_CONFIGURATION));
 		this.finish = false;
 		// The atomic number is used as the electron count of the neutral atom.
-		int eCount = ChemDB.GetElementIndex(e);
+		int eCount = ChemDB.GetElementIndex(symbol);
 		this.electronCloud.Clear ();
 
 		// The orbitals are filled in list order, so the order of the list in the Inspector sets
@@ -128,9 +128,9 @@ public class ElectronConfigurationControl : MonoBehaviour
 		// Every sprite is hidden first, so no electrons from the previous element remain visible.
 		this.CleanUpCloud ();
 
-		foreach(var e_ in electronCloud)
+		foreach(var shell in electronCloud)
 		{
-			this.PopulateElectronCloud (e_.Key, e_.Value);
+			this.PopulateElectronCloud (shell.Key, shell.Value);
 		}
 	}
 
@@ -139,11 +139,11 @@ public class ElectronConfigurationControl : MonoBehaviour
 	/// </summary>
 	private void CleanUpCloud()
 	{
-		foreach (var e in this.energyLevelElectrons)
+		foreach (var level in this.energyLevelElectrons)
 		{
-			foreach (var eo in e.Value)
+			foreach (var electron in level.Value)
 			{
-				eo.SetVisibility (false);
+				electron.SetVisibility (false);
 			}
 		}
 	}
@@ -161,17 +161,16 @@ public class ElectronConfigurationControl : MonoBehaviour
 	{
 		// Radius grows linearly with the level, e.g. level 3 has a radius of defaultRadius + 2 *
 		// energyLevelDeltaRadius.
-		float deltaRadius = this.defaultRadius + this.energyLevelDeltaRadius * (level-1);
+		float radius = this.defaultRadius + this.energyLevelDeltaRadius * (level-1);
 		Electron[] el = this.energyLevelElectrons [level];
-		int count = electrons;
 
 		// Electrons beyond the number of cached sprites for the level are not drawn.
 		for (int i = 0; i < el.Length && i < electrons; i++) 
 		{
 			// Electrons are spaced evenly by angle, e.g. 4 electrons sit at 0, 90, 180 and 270
 			// degrees.
-			float pos = Mathf.PI * 2 * i / electrons;
-			el [i].SetPosition(new Vector3( Mathf.Cos (pos) * deltaRadius, Mathf.Sin (pos) * deltaRadius, 0));
+			float angle = Mathf.PI * 2 * i / electrons;
+			el [i].SetPosition(new Vector3( Mathf.Cos (angle) * radius, Mathf.Sin (angle) * radius, 0));
 			el[i].SetVisibility(true);
 			el[i].SetColor(Color.yellow);
 		}

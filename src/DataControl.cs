@@ -58,12 +58,12 @@ public class DataControl : MonoBehaviour {
 		// Indices run from 1 to 118, so stepping stops at both ends instead of wrapping.
 		int symbolIndex = ChemDB.GetElementIndex(PSEControl.CurrentElement);
 		
-		if (symbolIndex < 118) {		
-			string newStr;
-			newStr = ChemDB.GetElementSymbol(++symbolIndex);	
+		if (symbolIndex < ChemDB.ElementCount) {		
+			string nextSymbol;
+			nextSymbol = ChemDB.GetElementSymbol(++symbolIndex);	
 			// Setting CurrentElement raises onElementSelectionChange, which redraws this panel
 			// through UpdateContent.
-			PSEControl.CurrentElement = newStr.Trim();
+			PSEControl.CurrentElement = nextSymbol.Trim();
 		}
 	}
 
@@ -71,9 +71,9 @@ public class DataControl : MonoBehaviour {
 		int symbolIndex = ChemDB.GetElementIndex(PSEControl.CurrentElement);
 
 		if (symbolIndex > 1) {		
-			string newStr;
-			newStr = ChemDB.GetElementSymbol(--symbolIndex);	
-			PSEControl.CurrentElement = newStr.Trim();
+			string previousSymbol;
+			previousSymbol = ChemDB.GetElementSymbol(--symbolIndex);	
+			PSEControl.CurrentElement = previousSymbol.Trim();
 		}
 	}
 

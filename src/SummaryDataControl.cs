@@ -95,10 +95,10 @@ public class SummaryDataControl : MonoBehaviour {
 		int symbolIndex = ChemDB.GetElementIndex(PSEControl.CurrentElement);
 		// Indices run from 1 to 118; at either end the element stays put, but the view still
 		// returns to the summary list.
-		if (symbolIndex < 118) {		
-			string newStr;
-			newStr = ChemDB.GetElementSymbol(++symbolIndex);	
-			PSEControl.CurrentElement = newStr.Trim();	
+		if (symbolIndex < ChemDB.ElementCount) {		
+			string nextSymbol;
+			nextSymbol = ChemDB.GetElementSymbol(++symbolIndex);	
+			PSEControl.CurrentElement = nextSymbol.Trim();	
 		}
 		_machine.changeState<SummaryDefaultState>();
 	}
@@ -109,9 +109,9 @@ public class SummaryDataControl : MonoBehaviour {
 		}
 		int symbolIndex = ChemDB.GetElementIndex(PSEControl.CurrentElement);
 		if (symbolIndex > 1) {		
-			string newStr;
-			newStr = ChemDB.GetElementSymbol(--symbolIndex);	
-			PSEControl.CurrentElement = newStr.Trim();
+			string previousSymbol;
+			previousSymbol = ChemDB.GetElementSymbol(--symbolIndex);	
+			PSEControl.CurrentElement = previousSymbol.Trim();
 		}
 		_machine.changeState<SummaryDefaultState>();
 	}
@@ -201,15 +201,15 @@ public class SummaryDataControl : MonoBehaviour {
 			item.name = "0$BackButton";
 			tableItems.Add(item);
 
-			GameObject item2 = NGUITools.AddChild(table.gameObject, SubmaintableText);
-			item2.name = "2$Explanation Label";
+			GameObject explanationItem = NGUITools.AddChild(table.gameObject, SubmaintableText);
+			explanationItem.name = "2$Explanation Label";
 
 
-			UILabel uiLabel = item2.GetComponentInChildren<UILabel>();
+			UILabel uiLabel = explanationItem.GetComponentInChildren<UILabel>();
 			// Trim removes the padding around the clicked label text before lookup; stored "\n"
 			// pairs become real newlines.
 			uiLabel.text = ChemDB.GetItemExplanation(itemToExplain.Trim()).Replace("\\n", "\n");
-			tableItems.Add(item2);
+			tableItems.Add(explanationItem);
 			
 			table.Reposition();
 

@@ -11,7 +11,7 @@ public class SearchControl : MonoBehaviour
     public UIDraggablePanel dragPanel;
     public UITable resultsTable;
 	public GameObject resultItemPrefab;
-    private string mSearchFieldLabel;
+    private string mSearchFieldText;
     public TextAsset searchTextAsset;
 
     private Dictionary<string, string> searchDict = new Dictionary<string, string>();
@@ -25,17 +25,17 @@ public class SearchControl : MonoBehaviour
 	/// </summary>
 	public string SearchFieldText
 	{
-		get { return mSearchFieldLabel; }
+		get { return mSearchFieldText; }
 		set
 		{
-			mSearchFieldLabel = value;
-			if (mSearchFieldLabel != string.Empty)
+			mSearchFieldText = value;
+			if (mSearchFieldText != string.Empty)
 			{
 				OnSearchFieldChange();
 			}
 			else
 			{
-				mSearchFieldLabel = "Search...";
+				mSearchFieldText = "Search...";
 				CleanUp();
 			}
 		}
@@ -67,9 +67,8 @@ public class SearchControl : MonoBehaviour
             {
 				GameObject item = NGUITools.AddChild(resultsTable.gameObject, resultItemPrefab);               
 				item.name = elem.Key;               
-				SearchResultControl src = item.GetComponent<SearchResultControl>();
-				src.Init(item.name);
-				UILabel[] texts = item.GetComponentsInChildren<UILabel>();
+				SearchResultControl resultControl = item.GetComponent<SearchResultControl>();
+				resultControl.Init(item.name);
 				resultsTable.Reposition();
 				mResultList.Add(item);
             }

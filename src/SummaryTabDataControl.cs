@@ -56,15 +56,15 @@ public class SummaryTabDataControl : MonoBehaviour
 				// Rows from the previous element are destroyed first. Without this, every call
 				// would append another full set.
 				CleanUp();
-				foreach(ElementProperty value in properties)
+				foreach(ElementProperty property in properties)
 				{
-					GameObject temp = NGUITools.AddChild(this.draggablePanelTable.gameObject, this.tablePropertyItem);
+					GameObject row = NGUITools.AddChild(this.draggablePanelTable.gameObject, this.tablePropertyItem);
 					// The member name becomes the row label, e.g. ATOMIC_NUMBER shows as "ATOMIC
 					// NUMBER".
-					string propertyName = System.Enum.GetName(typeof(ElementProperty),value).Replace("_", " ");
-					temp.GetComponent<ElementPanelPrefabControl>().SetProperties(propertyName, ChemDB.GetElementPropertyRaw(element, value));
+					string propertyName = System.Enum.GetName(typeof(ElementProperty),property).Replace("_", " ");
+					row.GetComponent<ElementPanelPrefabControl>().SetProperties(propertyName, ChemDB.GetElementPropertyRaw(element, property));
 					// Rows are tracked so the next CleanUp can destroy them.
-					propertyList.Add(temp);
+					propertyList.Add(row);
 				}
 				break;
 			case SummaryElements.CRYSTAL_STRUCTURE:

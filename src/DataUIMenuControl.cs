@@ -36,17 +36,17 @@ public class DataUIMenuControl : MonoBehaviour {
 		}
 	}
 
-	private void OnMenuButtonHover(GameObject go, bool b) {
+	private void OnMenuButtonHover(GameObject go, bool isOver) {
 	}
 
-	public void ActivateButton(string buttonName, bool a) {
+	public void ActivateButton(string buttonName, bool active) {
 
 		foreach(GameObject go in MenuButtons) {
 			if(string.Equals(buttonName, GetButtonName(go.name))) {
 				Debug.Log("WE have a match:  getButtonName: " + GetButtonName(go.name) + " name: " + buttonName);
 				// White marks the active button and black an inactive one, matching the tab
 				// states.
-				if(a) {
+				if(active) {
 					go.GetComponentInChildren<UISprite>().color = Color.white;
 				}
 				else {

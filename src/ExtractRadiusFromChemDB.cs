@@ -5,12 +5,12 @@ public class ExtractRadiusFromChemDB : MonoBehaviour
 	void Start () 
 	{
 		string rings = string.Empty;
-		for (int index = 1; index < 119; index++)
+		for (int index = 1; index <= ChemDB.ElementCount; index++)
 		{
-			var name = ChemDB.GetElementSymbol(index);
-			var radius = ChemDB.GetElementPropertyRaw(name, ElementProperty.VAN_DER_WAALS_RADIUS);
-			var rad = radius.Split(' ');
-			rings += "{\"" + name + "\"," + rad[0].Trim() + "},\n";
+			var symbol = ChemDB.GetElementSymbol(index);
+			var rawRadius = ChemDB.GetElementPropertyRaw(symbol, ElementProperty.VAN_DER_WAALS_RADIUS);
+			var tokens = rawRadius.Split(' ');
+			rings += "{\"" + symbol + "\"," + tokens[0].Trim() + "},\n";
 		}
 
 		Debug.Log (rings);

@@ -184,7 +184,7 @@ public class CompareTabDataControl : MonoBehaviour
 		// Initialize data item list.
 
 		// 1: Make sure all data are in item list, 
-		for (int i = 1; i < 119; i++) 
+		for (int i = 1; i <= ChemDB.ElementCount; i++) 
 		{
 			// Keys run 1..118 and match the atomic number, so later loops can index ItemList and
 			// EpcList by i.
@@ -240,7 +240,7 @@ public class CompareTabDataControl : MonoBehaviour
 
 		// Initialize data item list.
 		// 1: Make sure all data are in item list,
-		for (int i = 1; i < 119; i++) 
+		for (int i = 1; i <= ChemDB.ElementCount; i++) 
 		{
 			string idx = i.ToString() + ".";
 			string s = ChemDB.GetElementSymbol(i).Trim();
@@ -279,31 +279,31 @@ public class CompareTabDataControl : MonoBehaviour
 
 		// 3: Set their names based on the specified sorting order.
 
-		List<KeyValuePair<int, CompareTableItem>> myList = ItemList.ToList(); 
+		List<KeyValuePair<int, CompareTableItem>> sortedItems = ItemList.ToList(); 
 
 		switch (sortOrder)
 		{
 		case SortOrder.INDEX:
 			// Sort order is set only through the GameObject names; the UITable repositions rows by
 			// name.
-			myList.Sort((x, y) => x.Key.CompareTo(y.Key));
+			sortedItems.Sort((x, y) => x.Key.CompareTo(y.Key));
 			break;
 		case SortOrder.HIGH:
 			// HIGH sorts by the numeric dval in descending order and LOW in ascending order; rows
 			// with equal values may change places, since List.Sort is not stable.
-			myList.Sort((x, y) => y.Value.dval.CompareTo(x.Value.dval));
+			sortedItems.Sort((x, y) => y.Value.dval.CompareTo(x.Value.dval));
 			break;
 		case SortOrder.LOW:
-			myList.Sort((x, y) => x.Value.dval.CompareTo(y.Value.dval));
+			sortedItems.Sort((x, y) => x.Value.dval.CompareTo(y.Value.dval));
 			break;
 		}
 		
 		// j starts at 1 so the sorted position becomes the name prefix, e.g. the largest value
 		// under HIGH becomes "0001...".
 		int j = 1;
-		foreach (KeyValuePair<int, CompareTableItem> ls in myList)
+		foreach (KeyValuePair<int, CompareTableItem> entry in sortedItems)
 		{
-			this.EpcList[ls.Key].gameObject.name = this.GetItemPrefix(j) + this.EpcList [ls.Key].GetName();
+			this.EpcList[entry.Key].gameObject.name = this.GetItemPrefix(j) + this.EpcList [entry.Key].GetName();
 			j++;
 		}
 

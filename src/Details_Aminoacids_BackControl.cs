@@ -6,7 +6,7 @@ public class Details_Aminoacids_BackControl : BacksideControl
 	public		CardsControl	cardsControl;
 	public UILabel ionDetails;
 	
-	Dictionary<string,string> lookupPolyatomicDetail;
+	Dictionary<string,string> lookupAminoacidDetail;
 	
 	public Details_Aminoacids_BackControl()
 	{
@@ -60,7 +60,7 @@ public class Details_Aminoacids_BackControl : BacksideControl
 		d.Add("Valine","C{5}H{11}NO{2}");
 		d.Add("Asparagine/Aspartic Acid","C{4}H{8}N{2}O{3} or C{4}H{7}NO{4}");
 		d.Add("Glutamine/Glutamic Acid","C{5}H{10}N{2}O{3} or C{5}H{9}NO{4}");
-		lookupPolyatomicDetail = d;
+		lookupAminoacidDetail = d;
 	}
 	
 	void Awake()
@@ -73,6 +73,6 @@ public class Details_Aminoacids_BackControl : BacksideControl
 		Debug.Log(cardsControl.CurrentElement);
 		string e = cardsControl.CurrentElement;
 		// Every item of the deck is one of the keys above.
-		ionDetails.text = lookupPolyatomicDetail[e];	
+		ionDetails.text = lookupAminoacidDetail[e];	
 	}
 }

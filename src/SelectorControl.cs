@@ -90,10 +90,10 @@ public class SelectorControl : MonoBehaviour {
 		--i;
 		if (i >= 1) {
 			//get element symbol using i
-			string ii = dElementInt[i];
+			string symbol = dElementInt[i];
 			
 			//use element symbol to populate cards
-			Messenger<string>.Broadcast("UpdateFlashCard", ii);
+			Messenger<string>.Broadcast("UpdateFlashCard", symbol);
 		}
 		
 	}
@@ -105,8 +105,8 @@ public class SelectorControl : MonoBehaviour {
 		// Upper bound is fixed at 118 rather than the list size, so a shorter list makes
 		// dElementInt[i] throw on the last card.
 		if (i <= 118) {
-			string ii = dElementInt[i];
-			Messenger<string>.Broadcast("UpdateFlashCard", ii);
+			string symbol = dElementInt[i];
+			Messenger<string>.Broadcast("UpdateFlashCard", symbol);
 		}
 	}
 	

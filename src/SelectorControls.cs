@@ -74,10 +74,10 @@ public class SelectorControls : MonoBehaviour {
 		--i;
 		if (i >= 1) {
 		//get element name using i
-			string ii = dElementIndex[i];
+			string elementName = dElementIndex[i];
 
 		//use element name to populate cards
-			cardsControl.CurrentElement = ii;
+			cardsControl.CurrentElement = elementName;
 		}
 	}
 	
@@ -90,8 +90,8 @@ public class SelectorControls : MonoBehaviour {
 		int i = dElementSymbol[cardsControl.CurrentElement];
 		++i;
 		if (i <= dElementSymbol.Count) {
-			string ii = dElementIndex[i];
-			cardsControl.CurrentElement = ii;
+			string elementName = dElementIndex[i];
+			cardsControl.CurrentElement = elementName;
 		}
 	}
 }

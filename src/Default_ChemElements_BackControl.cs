@@ -40,11 +40,11 @@ public class Default_ChemElements_BackControl : BacksideControl
 		elementLatinName.text = ChemDB.GetElementPropertyRaw(e,ElementProperty.LATIN_NAME);
 		elementTypeColor.color = ChemDB.GetElementColorType(e);
 
-		string oxlstates = ChemDB.GetElementPropertyRaw(e,ElementProperty.OXIDATION_STATES);
+		string oxidationStates = ChemDB.GetElementPropertyRaw(e,ElementProperty.OXIDATION_STATES);
 
 		// The stored states are separated by '|'. Each state is shown on its own line, with a
 		// trailing newline.
-		string[] os = oxlstates.Split("|"[0]);
+		string[] os = oxidationStates.Split("|"[0]);
 		
 		string states = string.Empty;
 		foreach(string s in os)

@@ -32,14 +32,14 @@ public class OxidationStates_ChemElements_BackControl : BacksideControl
 		}
 		else
 		{
-			string s1 = string.Empty;
+			string stateLines = string.Empty;
 			foreach(string s in states)
 			{
 				// One state per line, for example "+2|+3" becomes "+2\n+3\n".
-				s1 += s +"\n";
+				stateLines += s +"\n";
 			}
 			
-			elementOxidationStates.text =  s1;
+			elementOxidationStates.text =  stateLines;
 		}
 	}
 }

@@ -6,10 +6,10 @@ using UnityEngine;
 /// </summary>
 public abstract class Element
 {
-	public Element (string n, int i)
+	public Element (string name, int index)
 	{
-		_name = n;
-		_index = i;
+		_name = name;
+		_index = index;
 	}
 	
 	

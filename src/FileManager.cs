@@ -75,9 +75,9 @@ public class FileManager : MonoBehaviour {
 			// The logged path uses Application.dataPath while the check uses path; the two match
 			// only while path keeps that value.
 			Debug.Log("Checking if " + Application.dataPath + "/" + directory + " exists");
-			bool filepath = Directory.Exists(path + "/" + directory);
+			bool exists = Directory.Exists(path + "/" + directory);
 			
-			if(filepath)
+			if(exists)
 			{
 				Debug.Log("exists");
 				return true;
@@ -259,23 +259,23 @@ public class FileManager : MonoBehaviour {
 	/// </summary>
 	private XmlElement CreateXMLElement (XmlDocument xmlObject, string elementName, string innerValue, string[] attributeList, string[] attributeValues)  {
 		
-		XmlElement playerElement = xmlObject.CreateElement(elementName);
+		XmlElement element = xmlObject.CreateElement(elementName);
 		
 		int counter = 0;
 		// A null innerValue leaves the element empty. string.Empty also gives an empty element.
 		if(innerValue != null)
-			playerElement.InnerText = innerValue;
+			element.InnerText = innerValue;
 		
 		if(attributeList != null)
 		{
 			foreach(string attr in attributeList)
 			{
-				playerElement.SetAttribute(attr, attributeValues[counter]);
+				element.SetAttribute(attr, attributeValues[counter]);
 				counter++;
 			}
 		}
 		
-		return playerElement;
+		return element;
 	}
 	
 	public string BuildXMLData() {

@@ -437,8 +437,6 @@ public class FileManager : MonoBehaviour {
 
 						var testList = xmlDocument.GetElementsByTagName("test");
 
-						var ii = 0;
-						
 						foreach(XmlNode testInfo in testList)
 						{
 							// Each test element needs a question attribute; when it is missing,
@@ -464,7 +462,6 @@ public class FileManager : MonoBehaviour {
 
 							// Add new item into our dictionary
 							dictionary.Add(question, newItem);
-							ii++;
 							
 						}
 					
@@ -501,8 +498,6 @@ public class FileManager : MonoBehaviour {
 				
 				var testList = xmlDocument.GetElementsByTagName("test");
 				
-				var ii = 0;
-				
 				foreach(XmlNode testInfo in testList)
 				{
 					var question = testInfo.Attributes["question"].Value;
@@ -522,7 +517,6 @@ public class FileManager : MonoBehaviour {
 
 					// Add new item into our dictionary
 					dictionary.Add(question, newItem);
-					ii++;
 					
 				}
 				
@@ -553,8 +547,6 @@ public class FileManager : MonoBehaviour {
 						
 						var testList = xmlDocument.GetElementsByTagName("test");
 						
-						var ii = 0;
-						
 						foreach(XmlNode testInfo in testList)
 						{
 							var question = testInfo.Attributes["question"].Value;
@@ -573,7 +565,6 @@ public class FileManager : MonoBehaviour {
 							
 							// Add new item into our dictionary
 							dictionary.Add(question, newItem);
-							ii++;
 							
 						}
 						

@@ -39,14 +39,14 @@ public class HorizontalTimerControl : MonoBehaviour {
 	/// <summary>
 	/// A running timer is cleared first, so the same handler pair is never subscribed twice.
 	/// </summary>
-	public void Init(int duration, Action onFinished, float progress, Action<float> onProgressReport){
+	public void Init(int duration, Action onFinished, float progressStep, Action<float> onProgressReport){
         if (started)
         {
             CleanUp(onFinished, onProgressReport);
         }
         OnFinished += onFinished;
         OnProgressReport += onProgressReport;
-        StartCoroutine(StartTimer(duration,progress));
+        StartCoroutine(StartTimer(duration,progressStep));
 	}
 	public void CleanUp(Action onFinished, Action<float> onProgressReport){
         OnFinished -= onFinished;
@@ -55,7 +55,7 @@ public class HorizontalTimerControl : MonoBehaviour {
         this.StopAllCoroutines();
         started = false;
 	}
-    private IEnumerator StartTimer(int duration, float progress){
+    private IEnumerator StartTimer(int duration, float progressStep){
         started = true;
         int i = 1;
         float startTime = Time.time;
@@ -67,9 +67,9 @@ public class HorizontalTimerControl : MonoBehaviour {
             // above zero at the start.
             Vector3 vec = new Vector3((683f/duration)*elapsedTime+0.001f,65f,1);
             timerSprite.transform.localScale = vec;
-            // With progress 0.5, reports come after 0.5, 1.0, 1.5 s and so on, at most once per
+            // With progressStep 0.5, reports come after 0.5, 1.0, 1.5 s and so on, at most once per
             // frame. Each report passes elapsed seconds.
-            if(elapsedTime>progress*i){
+            if(elapsedTime>progressStep*i){
                 if(OnProgressReport!=null){
                     OnProgressReport(elapsedTime);
                     i++;

@@ -30,10 +30,10 @@ public class TimerControl : MonoBehaviour {
 	/// Each call adds the handlers and starts another coroutine. Call CleanUp first to stop one
 	/// that is running.
 	/// </summary>
-	public void Init(int duration, Action onFinished, float progress, Action<float> onReportProgress){
+	public void Init(int duration, Action onFinished, float progressStep, Action<float> onReportProgress){
 		OnFinished += onFinished;
 		OnReportProgress += onReportProgress;
-		StartCoroutine(StartTimer(duration, progress));
+		StartCoroutine(StartTimer(duration, progressStep));
 	}
 	
 	public void CleanUp(Action onFinished, Action<float> onReportProgress){
@@ -44,18 +44,18 @@ public class TimerControl : MonoBehaviour {
 	}
 	
 	
-	IEnumerator StartTimer(int duration, float progress){
+	IEnumerator StartTimer(int duration, float progressStep){
 		int i = 1;
 		float startTime = Time.time;
 		float elapsedTime = Time.time-startTime;
 		while(elapsedTime < duration){
 			elapsedTime = Time.time-startTime;
 			timerProgress.fillAmount= (1f/duration)*elapsedTime;
-			if(elapsedTime>progress*i){
+			if(elapsedTime>progressStep*i){
 				if(OnReportProgress!=null){
-					// Reports a fraction of the duration; with progress 0.5 and duration 60, the
+					// Reports a fraction of the duration; with progressStep 0.5 and duration 60, the
 					// first report is about 0.0083.
-					OnReportProgress(progress*i/duration);
+					OnReportProgress(progressStep*i/duration);
 					i++;
 				}
 			}

@@ -41,7 +41,7 @@ public class QuizControl : MonoBehaviour
 	public string currentCorrectAnswer;
 	private Dictionary <string, TestItem> TestItems = new Dictionary<string, TestItem> ();
 	private SKStateMachine<QuizControl> _machine;
-	private List<QuizItemControl> QICList = new List<QuizItemControl>();
+	private List<QuizItemControl> quizItemControls = new List<QuizItemControl>();
 	private System.Random rng = new System.Random ();
 	public UITable QuizItemTable;
 	public UIDraggablePanel QuizTableDraggablePanel;
@@ -251,9 +251,9 @@ public class QuizControl : MonoBehaviour
 	/// </summary>
 	IEnumerator CreateTestCoroutine ()
 	{
-		if (QICList.Count > 0)
+		if (quizItemControls.Count > 0)
 		{
-			QICList.Clear ();
+			quizItemControls.Clear ();
 		}
 		QuizItemTable.Reposition ();
 		List < TestItem > Questions = TestItems.Where (kvp => kvp.Value.IsUsed == false).Select (kvp => kvp.Value).ToList ();
@@ -261,34 +261,34 @@ public class QuizControl : MonoBehaviour
 		for (int i=0; i<questionCount; i++)
 		{
 			int qIndex = NGUITools.RandomRange (0, TestItems.Count - 1);
-			string q = Questions [qIndex].Question;
-			string[] a = (string[])Questions [qIndex].Answer.Clone ();
-			rng.Shuffle (a);
+			string question = Questions [qIndex].Question;
+			string[] answers = (string[])Questions [qIndex].Answer.Clone ();
+			rng.Shuffle (answers);
 
 			// Create Question
-			GameObject QI = NGUITools.AddChild (QuizItemTable.gameObject, this.QuizItem);
-			QICList.Add (QI.GetComponent <QuizItemControl> ());
-			QuizItemControl QIC = QI.GetComponent <QuizItemControl> ();
-			QIC.SetQuestionTest ((i+1).ToString()+". " + q);
-			QIC.QuestionItemTable.Reposition ();
+			GameObject quizItemGO = NGUITools.AddChild (QuizItemTable.gameObject, this.QuizItem);
+			quizItemControls.Add (quizItemGO.GetComponent <QuizItemControl> ());
+			QuizItemControl quizItemControl = quizItemGO.GetComponent <QuizItemControl> ();
+			quizItemControl.SetQuestionTest ((i+1).ToString()+". " + question);
+			quizItemControl.QuestionItemTable.Reposition ();
 
 			// Create Answers
-			foreach (string s in a)
+			foreach (string s in answers)
 			{
-				GameObject A = QIC.AttachAnswer(AnswerItem);
-				UILabel l = A.GetComponentInChildren<UILabel> ();
-				l.text = s;
-				UIEventListener.Get (l.gameObject).onClick += OnLabelClick;
-				NGUITools.AddWidgetCollider (l.gameObject);
+				GameObject answerItemGO = quizItemControl.AttachAnswer(AnswerItem);
+				UILabel answerLabel = answerItemGO.GetComponentInChildren<UILabel> ();
+				answerLabel.text = s;
+				UIEventListener.Get (answerLabel.gameObject).onClick += OnLabelClick;
+				NGUITools.AddWidgetCollider (answerLabel.gameObject);
 				// Rooting each checkbox at its own question's answer table makes the answers of
 				// one question a radio group.
-				A.GetComponentInChildren<UICheckbox> ().radioButtonRoot = A.transform.parent;
-				QIC.AnswerItemsTable.Reposition ();
+				answerItemGO.GetComponentInChildren<UICheckbox> ().radioButtonRoot = answerItemGO.transform.parent;
+				quizItemControl.AnswerItemsTable.Reposition ();
 			}
 
 			// Attach Separator
-			GameObject S = QIC.AttachSeparator (SeparatorItem);
-			QIC.AnswerItemsTable.Reposition ();
+			quizItemControl.AttachSeparator (SeparatorItem);
+			quizItemControl.AnswerItemsTable.Reposition ();
 			QuizItemTable.Reposition ();
 			QuizTableDraggablePanel.ResetPosition ();
 			if (i == questionCount -2)
@@ -307,17 +307,17 @@ public class QuizControl : MonoBehaviour
 	/// </summary>
 	void CleanUp ()
 	{
-		foreach (QuizItemControl i in QICList)
+		foreach (QuizItemControl itemControl in quizItemControls)
 		{
-			UILabel[] _labels = i.AnswerItemsTable.gameObject.GetComponentsInChildren <UILabel> ();
-			foreach (UILabel l in _labels)
+			UILabel[] labels = itemControl.AnswerItemsTable.gameObject.GetComponentsInChildren <UILabel> ();
+			foreach (UILabel l in labels)
 			{
 				UIEventListener.Get (l.gameObject).onClick -= OnLabelClick;
 			}
 		}
-		QICList.Clear ();
-		Transform[] QIChildren = QuizItemTable.GetComponentsInChildren <Transform> ();
-		foreach (Transform t in QIChildren)
+		quizItemControls.Clear ();
+		Transform[] tableTransforms = QuizItemTable.GetComponentsInChildren <Transform> ();
+		foreach (Transform t in tableTransforms)
 		{
 			if (t.name != "QuizItemsTable")
 			{
@@ -340,27 +340,27 @@ public class QuizControl : MonoBehaviour
 			prefixes.Add (p.ToString() + (a*p).ToString()+"$");
 			a++;
 		}
-		int au = 0;
+		int answerIndex = 0;
 		
 		foreach (string ans in answers)
 		{
 			GameObject qGO = NGUITools.AddChild (answersTable.gameObject, answerPrefab);
 			qGO.GetComponent <QuizQuestion> ().question = question;
-			if (au == 0)
+			if (answerIndex == 0)
 			{
-				qGO.name = prefixes[au]+ "correct";
+				qGO.name = prefixes[answerIndex]+ "correct";
 				currentCorrectAnswer = ans;
 			}
 			else
 			{
-				qGO.name = prefixes[au]+ "wrong";
+				qGO.name = prefixes[answerIndex]+ "wrong";
 			}
 			UILabel l = qGO.GetComponentInChildren <UILabel> ();
 			UIEventListener.Get (l.gameObject).onClick += OnLabelClick;
 			l.text = ans;
 			NGUITools.AddWidgetCollider (l.gameObject);
 			qGO.GetComponentInChildren <UICheckbox> ().radioButtonRoot = answersTable.transform;
-			au++;
+			answerIndex++;
 			answersTable.Reposition ();
 		}
 	}
@@ -421,8 +421,7 @@ public class QuizControl : MonoBehaviour
 
 	void OnWarningClose ()
 	{
-		Vector3 _pos = new Vector3 (342f, -200f, 0f);
-		WarningDialog.transform.localPosition = _pos;
+		WarningDialog.transform.localPosition = new Vector3 (342f, -200f, 0f);
 	}
 	void CleanUpTimer ()
 	{

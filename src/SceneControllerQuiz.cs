@@ -103,10 +103,10 @@ public class SceneControllerQuiz : Controller
 	void OnSelectionDialogButtonClick(GameObject go){
 		CleanUp();
 		// A button name carries the topic after a '$'; for example, "X$Periodic Table" gives
-		// "Periodic Table". A name without '$' throws at go_name[1]. An unmatched topic leaves
+		// "Periodic Table". A name without '$' throws at nameParts[1]. An unmatched topic leaves
 		// quiz as it was, and the options state is still entered.
-		string[] go_name = go.name.Split("$"[0]);		
-		switch(go_name[1]){
+		string[] nameParts = go.name.Split("$"[0]);		
+		switch(nameParts[1]){
 		case "Chemical Elements":
 			quiz = new ListTypeQuiz("Chemical Elements", ChemicalElementsQuizData.text, QuestionCount);
 			break;
@@ -175,28 +175,28 @@ public class SceneControllerQuiz : Controller
 	/// </summary>
 	private IEnumerator CreateTestCoroutine(){
 			QuizItemTable.Reposition();
-			List<QuizItem> testItem = quiz.quizItems.Select(kvp=>kvp.Value).ToList();
-			Debug.Log("testItem.count: "+testItem.Count);
-			if(testItem.Count > 0){
+			List<QuizItem> items = quiz.quizItems.Select(kvp=>kvp.Value).ToList();
+			Debug.Log("testItem.count: "+items.Count);
+			if(items.Count > 0){
 			for(int i=0; i< quiz.QuestionsCount;i++){
 					// NGUITools.RandomRange includes both ends, so this covers every index from 0
 					// to Count-1.
-					int qIndex = NGUITools.RandomRange(0,testItem.Count-1);
-					string q = testItem[qIndex].Question;
-					string ca = testItem[qIndex].CorrectAnswer;
-					string[] arrA = testItem[qIndex].Answers;
-					quiz.Shuffle(arrA);
+					int qIndex = NGUITools.RandomRange(0,items.Count-1);
+					string question = items[qIndex].Question;
+					string correctAnswer = items[qIndex].CorrectAnswer;
+					string[] answers = items[qIndex].Answers;
+					quiz.Shuffle(answers);
 
 					// Create a Test Item
 					GameObject QuizItemGO = NGUITools.AddChild(QuizItemTable.gameObject,quizItemPrefab);
 					QuizItemGO.transform.SetZ(-2f);
                     QuizItemControls.Add(QuizItemGO.GetComponent<QuizItemControl>());
 					QuizItemControl qic = QuizItemGO.GetComponent<QuizItemControl>();
-					qic.SetQuestionTest((i+1).ToString()+". "+q);
-					qic.SetCorrectAnswer(ca);
+					qic.SetQuestionTest((i+1).ToString()+". "+question);
+					qic.SetCorrectAnswer(correctAnswer);
 
 					qic.QuestionItemTable.Reposition();
-					foreach(string s in arrA){
+					foreach(string s in answers){
 						GameObject answerItemGO = qic.AttachAnswer(answerItem);
 						UILabel answerLabel = answerItemGO.GetComponentInChildren<UILabel>();
 						answerLabel.text = s;// Set answer label text
@@ -206,7 +206,7 @@ public class SceneControllerQuiz : Controller
 						answerItemGO.GetComponentInChildren<UICheckbox>().radioButtonRoot = answerItemGO.transform.parent;
 						qic.AnswerItemsTable.Reposition();
 					}
-					GameObject separatorItemGO = qic.AttachSeparator(separatorItem);
+					qic.AttachSeparator(separatorItem);
 					qic.AnswerItemsTable.Reposition();
 					QuizItemTable.Reposition();
 					QuizTableDraggablePanel.ResetPosition();
@@ -273,12 +273,12 @@ public class SceneControllerQuiz : Controller
 	/// This adds to Score, and only CleanUp resets it.
 	/// </summary>
 	public void CheckScore(){
-		QuizItemControl[] qic = QuizItemTable.GetComponentsInChildren<QuizItemControl>();
-		foreach (QuizItemControl q in qic) {
-			UICheckbox[] allAnswerCBs = q.GetComponentsInChildren<UICheckbox>();
+		QuizItemControl[] itemControls = QuizItemTable.GetComponentsInChildren<QuizItemControl>();
+		foreach (QuizItemControl itemControl in itemControls) {
+			UICheckbox[] allAnswerCBs = itemControl.GetComponentsInChildren<UICheckbox>();
 			UICheckbox answerCB = allAnswerCBs.FirstOrDefault(c=>c.isChecked);
 			if(answerCB){
-				if(answerCB.transform.parent.GetComponentInChildren<UILabel>().text == q.CorrectAnswer){
+				if(answerCB.transform.parent.GetComponentInChildren<UILabel>().text == itemControl.CorrectAnswer){
 					this.Score++;
 				}
 }
@@ -290,8 +290,8 @@ public class SceneControllerQuiz : Controller
 	/// least QuestionsCount boxes are checked.
 	/// </summary>
 	public bool CalculateScore(){
-		UICheckbox[] ansCB = QuizItemTable.GetComponentsInChildren<UICheckbox>();
-		if(ansCB.Count(c=>c.isChecked) < quiz.QuestionsCount){
+		UICheckbox[] checkboxes = QuizItemTable.GetComponentsInChildren<UICheckbox>();
+		if(checkboxes.Count(c=>c.isChecked) < quiz.QuestionsCount){
 			Debug.Log("Not all questions are answered!");
 			return false;
 		}
@@ -334,7 +334,7 @@ public class SceneControllerQuiz : Controller
 	}
 	public void UpdateResults(){
 		// The double cast avoids integer division; 7 correct out of 10 gives 70.
-		resultsControl.UpdateScore(this.Score.ToString()+" [ "+ChemDB.Format("S3",(double)this.Score/this.QuestionCount*100).ToString()+" %]", this.Level+"\nQuestions: "+QuestionCount.ToString(), quizTime.ToString(), quiz.Name);
+		resultsControl.UpdateScore(this.Score.ToString()+" [ "+ChemDB.Format("S3",(double)this.Score/this.QuestionCount*100)+" %]", this.Level+"\nQuestions: "+QuestionCount.ToString(), quizTime.ToString(), quiz.Name);
 	}
 	private void WindowCountdownTimer(){
 		this.StartCoroutine(WindowTimer());

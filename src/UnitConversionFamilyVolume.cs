@@ -15,19 +15,19 @@ public class UnitConversionFamilyVolume : UnitConversionFamily
         units = new Dictionary<string, UnitData>();
         FamilyName = ta.name;
 
-        var tmp = ta.text.Split('\n');
-        foreach (var item in tmp)
+        var lines = ta.text.Split('\n');
+        foreach (var line in lines)
         {
-            var tmp2 = item.Split('|');
+            var values = line.Split('|');
             // Blank or short lines, such as a trailing newline, are skipped.
-            if (tmp2.Length < 3)
+            if (values.Length < 3)
             {
                 continue;
             }
 
             var unitConversion = 0.0;
             // An unparseable factor becomes 0, so converting from that unit divides by zero.
-            if (!double.TryParse(tmp2[2], NumberStyles.Float, CultureInfo.InvariantCulture, out unitConversion))
+            if (!double.TryParse(values[2], NumberStyles.Float, CultureInfo.InvariantCulture, out unitConversion))
             {
                 unitConversion = 0.0;
             }
@@ -35,12 +35,12 @@ public class UnitConversionFamilyVolume : UnitConversionFamily
             // The unit with factor exactly 1 is the default; with several, the last read wins.
             if (unitConversion == 1.0)
             {
-                DefaultUnit = tmp2[0];
+                DefaultUnit = values[0];
             }
 
             // A duplicate symbol throws and stops the load.
-            units.Add(tmp2[0], new UnitData() { UnitSymbol = tmp2[0], UnitName = tmp2[1], UnitConversion = unitConversion });
-            Debug.Log(tmp2[0] + " " + tmp2[1] + " " + tmp2[2]);
+            units.Add(values[0], new UnitData() { UnitSymbol = values[0], UnitName = values[1], UnitConversion = unitConversion });
+            Debug.Log(values[0] + " " + values[1] + " " + values[2]);
         }
 
     }

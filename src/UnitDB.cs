@@ -60,10 +60,10 @@ public class UnitDB : MonoBehaviour {
     {
         // Each line must be "symbol|description"; a line without "|" is skipped, and a repeated
         // symbol makes Add throw.
-        string[] units = UnitDatabaseTextAsset.text.Split("\n"[0]);
-        foreach (string unit in units)
+        string[] lines = UnitDatabaseTextAsset.text.Split("\n"[0]);
+        foreach (string line in lines)
         {
-            string[] data = unit.Split("|"[0]);
+            string[] data = line.Split("|"[0]);
             if (data.Length < 2) continue;
             unitDB.Add(data[0], data[1]);
         }

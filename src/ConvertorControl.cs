@@ -293,14 +293,14 @@ public class ConvertorControl : MonoBehaviour {
 	/// </summary>
 	public string GetUnitName(string unit)
 	{
-		string defUnitName = string.Empty;
+		string unitName = string.Empty;
 		
 		if(unitConversionFamily.units.ContainsKey(unit))
 		{
-			defUnitName = unitConversionFamily.units[unit].UnitName;
+			unitName = unitConversionFamily.units[unit].UnitName;
 		}
 		
-		return defUnitName;
+		return unitName;
 	}
 
     private void OnMenuButtonClick(GameObject go)

@@ -73,8 +73,8 @@ public class PanelControl : MonoBehaviour {
         string[] unitNames = conversionControlService.GetUnitNames();
         for (int i = 0; i < unitSymbols.Length; i++)
         {
-            GameObject Item = NGUITools.AddChild(ItemContainer, UnitItemPrefab);
-            PanelUnitControl item = Item.GetComponent<PanelUnitControl>();
+            GameObject itemObject = NGUITools.AddChild(ItemContainer, UnitItemPrefab);
+            PanelUnitControl item = itemObject.GetComponent<PanelUnitControl>();
 
             // Every row starts with "0.0" and is filled by the OnUpdate call below.
             item.Init(unitSymbols[i],unitNames[i].ToLower() + ", " + unitSymbols[i], "0.0");

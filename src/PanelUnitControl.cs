@@ -66,11 +66,11 @@ public class PanelUnitControl : MonoBehaviour
         }
     }
 
-    public void Init(string u, string n, string v)
+    public void Init(string unitSymbol, string label, string value)
     {
-        unit = u;
-        unitName.text = n;
-        unitValue.text = v;
+        unit = unitSymbol;
+        unitName.text = label;
+        unitValue.text = value;
     }
 
     public string GetUnitName()

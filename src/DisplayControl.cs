@@ -23,7 +23,7 @@ public class DisplayControl : MonoBehaviour {
     public TweenScale ts;
     private bool isUnitSelectionPanelVisibile = false;
 
-	public delegate void onChange(string v, string t);
+	public delegate void onChange(string value, string unit);
 	/// <summary>
 	/// These events are static, so every subscriber hears every DisplayControl instance.
 	/// </summary>
@@ -179,10 +179,10 @@ public class DisplayControl : MonoBehaviour {
         double fromValue;
         // When parsing fails the value is 0, so a text like "5." still converts as 5.
         double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out fromValue);
-        double tempToValue = conversionControlService.Convert(fromValue, fromUnit, toUnit);
+        double toValue = conversionControlService.Convert(fromValue, fromUnit, toUnit);
         // The result is cast to float before formatting, so a double's extra precision is lost on
         // display.
-        ToDisplayValue = ((float)tempToValue).ToString();
+        ToDisplayValue = ((float)toValue).ToString();
 	}
 
     public void OnFromUnitSelectionChange(string selection)

@@ -17,9 +17,9 @@ public class UnitSelectionTriggerControl : MonoBehaviour {
 	
 	}
 	
-    public void SetUnit(string u)
+    public void SetUnit(string unitText)
     {
-        unit.text = u;
+        unit.text = unitText;
     }
 
     /// <summary>

@@ -20,7 +20,6 @@ public class ConvertorMenuDialog : MonoBehaviour {
 
         // Runs every frame so the sprite's Y scale follows the menu's height, which is twice the
         // extent of its relative bounds.
-        Bounds relativeWidgetBoundsTemp = NGUIMath.CalculateRelativeWidgetBounds(transform);
-        b.transform.SetScaleY(relativeWidgetBoundsTemp.extents.y*2);
+        b.transform.SetScaleY(NGUIMath.CalculateRelativeWidgetBounds(transform).extents.y*2);
     }
 }

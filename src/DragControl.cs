@@ -64,8 +64,8 @@ public class DragControl : MonoBehaviour, ITouch
 			{
 				//create a second object for physical attaching
 				GameObject go = new GameObject("Rigidbody dragger");
-				Rigidbody body = go.AddComponent<Rigidbody>() as Rigidbody;
-				springJoint = go.AddComponent<SpringJoint>() as SpringJoint;
+				Rigidbody body = go.AddComponent<Rigidbody>();
+				springJoint = go.AddComponent<SpringJoint>();
 				// The dragger is moved only by setting its position. The spring then pulls the
 				// connected body after it.
 				body.isKinematic = true; //powoduje że body nie jest ruszane przez siły, świata fizycznego

@@ -13,9 +13,9 @@ public class HoverGUILabel : HoverGUI
 		// base.Start runs first so uiCamera is set before SetWidgetPosition uses it.
 		base.Start();
 		
-		panel = GetComponentInChildren<UIPanel>() as UIPanel;
-		label = GetComponentInChildren<UILabel>() as UILabel;
-		sprite = GetComponentInChildren<UISprite>() as UISprite;
+		panel = GetComponentInChildren<UIPanel>();
+		label = GetComponentInChildren<UILabel>();
+		sprite = GetComponentInChildren<UISprite>();
 		
 		widgets.Add(label);
 		widgets.Add(sprite);

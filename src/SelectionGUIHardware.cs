@@ -11,7 +11,7 @@ public class SelectionGUIHardware : SelectionGUI
 	{
 		base.Start();
 
-		panel = GetComponentInChildren<UIPanel>() as UIPanel;
+		panel = GetComponentInChildren<UIPanel>();
 	}
 	
     //Ustawia pozycję GUI i dane etykiet

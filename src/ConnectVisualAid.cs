@@ -37,7 +37,7 @@ public class ConnectVisualAid : IConnectVisualAid
     /// Maps each line to the connection point it starts at, so that point can be re-read each
     /// frame.
     /// </summary>
-    Dictionary<VectorLine, Transform> Position = new Dictionary<VectorLine, Transform>();
+    Dictionary<VectorLine, Transform> lineConnectionPoints = new Dictionary<VectorLine, Transform>();
     
     private EquipmentComponent currentEquipmentComponent;
 
@@ -124,7 +124,7 @@ public class ConnectVisualAid : IConnectVisualAid
 								// Get a line
 								VectorLine line = new VectorLine (ec.name + " line", new Vector3[] {componentConnection.connectionPoint.transform.position, currentEquipmentComponent.transform.position}, GetLineMaterial(allowed), lineWidth); 
 								VisualGuideLines.Add(line);	
-								Position.Add(line, componentConnection.connectionPoint);
+								lineConnectionPoints.Add(line, componentConnection.connectionPoint);
 								
 							}
 							else // connection occupied
@@ -133,7 +133,7 @@ public class ConnectVisualAid : IConnectVisualAid
 								// material.
 								VectorLine line = new VectorLine (ec.name + " line", new Vector3[] {componentConnection.connectionPoint.transform.position, currentEquipmentComponent.transform.position}, notAllowedConnectionMaterial, lineWidth); 
 								VisualGuideLines.Add(line);	
-								Position.Add(line, componentConnection.connectionPoint);
+								lineConnectionPoints.Add(line, componentConnection.connectionPoint);
 							}
                         }
                     }//Connections
@@ -159,21 +159,21 @@ public class ConnectVisualAid : IConnectVisualAid
 
 
 
-				// if Position has the exact same transform.position, lines are constant				
+				// if lineConnectionPoints has the exact same transform.position, lines are constant				
 				if(VisualGuideLines.Count > 0) 
 				{
 						
 					foreach (VectorLine line in VisualGuideLines) 
 						
 					{
-						Vector3 p1Target = Position[line].transform.position;
+						Vector3 p1Target = lineConnectionPoints[line].transform.position;
 
 						line.points3[0].Set(p1Target.x, p1Target.y, p1Target.z);
 
 						// The line ends 90% of the way toward the dragged piece, so it stops
 						// short. With A=(0,0,0) and B=(10,0,0) the end is at (9,0,0).
-						Vector3 change = LerpByPercent(p1Target, currentEquipmentComponent.transform.position, 0.9f);
-						line.points3[1].Set(change.x, change.y, change.z);
+						Vector3 lineEnd = LerpByPercent(p1Target, currentEquipmentComponent.transform.position, 0.9f);
+						line.points3[1].Set(lineEnd.x, lineEnd.y, lineEnd.z);
 
 						line.Draw3D();
 
@@ -213,7 +213,7 @@ public class ConnectVisualAid : IConnectVisualAid
 
         // clearout line list
         VisualGuideLines.Clear();
-        Position.Clear();
+        lineConnectionPoints.Clear();
         toInit = true;
     }
 
@@ -231,9 +231,9 @@ public class ConnectVisualAid : IConnectVisualAid
     }
 
 
-	public void MarkerInit(GameObject m, GameObject mContainer)
+	public void MarkerInit(GameObject marker, GameObject mContainer)
 	{
-		markerPrefab = m;
+		markerPrefab = marker;
 		markerContainer = mContainer;
 
 
@@ -244,8 +244,7 @@ public class ConnectVisualAid : IConnectVisualAid
 	/// </summary>
 	private Vector3 LerpByPercent(Vector3 A, Vector3 B, float x)
 	{
-		Vector3 result = (x*(B-A))+A;
-		return result;
+		return (x*(B-A))+A;
 	}
 
 }// end class

@@ -338,18 +338,18 @@ public class EquipmentComponent : MonoBehaviour {
     /// Matches by object name, not by type as ConnectIfAllowed does. The last match wins, and if
     /// nothing matches it falls back to the grabbed piece's own transform.
     /// </summary>
-    private Transform GetAttachmentPoint (EquipmentComponent equipmentComponent, EquipmentComponent equipment) {
-        Transform attachmentPoint = equipment.transform;
+    private Transform GetAttachmentPoint (EquipmentComponent parentEquipment, EquipmentComponent grabbedEquipment) {
+        Transform attachmentPoint = grabbedEquipment.transform;
 
-        // Debug, look for the local equipment components attachments, for eqCom (equipmentComponent)
-        foreach (ComponentAttachment ca in equipment.attachments) {
+        // Debug, look for the local equipment components attachments, for eqCom (parentEquipment)
+        foreach (ComponentAttachment ca in grabbedEquipment.attachments) {
             // Check type of attachment
             Debug.Log("ca.name: " + ca.attachmentPoint.name);
 
             EquipmentComponent[] eqTypes = ca.GetAllowedAttachmentTypes();
             foreach (EquipmentComponent eqType in eqTypes) {
                 Debug.Log("e.name: " + eqType.name);
-                if (eqType.name == equipmentComponent.name) {
+                if (eqType.name == parentEquipment.name) {
                     attachmentPoint = ca.attachmentPoint;
                 }
             }

@@ -366,12 +366,10 @@ public class EquipmentComponent : MonoBehaviour {
     public virtual void Move(Vector2 delta) {
 
         if (!dragConstraintWhenAttachedX) {
-            float x = transform.position.x;
-            transform.SetX(x += (delta.x * 0.01f));
+            transform.SetX(transform.position.x + (delta.x * 0.01f));
         }
         if (!dragConstraintWhenAttachedY) {
-            float y = transform.position.y;
-            transform.SetY(y += (delta.y * 0.01f));
+            transform.SetY(transform.position.y + (delta.y * 0.01f));
         }
     }
 

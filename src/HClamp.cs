@@ -19,20 +19,20 @@ public class HClamp : HardwareComponent
     /// Takes position from the attachment point but height from hitPoint, then parents the clamp
     /// and marks the connection occupied so later guides draw it as not allowed.
     /// </summary>
-    public override void Attach (EquipmentComponent parent, ComponentConnection cc, Transform AttachmentPoint, Transform attachment, Transform attachmentPosition, Vector3 hitPoint)
+    public override void Attach (EquipmentComponent parent, ComponentConnection cc, Transform parentAttachPoint, Transform attachment, Transform childAttachPoint, Vector3 hitPoint)
     {
         ParentEquipmentComponent = parent;
 
         attachment.GetComponent<Rigidbody>().isKinematic = true;
-        attachment.transform.position = AttachmentPoint.transform.position;
+        attachment.transform.position = parentAttachPoint.transform.position;
         attachment.SetY(hitPoint.y);
         
 
-        // set attachment to AttachmentPoint!
-        attachment.rotation = AttachmentPoint.rotation;
+        // set attachment to parentAttachPoint!
+        attachment.rotation = parentAttachPoint.rotation;
 
         // attach attachment to parent attachment point
-        attachment.parent = AttachmentPoint;
+        attachment.parent = parentAttachPoint;
         
         // Update parent clamp component connection component
         currentConnection = cc;

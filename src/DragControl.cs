@@ -183,7 +183,7 @@ public class DragControl : MonoBehaviour, ITouch
 				}	
 			}
 			
-			private void DragObject(Vector3 mousePos, float distance) //drag, gdy nie attached
+			private void DragObject(Vector3 mousePos, float hitDistance) //drag, gdy nie attached
 			{
 				Ray ray = Camera.main.ScreenPointToRay(mousePos);
 				
@@ -196,11 +196,11 @@ public class DragControl : MonoBehaviour, ITouch
 					grabbedEquipmentComponent.rigidbody.isKinematic = true;
 				
 					//Pozycja grabbedObject ustawiona na  pozycję kamery przesuniętej o distance w kierunku point
-					GrabbedObject.transform.position = ray.GetPoint(distance);
+					GrabbedObject.transform.position = ray.GetPoint(hitDistance);
 					break;
 				
 				case DraggingType.PHYSICS:
-					springJoint.transform.position = ray.GetPoint(distance);
+					springJoint.transform.position = ray.GetPoint(hitDistance);
 					break;
 				}
 				

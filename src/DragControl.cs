@@ -64,8 +64,8 @@ public class DragControl : MonoBehaviour, ITouch
 			{
 				//create a second object for physical attaching
 				GameObject go = new GameObject("Rigidbody dragger");
-				Rigidbody body = go.AddComponent<Rigidbody>() as Rigidbody;
-				springJoint = go.AddComponent<SpringJoint>() as SpringJoint;
+				Rigidbody body = go.AddComponent<Rigidbody>();
+				springJoint = go.AddComponent<SpringJoint>();
 				// The dragger is moved only by setting its position. The spring then pulls the
 				// connected body after it.
 				body.isKinematic = true; //powoduje że body nie jest ruszane przez siły, świata fizycznego
@@ -183,7 +183,7 @@ public class DragControl : MonoBehaviour, ITouch
 				}	
 			}
 			
-			private void DragObject(Vector3 mousePos, float distance) //drag, gdy nie attached
+			private void DragObject(Vector3 mousePos, float hitDistance) //drag, gdy nie attached
 			{
 				Ray ray = Camera.main.ScreenPointToRay(mousePos);
 				
@@ -196,11 +196,11 @@ public class DragControl : MonoBehaviour, ITouch
 					grabbedEquipmentComponent.rigidbody.isKinematic = true;
 				
 					//Pozycja grabbedObject ustawiona na  pozycję kamery przesuniętej o distance w kierunku point
-					GrabbedObject.transform.position = ray.GetPoint(distance);
+					GrabbedObject.transform.position = ray.GetPoint(hitDistance);
 					break;
 				
 				case DraggingType.PHYSICS:
-					springJoint.transform.position = ray.GetPoint(distance);
+					springJoint.transform.position = ray.GetPoint(hitDistance);
 					break;
 				}
 				

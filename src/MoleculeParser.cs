@@ -46,14 +46,14 @@ public class MoleculeParser : Singleton<MoleculeParser>
 				else if (atomIndex <= numberOfAtoms + numberOfBonds)
 				{
 					int id = int.Parse(line.Substring(0, 3));
-					int r1 = int.Parse(line.Substring(3, 3));
-					int r2 = int.Parse(line.Substring(6, 3));
+					int connectedId = int.Parse(line.Substring(3, 3));
+					int bondType = int.Parse(line.Substring(6, 3));
 
 					for (int index = 0; index < atoms.Count; index++)
 					{
 						if (atoms[index].ID == id)
 						{
-							atoms[index].ConnectToID(r1, r2);
+							atoms[index].ConnectToID(connectedId, bondType);
 						}
 					}
 

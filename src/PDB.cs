@@ -73,7 +73,7 @@ public class PDB : MonoBehaviour
 					string yc = line.Substring (38, 8);
 					string zc = line.Substring (46, 8);
 					
-					string _atomType = line.Substring (12, 4).Trim ();
+					string atomName = line.Substring (12, 4).Trim ();
 					string tempFC = null;
 
 					// The temperature factor is optional; it is read only when the line reaches
@@ -82,32 +82,32 @@ public class PDB : MonoBehaviour
 						tempFC = line.Substring (60, 6);
 					}
 					  
-					int _atomType_number;
+					int leadingDigit;
 					// Atom names such as "1HB" begin with a digit, so the element letter is then
 					// the second character.
-					bool success = int.TryParse (_atomType [0].ToString (), out _atomType_number);					
+					bool startsWithDigit = int.TryParse (atomName [0].ToString (), out leadingDigit);					
 
-					string atomType_endres;
+					string element;
 
-					if (success) {
-						atomType_endres = _atomType [1].ToString ();
+					if (startsWithDigit) {
+						element = atomName [1].ToString ();
 					} else {
-						atomType_endres = _atomType [0].ToString ();
+						element = atomName [0].ToString ();
 					}
 					string resName = line.Substring (17, 3);
 					// x is negated, which mirrors the model along x.
-					float _xc = -(float.Parse (xc, CultureInfo.InvariantCulture));
-					float _yc = float.Parse (yc, CultureInfo.InvariantCulture);
-					float _zc = float.Parse (zc, CultureInfo.InvariantCulture);
+					float x = -(float.Parse (xc, CultureInfo.InvariantCulture));
+					float y = float.Parse (yc, CultureInfo.InvariantCulture);
+					float z = float.Parse (zc, CultureInfo.InvariantCulture);
 					float tempFactor = 0.0f;
 				
 					if (tempFC != null) {
 						tempFactor = float.Parse (tempFC, CultureInfo.InvariantCulture);
 					}
-					position [0] = _xc;
-					position [1] = _yc;
-					position [2] = _zc;
-					Debug.Log ("Type: " + atomType_endres + " x: " + _xc + " y: " + _yc + " z: " + _zc + " resname: " + resName);
+					position [0] = x;
+					position [1] = y;
+					position [2] = z;
+					Debug.Log ("Type: " + element + " x: " + x + " y: " + y + " z: " + z + " resname: " + resName);
 				}
 				count++;
 			}
@@ -178,10 +178,8 @@ public class PDB : MonoBehaviour
 				
 				Debug.Log ("Contains V2000 or V3000");
 				// read the number of atoms and bonds
-				string _numOfAtoms = line.Substring (0, 3);
-				numOfAtoms = int.Parse (_numOfAtoms);
-				string _numOfBonds = line.Substring (3, 3);
-				numOfBonds = int.Parse (_numOfBonds);
+				numOfAtoms = int.Parse (line.Substring (0, 3));
+				numOfBonds = int.Parse (line.Substring (3, 3));
 				v2000 = true;				
 			}
 			
@@ -195,11 +193,11 @@ public class PDB : MonoBehaviour
 	/// </summary>
 	public void CreateMoleculeFromFile (TextAsset pdbFile)
 	{
-		List<Atom> _atomList = new List<Atom> ();
+		List<Atom> atomList = new List<Atom> ();
 		// The Molecule class is not used here; the GameObject is the container.
 		GameObject molecule = new GameObject ("Molecule");
-		_atomList = ReadMOL (new System.IO.StringReader (pdbFile.text));
-		foreach (Atom atom in _atomList) {
+		atomList = ReadMOL (new System.IO.StringReader (pdbFile.text));
+		foreach (Atom atom in atomList) {
 			Debug.Log (atom.ToString ());
 			GameObject ball = GameObject.CreatePrimitive (PrimitiveType.Sphere);
 			ball.transform.position = atom.Position;

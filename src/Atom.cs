@@ -64,9 +64,9 @@ public class Atom :  Structure {
         // Stays null when there are no connections, and concatenating null adds nothing. Each
         // connection ends with a newline.
         string tempResult = null;
-        foreach (Connection sto in connectIDList)
+        foreach (Connection connection in connectIDList)
         {
-            tempResult += " cID: " + sto.connectionID + " bID: " + sto.bondType + "\n";
+            tempResult += " cID: " + connection.connectionID + " bID: " + connection.bondType + "\n";
         }
         return (result + tempResult);
     }

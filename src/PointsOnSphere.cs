@@ -6,7 +6,7 @@ public class PointsOnSphere : MonoBehaviour
     public float scaling = 10.0f;
     public int count = 16;
 
-    List<GameObject> USpheres = new List<GameObject>();
+    List<GameObject> spheres = new List<GameObject>();
 
     void Start()
     {
@@ -26,7 +26,7 @@ public class PointsOnSphere : MonoBehaviour
              {
                 s.renderer.material.color = Color.yellow;
              }
-            USpheres.Add(s);
+            spheres.Add(s);
             i++; 
         }		
     }

@@ -262,77 +262,9 @@ public class ClassificationInfoControl : MonoBehaviour
 		"Uuo"
 	};
     
-    private string[] DBlock = new string[38]{"Sc",
-		"Ti",
-		"V",
-		"Cr",
-		"Mn",
-		"Fe",
-		"Co",
-		"Ni",
-		"Cu",
-		"Zn",
-		"Y",
-		"Zr",
-		"Nb",
-		"Mo",
-		"Tc",
-		"Ru",
-		"Rh",
-		"Pd",
-		"Ag",
-		"Cd",
-		"Hf",
-		"Ta",
-		"W",
-		"Re",
-		"Os",
-		"Ir",
-		"Pt",
-		"Au",
-		"Hg",
-		"Rf",
-		"Db",
-		"Sg",
-		"Bh",
-		"Hs",
-		"Mt",
-		"Ds",
-		"Rg",
-		"Cn"
-	};
+    private string[] DBlock;
     
-    private string[] FBlock = new string[30]{"Ac",
-		"Th",
-		"Pa",
-		"U",
-		"Np",
-		"Pu",
-		"Am",
-		"Cm",
-		"Bk",
-		"Cf",
-		"Es",
-		"Fm",
-		"Md",
-		"No",
-		"Lr",
-		"La",
-		"Ce",
-		"Pr",
-		"Nd",
-		"Pm",
-		"Sm",
-		"Eu",
-		"Gd",
-		"Tb",
-		"Dy",
-		"Ho",
-		"Er",
-		"Tm",
-		"Yb",
-		"Lu"
-	};
+    private string[] FBlock;
     
     private string[] Actinides = new string[15]{"Ac",
 		"Th",
@@ -387,6 +319,8 @@ public class ClassificationInfoControl : MonoBehaviour
     #endregion
 
 	private void Start(){
+		DBlock = TransitionMetals;
+		FBlock = Actinides.Concat(Lanthanides).ToArray();
 		// Shares PSEControl's live list, so cards added later are included. Start order matters:
 		// an earlier Start here may see an empty list.
 		elementCards = pseControl.GetElementCards();
